@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+using Brarimex.Utility.Log;
+using Brarimex.Design;
+using Brarimex.Design.Message;
+using Brarimex.Design.Component;
+using Brarimex.Design.Component.Simple;
+using Brarimex.Design.SimpleEditForm;
+using Brarimex.Core.Message;
+using Brarimex.Task.Base;
+using Brarimex.Task.Data;
+using Brarimex.Task.Value;
+using Brarimex.Task.Func;
+using Brarimex.Task.ExceptionEx;
+using Brarimex.Window.Core;
+
+namespace Brarimex.Component.FileSystem {
+	/// <summary>
+	/// フォルダ名取得コンポーネントのデザインです。
+	/// </summary>
+	public class DsGetDirectoryName : DsSimpleComponent_1_1 {
+		/// <summary>ロガーです。</summary>
+		private static readonly Logger Logger = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+
+		/// <summary>
+		/// コンポーネント名を取得します。
+		/// </summary>
+		public override string TypeName {
+			get {
+				return "フォルダ名取得";
+			}
+		}
+
+		/// <summary>
+		/// デフォルトの横幅を取得します。
+		/// </summary>
+		public override int DefaultWidth {
+			get {
+				return 120;
+			}
+		}
+
+		/// <summary>
+		/// 説明を取得します。
+		/// </summary>
+		internal string Description {
+			get {
+				return "ファイルパスからフォルダ名を取得します。\r\n例 : \r\n入力 : C:\\abc\\def\\ghi.txt\r\n出力 : C:\\abc\\def";
+			}
+		}
+
+		/// <summary>
+		/// ダブルクリック時の処理です。
+		/// </summary>
+		public override BaseMessage DoubleClick() {
+			using (var form = new DsSimpleEditForm_P(this)) {
+				form.Show(FormSize.Size080, this.TypeName, this.Description);
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// コンポーネントを初期化します。
+		/// </summary>
+		protected override void Initialize_1_1() {
+		}
+
+		/// <summary>
+		/// タスクを取得します。
+		/// </summary>
+		/// <param name="inputDataStoreGuidList">入力データストアGUIDのリスト</param>
+		/// <param name="outputDataStoreGuidList">出力データストアGUIDのリスト</param>
+		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuidList, TsDataStoreGuid outputDataStoreGuidList) {
+			// Output keeps input order and count, one folder name per path.
+			Func<List<string>, List<string>> func = x => {
+				// Null is replaced by an empty string; the result for a root such as C:\ is null.
+				return x.Select(y => Path.GetDirectoryName(y ?? "")).ToList();
+			};
+			return new TsFuncTask_1_1__N_N<string, string>(this.DefinitionPath, inputDataStoreGuidList, outputDataStoreGuidList, func);
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Xml.Linq;
+using Brarimex.Design.Component.Base;
+using Brarimex.Design.Container;
+using Brarimex.Design.Utility;
+
+namespace Brarimex.Design.Component
+{
+    public class DsComponentFactory
+    {
+        public DsComponent Create(DsCollection collection, Type type, XElement elem)
+        {
+            var component = DsComponentCreationUtils.CreateComponent(collection, type, elem);
+            return component;
+        }
+
+        public DsComponent Create(DsCollection collection, String className, XElement elem)
+        {
+            var component = DsComponentCreationUtils.CreateComponent(collection, className, elem);
+            return component;
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using System.Drawing;
+using OpenTK.Graphics.OpenGL;
+using Brarimex.Design.Port.To;
+using Brarimex.Design.Utility;
+
+internal class ToPortShape : PortShape {
+	private DsToPort _Data;
+	
+	public ToPortShape(DsToPort fromPort) {
+		Data = fromPort;
+	}
+	
+	private DsToPort Data {
+		get { return _Data; }
+		set { _Data = value; }
+	}
+	
+	/// <summary>
+	/// While editing, an elbow line runs from the port's centre to the drag end point, bending
+	/// halfway across.
+	/// </summary>
+	internal override void Draw() {
+		if (IsEditing) {
+			GL.Begin(BeginMode.LineStrip);
+			GL.Color3(0, 0, 0);
+			GL.Vertex2(X + PortShape.Size / 2, Y + PortShape.Size / 2);
+			GL.Vertex2((X1 - X) / 2 + X, Y + PortShape.Size / 2);
+			GL.Vertex2((X1 - X) / 2 + X, Y1);
+			GL.Vertex2(X1, Y1);
+			GL.End();
+		}
+
+		// The triangle marker shows only while dragging or when no from port is connected.
+		if (IsEditing || Data.FromPort == null) {
+			GL.Begin(BeginMode.LineLoop);
+			GL.Color3(0, 0, 0);
+			GL.Vertex2(X + PortShape.Size / 2, Y - PortShape.Size / 2);
+			GL.Vertex2(X + PortShape.Size / 2, Y + PortShape.Size / 2);
+			GL.Vertex2(X - PortShape.Size / 2, Y + PortShape.Size / 2);
+			GL.End();
+		}
+	}
+	
+	internal override void Dispose() {
+	}
+	
+	/// <summary>
+	/// Hit box spans two sizes right of and below X, Y, unlike the centred drawing.
+	/// </summary>
+	internal override bool IsInArea(int x, int y) {
+		return DsMath.IsInSquare(new Point(x, y), new Point(X, Y), new Point(X, Y + PortShape.Size * 2), new Point(X + PortShape.Size * 2, Y + PortShape.Size * 2), new Point(X + PortShape.Size * 2, Y));
+	}
+}

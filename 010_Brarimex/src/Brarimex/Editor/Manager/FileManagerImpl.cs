@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Linq;
+using Brarimex.Design.Project;
+using Brarimex.EditorDev.Manager;
+using Brarimex.Utility.Xml;
+namespace Brarimex.Editor.Manager
+{
+	using ___codefort;
+	public class FileManagerImpl : FileManager
+	{
+		private Action<XElement> hc;
+		private Func<XElement> hd;
+		public event Action<XElement> Read
+		{
+			add
+			{
+				Action<XElement> action = this.hc;
+				Action<XElement> action2;
+				do
+				{
+					action2 = action;
+					Action<XElement> value2 = (Action<XElement>)System.Delegate.Combine(action2, value);
+					action = System.Threading.Interlocked.CompareExchange<Action<XElement>>(ref this.hc, value2, action2);
+				}
+				while (action != action2);
+			}
+			remove
+			{
+				Action<XElement> action = this.hc;
+				Action<XElement> action2;
+				do
+				{
+					action2 = action;
+					Action<XElement> value2 = (Action<XElement>)System.Delegate.Remove(action2, value);
+					action = System.Threading.Interlocked.CompareExchange<Action<XElement>>(ref this.hc, value2, action2);
+				}
+				while (action != action2);
+			}
+		}
+		public event Func<XElement> Write
+		{
+			add
+			{
+				Func<XElement> func = this.hd;
+				Func<XElement> func2;
+				do
+				{
+					func2 = func;
+					Func<XElement> value2 = (Func<XElement>)System.Delegate.Combine(func2, value);
+					func = System.Threading.Interlocked.CompareExchange<Func<XElement>>(ref this.hd, value2, func2);
+				}
+				while (func != func2);
+			}
+			remove
+			{
+				Func<XElement> func = this.hd;
+				Func<XElement> func2;
+				do
+				{
+					func2 = func;
+					Func<XElement> value2 = (Func<XElement>)System.Delegate.Remove(func2, value);
+					func = System.Threading.Interlocked.CompareExchange<Func<XElement>>(ref this.hd, value2, func2);
+				}
+				while (func != func2);
+			}
+		}
+		public DsProject ReadProjectFile(string filePath)
+		{
+			XElement xElement = XElement.Load(filePath);
+			XElement xElement2 = xElement.Element(StringDecoder.tu("oMPUZ\\K"));
+			string elementValue = XmlUtils.GetElementValue(xElement2, StringDecoder.tu("q^RZ"));
+			XmlUtils.GetElementValue(xElement2, StringDecoder.tu("Wa"));
+			DsProject result = new DsProject(elementValue);
+			if (this.hc != null)
+			{
+				this.hc(xElement);
+			}
+			return result;
+		}
+		public void WriteProjectFile(string filePath, DsProject project)
+		{
+			XElement content = new XElement(StringDecoder.tu("mPPK"));
+			XElement obj = new XElement(StringDecoder.tu("oMPUZ\\K"), new object[]
+			{
+				new XElement(StringDecoder.tu("q^RZ"), project.Name),
+				new XElement(StringDecoder.tu("Wa"), project.Version)
+			});
+			content.Add(obj);
+			if (this.hd != null)
+			{
+				content.Add(this.hd());
+			}
+			XmlUtils.Save(filePath, content);
+		}
+	}
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+
+internal class DesignAppContext : global::Brarimex.Design.DsAppContext
+{
+    private global::Spring.Context.IApplicationContext applicationContext;
+
+    #region DsAppContext Members 
+
+    public override global::Brarimex.Design.Container.DsCollection DsCollection
+    {
+        get
+        {
+            var dsCollection = applicationContext.GetObject(StringDecoder.Decode("{L|PSSZ\\KVPQ")) as global::Brarimex.Design.Container.DsCollection;
+            return dsCollection;
+        }
+    }
+
+    public override global::Brarimex.Task.Data.TsDataManager TsDataManager
+    {
+        get
+        {
+            var dataManager = applicationContext.GetObject(StringDecoder.Decode("")) as global::Brarimex.Task.Data.TsDataManager;
+            return dataManager;
+        }
+    }
+
+    public override global::System.Collections.Generic.Dictionary<global::System.String, global::System.String> ComponentParameter
+    {
+        get { return this.componentParameter; }
+    }
+
+    public override object GetObject(string name)
+    {
+        return applicationContext.GetObject(name);
+    }
+
+    #endregion
+
+    #region IDsAppContext Members
+
+    public void Initialize(global::Spring.Context.IApplicationContext context)
+    {
+        applicationContext = context;
+    }
+   #endregion
+
+    private global::System.Collections.Generic.Dictionary<global::System.String, global::System.String> componentParameter = new global::System.Collections.Generic.Dictionary<global::System.String, global::System.String>();
+
+    public DesignAppContext() : base()
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+internal struct MenuItemHolder
+{
+    private ToolStripMenuItem menuItem;
+}

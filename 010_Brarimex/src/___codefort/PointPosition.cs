@@ -1,0 +1,6 @@
+namespace ___codefort {
+    public partial class PointPosition {
+        private int x;
+        private int y;
+    }
+}
