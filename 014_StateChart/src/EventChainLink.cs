@@ -17,4 +17,22 @@ internal partial class EventChainLink
         this.SourceEventId = sourceEventId;
         this.DestinyEventId = destinyEventId;
     }
+
+    public EventDrivenState SourceState
+    {
+        get { return this.mSourceState; }
+        private set { this.mSourceState = value; }
+    }
+
+    public Int32 SourceEventId
+    {
+        get { return this.mSourceEventId; }
+        private set { this.mSourceEventId = value; }
+    }
+
+    public Int32 DestinyEventId
+    {
+        get { return this.mDestinyEventId; }
+        private set { this.mDestinyEventId = value; }
+    }
 }

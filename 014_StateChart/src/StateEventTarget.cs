@@ -20,4 +20,10 @@ internal partial class StateEventTarget
         get { return this.mEventId; }
         private set { this.mEventId = value; }
     }
+
+    public EventDrivenState State
+    {
+        get { return this.mState; }
+        private set { this.mState = value; }
+    }
 }
