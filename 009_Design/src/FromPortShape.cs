@@ -44,6 +44,14 @@ internal partial class FromPortShape : PortShape
         }
     }
 
+    /// <summary>
+    /// Sequence ports show no label, so only the name is kept.
+    /// </summary>
+    internal override void SetName(string name)
+    {
+        this.Name = name;
+    }
+
     internal override void Dispose()
     {
     }

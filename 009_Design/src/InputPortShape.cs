@@ -57,6 +57,19 @@ internal partial class InputPortShape : PortShape
     }
 
     /// <summary>
+    /// Replaces the label with one showing the new name; an empty name shows no label.
+    /// </summary>
+    internal override void SetName(string name)
+    {
+        this.Dispose();
+        this.Name = name;
+        if (!string.IsNullOrEmpty(name))
+        {
+            this.TextObject = new DsTextureTextObject(name);
+        }
+    }
+
+    /// <summary>
     /// Safe to call more than once: after the first call TextObject is null and nothing else
     /// happens.
     /// </summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using OpenTK.Graphics.OpenGL;
+using Brarimex.Design.GraphicsEx;
 using Brarimex.Design.Port.Input;
 using Brarimex.Design.Utility;
 
@@ -25,19 +26,19 @@ internal class OutputPortShape : PortShape {
 			GL.Begin(BeginMode.LineStrip);
 			GL.Color3(0, 0, 0);
 			GL.Vertex2(X + PortShape.Size, Y);
-			GL.Vertex2((X1 - X) / 2 + X, Y);
-			GL.Vertex2((X1 - X) / 2 + X, Y1);
-			GL.Vertex2(X1, Y1);
+			GL.Vertex2((Right - X) / 2 + X, Y);
+			GL.Vertex2((Right - X) / 2 + X, Bottom);
+			GL.Vertex2(Right, Bottom);
 			GL.End();
 		}
 		
-		if (NameLabel != null) {
+		if (TextObject != null) {
 			// The label sits left of the port, but is clamped to stay 6 pixels inside the
 			// component's left edge and narrowed to fit its width less 12.
-			NameLabel.X = Math.Max(X - 6 - NameLabel.ImageWidth, Data.ParentComponent.Component.Shape.X + 6);
-			NameLabel.Y = Y - NameLabel.Height / 2;
-			NameLabel.Width = Math.Min(NameLabel.ImageWidth, Data.ParentComponent.Component.Shape.Width - 12);
-			NameLabel.Draw();
+			TextObject.X = Math.Max(X - 6 - TextObject.ImageWidth, Data.ParentComponent.Component.Shape.X + 6);
+			TextObject.Y = Y - TextObject.Height / 2;
+			TextObject.Width = Math.Min(TextObject.ImageWidth, Data.ParentComponent.Component.Shape.Width - 12);
+			TextObject.Draw();
 		}
 		
 		// The arrow head is drawn only while dragging or when no input port is connected.
@@ -51,11 +52,22 @@ internal class OutputPortShape : PortShape {
 		}
 	}
 	
+	/// <summary>
+	/// Replaces the label with one showing the new name; an empty name shows no label.
+	/// </summary>
+	internal override void SetName(string name) {
+		Dispose();
+		Name = name;
+		if (!string.IsNullOrEmpty(name)) {
+			TextObject = new DsTextureTextObject(name);
+		}
+	}
+	
 	internal override void Dispose() {
-		if (NameLabel != null) {
-			NameLabel.Dispose();
+		if (TextObject != null) {
+			TextObject.Dispose();
 			Name = null;
-			NameLabel = null;
+			TextObject = null;
 		}
 	}
 	

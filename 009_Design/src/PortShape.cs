@@ -12,6 +12,11 @@ internal abstract partial class PortShape
     private string _Name;
     #endregion Fields
 
+    /// <summary>
+    /// Half the side of a port marker; hit boxes are multiples of it.
+    /// </summary>
+    internal const int Size = 6;
+
     #region Constructor
     protected PortShape()
     {
@@ -35,6 +40,30 @@ internal abstract partial class PortShape
     {
         get { return this._Y; }
         set { this._Y = value; }
+    }
+
+    /// <summary>
+    /// Right and Bottom hold the drag end point of the line drawn while IsEditing.
+    /// </summary>
+    internal int Right
+    {
+        get { return this._Right; }
+        set { this._Right = value; }
+    }
+
+    internal int Bottom
+    {
+        get { return this._Bottom; }
+        set { this._Bottom = value; }
+    }
+
+    /// <summary>
+    /// The name label; null while the port has no name.
+    /// </summary>
+    protected DsTextureTextObject TextObject
+    {
+        get { return this._TextObject; }
+        set { this._TextObject = value; }
     }
 
     protected string Name

@@ -24,9 +24,9 @@ internal class ToPortShape : PortShape {
 			GL.Begin(BeginMode.LineStrip);
 			GL.Color3(0, 0, 0);
 			GL.Vertex2(X + PortShape.Size / 2, Y + PortShape.Size / 2);
-			GL.Vertex2((X1 - X) / 2 + X, Y + PortShape.Size / 2);
-			GL.Vertex2((X1 - X) / 2 + X, Y1);
-			GL.Vertex2(X1, Y1);
+			GL.Vertex2((Right - X) / 2 + X, Y + PortShape.Size / 2);
+			GL.Vertex2((Right - X) / 2 + X, Bottom);
+			GL.Vertex2(Right, Bottom);
 			GL.End();
 		}
 
@@ -39,6 +39,13 @@ internal class ToPortShape : PortShape {
 			GL.Vertex2(X - PortShape.Size / 2, Y + PortShape.Size / 2);
 			GL.End();
 		}
+	}
+	
+	/// <summary>
+	/// Sequence ports show no label, so only the name is kept.
+	/// </summary>
+	internal override void SetName(string name) {
+		Name = name;
 	}
 	
 	internal override void Dispose() {

@@ -279,7 +279,7 @@ namespace Brarimex.Design.Component.Base
         /// <returns>XElement list</returns>
         public static IEnumerable<XElement> DataFromXElement(XElement e)
         {
-            var s = e.Element("");
+            var s = e.Element(DsComponentImpl.DataElementName);
             if (s == null)
             {
                 return null;
@@ -810,7 +810,7 @@ namespace Brarimex.Design.Component.Base
             InputPortCollection.Clear();
             foreach (DsInputPort ip in iis)
             {
-                DsInputPort p = old.Find(n => n == ip);
+                DsInputPort p = old.Find(n => n.PortGuid == ip.PortGuid);
                 InputPortCollection.Add(p);
             }
             return;
@@ -848,7 +848,7 @@ namespace Brarimex.Design.Component.Base
             OutputPortCollection.Clear();
             foreach (DsOutputPort op in oos)
             {
-                DsOutputPort p = old.Find(n => n == op);
+                DsOutputPort p = old.Find(n => n.PortGuid == op.PortGuid);
                 OutputPortCollection.Add(p);
             }
         }

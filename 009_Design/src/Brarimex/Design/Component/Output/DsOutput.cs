@@ -139,7 +139,7 @@ namespace Brarimex.Design.Component.Output
             editor.View = view;
             view.ShowDialog();
 
-            var ret = view.Result == FormResult.Ok;
+            var ret = view.Result == FormResult.OK;
 
             if (!ret) return null;
 
@@ -198,7 +198,7 @@ namespace Brarimex.Design.Component.Output
 
             // GetParentOutputPort is read after renumbering but before SortOutputPort, so each
             // port is looked up at its old index.
-            outputList.ForEach(dsOutput => orders.Add(dsOutput.GetParentOutputPort().PortGuid));
+            outputList.ForEach(dsOutput => orders.Add(dsOutput.GetParentOutputPort().OutputPortGuid));
 
             pcd.SortOutputPort(orders);
 

@@ -1,0 +1,82 @@
+using Brarimex.Task.Base;
+using Brarimex.Task.Data;
+using Brarimex.Task.ExceptionEx;
+using Brarimex.Task.Function.Copy;
+using Brarimex.Task.Function.Create;
+
+namespace Brarimex.Design.Component.LoopInput
+{
+    /// <summary>
+    /// Runtime task of a loop input node: copies the data of the parent loop system's input into
+    /// its own output data store, which the loop then fills with one element per pass.
+    /// </summary>
+    public class TsLoopInput : TsTaskImpl
+    {
+        private const int OutputPortIndex = 0;
+
+        private readonly TsDataStoreGuid mParentConnectionGuid;
+        private readonly TsDataStoreGuid mOutputDataStoreGuid;
+        private readonly TsCreateFunction mCreateFunc;
+        private readonly TsCopyFunction mCopyFunc;
+        private bool mInitialized;
+        private bool mFinalized;
+
+        public TsLoopInput(string definitionPath, TsDataStoreGuid parentConnectionGuid, TsDataStoreGuid outputDataStoreGuid, TsCreateFunction createFunc, TsCopyFunction copyFunc)
+            : base(definitionPath)
+        {
+            mParentConnectionGuid = parentConnectionGuid;
+            mOutputDataStoreGuid = outputDataStoreGuid;
+            mCreateFunc = createFunc;
+            mCopyFunc = copyFunc;
+
+            SetOutputDataStoreGuid(OutputPortIndex, outputDataStoreGuid);
+        }
+
+        /// <summary>
+        /// The list of the output store; TsLoopSubSystem reads and refills it in place.
+        /// </summary>
+        public TsDataList OutputDataList
+        {
+            get { return DataManager.GetDataStore(mOutputDataStoreGuid).DataList; }
+        }
+
+        /// <summary>
+        /// Registers the parent's store under this task's path and creates the output store, shaped
+        /// like the parent's data.
+        /// </summary>
+        public override void InitializeExecution()
+        {
+            if (mInitialized)
+            {
+                throw new TsAlreadyInitializedException(DefinitionPath);
+            }
+            mInitialized = true;
+
+            TsDataStore parentStore = DataManager.GetDataStore(mParentConnectionGuid);
+            DataManager.AddDataStore(parentStore, DefinitionPath);
+
+            TsDataList outputDataList = mCreateFunc.Execute(parentStore.DataList);
+            DataManager.AddDataStore(new TsDataStore(mOutputDataStoreGuid, outputDataList), DefinitionPath);
+        }
+
+        public override void Execute()
+        {
+            TsDataStore parentStore = DataManager.GetDataStore(mParentConnectionGuid);
+            TsDataStore outputStore = DataManager.GetDataStore(mOutputDataStoreGuid);
+
+            mCopyFunc.Execute(parentStore.DataList.Type, parentStore.DataList, outputStore.DataList);
+        }
+
+        public override void FinalizeExecution()
+        {
+            if (mFinalized)
+            {
+                throw new TsAlreadyFinalizedException(DefinitionPath);
+            }
+            mFinalized = true;
+
+            DataManager.RemoveDataStore(mParentConnectionGuid, DefinitionPath);
+            DataManager.RemoveDataStore(mOutputDataStoreGuid, DefinitionPath);
+        }
+    }
+}

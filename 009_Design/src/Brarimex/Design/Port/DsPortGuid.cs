@@ -1,0 +1,63 @@
+using System;
+
+namespace Brarimex.Design.Port
+{
+    /// <summary>
+    /// Identifies a port; the per-kind port GUID wrappers hold one. Compared by value, so an instance rebuilt from XML or a string finds the original.
+    /// </summary>
+    public class DsPortGuid
+    {
+        private readonly Guid mGuid;
+
+        /// <summary>
+        /// A new, unique identifier.
+        /// </summary>
+        public DsPortGuid()
+            : this(Guid.NewGuid())
+        {
+        }
+
+        public DsPortGuid(Guid guid)
+        {
+            this.mGuid = guid;
+        }
+
+        public Guid Guid
+        {
+            get { return this.mGuid; }
+        }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as DsPortGuid;
+            return !ReferenceEquals(other, null) && this.mGuid == other.mGuid;
+        }
+
+        public override int GetHashCode()
+        {
+            return this.mGuid.GetHashCode();
+        }
+
+        /// <summary>
+        /// The bare Guid text, as written into XML and parsed back with new Guid(string).
+        /// </summary>
+        public override string ToString()
+        {
+            return this.mGuid.ToString();
+        }
+
+        public static bool operator ==(DsPortGuid a, DsPortGuid b)
+        {
+            if (ReferenceEquals(a, null))
+            {
+                return ReferenceEquals(b, null);
+            }
+            return a.Equals(b);
+        }
+
+        public static bool operator !=(DsPortGuid a, DsPortGuid b)
+        {
+            return !(a == b);
+        }
+    }
+}

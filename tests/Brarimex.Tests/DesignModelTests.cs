@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Brarimex.Design;
+using Brarimex.Design.Component.Base;
+using Brarimex.Design.Component.Mux;
+using Brarimex.Design.Component.RootSystem;
+using Brarimex.Design.Container;
+using Brarimex.Design.Port;
+using Brarimex.Design.Utility;
+using Brarimex.Task.Data;
+using Xunit;
+
+namespace Brarimex.Tests
+{
+    public class DesignModelTests
+    {
+        private class TestAppContext : DsAppContext
+        {
+            private readonly DsCollection mCollection = new DsCollection();
+
+            public override DsCollection DsCollection { get { return mCollection; } }
+            public override TsDataManager TsDataManager { get { return null; } }
+            public override Dictionary<string, string> ComponentParameter { get; } = new Dictionary<string, string>();
+            public override object GetObject(string name) { return null; }
+        }
+
+        private static readonly string MuxClass = typeof(DsMux).FullName;
+
+        private readonly DsCollection collection;
+        private readonly DsRootSystem root;
+
+        public DesignModelTests()
+        {
+            collection = new TestAppContext().DsCollection;
+            root = DsComponentCreationUtils.CreateRootSystemComponent(collection);
+            root.Initialize();
+        }
+
+        private DsComponentImpl NewMux(int x, int y)
+        {
+            return DsComponentCreationUtils.CreateComponent(collection, MuxClass, x, y, "mux", root);
+        }
+
+        [Fact]
+        public void ComponentXmlRoundTripKeepsPortsPositionAndSettings()
+        {
+            var mux = NewMux(120, 240);
+            var xml = mux.GetXElement();
+            xml.Element("Data").Element("InputDataLength").Value = "5";
+
+            var copy = DsComponentCreationUtils.CreateComponent(new DsCollection(), xml);
+
+            Assert.Equal(MuxClass, xml.Name.ToString());
+            Assert.Equal(new[] { "in0", "in1" }, copy.InputPortCollection.Select(p => p.DefinitionName));
+            Assert.Equal(mux.InputPortCollection.GetPort(1).PortGuid, copy.InputPortCollection.GetPort(1).PortGuid);
+            Assert.Equal(1, copy.OutputPortCollection.Count);
+            Assert.Equal(mux.ComponentGuid, copy.ComponentGuid);
+            Assert.Equal(120, copy.X);
+            Assert.Equal(240, copy.Y);
+            Assert.Equal("5", copy.GetXElement().Element("Data").Element("InputDataLength").Value);
+        }
+
+        [Fact]
+        public void LoadSettingFileFillsComponentInfoList()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            var file = Path.Combine(dir, "components.xml");
+            new XElement("Components",
+                new XElement("Component",
+                    new XElement("Name", "Routing/Mux"),
+                    new XElement("ClassName", MuxClass),
+                    new XElement("AssemblyName", Path.GetFileName(typeof(DsMux).Assembly.Location)))).Save(file);
+
+            collection.LoadSettingFile(file, Path.GetDirectoryName(typeof(DsMux).Assembly.Location));
+
+            var info = collection.ComponentInfoList[MuxClass];
+            Assert.Equal("Routing/Mux", info.FullName);
+            Assert.Equal(typeof(DsMux), info.ComponentType);
+            Assert.Equal("Mux", DsComponentCreationUtils.GetName(collection, MuxClass));
+            Assert.Throws<FileNotFoundException>(() => collection.LoadSettingFile(file, dir));
+        }
+
+        [Fact]
+        public void ConnectingLinksBothEndsAndRefusesASecondWireOnTheOutput()
+        {
+            var source = NewMux(0, 0);
+            var target = NewMux(200, 0);
+            var output = source.OutputPortCollection.GetPort(0);
+            var in0 = target.InputPortCollection.GetPort(0);
+            var in1 = target.InputPortCollection.GetPort(1);
+
+            var connection = DsComponentConnectionUtils.ConnectForData(output, in0);
+
+            Assert.Same(output, connection.OutputPort);
+            Assert.Same(in0, connection.InputPort);
+            Assert.Same(connection, output.DataConnection);
+            Assert.Same(connection, in0.DataConnection);
+            Assert.Same(root.Data, connection.ParentComponent);
+            Assert.Null(DsComponentConnectionUtils.ConnectForData(output, in1));
+            Assert.Null(in1.DataConnection);
+
+            // Restoring a component from its own XML (undo) keeps its live ports and their wires.
+            target.SetXElement(target.GetXElement());
+            Assert.Same(in0, target.InputPortCollection.GetPort(0));
+            Assert.Same(connection, target.InputPortCollection.GetPort(0).DataConnection);
+        }
+
+        [Fact]
+        public void GuidsAreFoundByValue()
+        {
+            var mux = NewMux(0, 0);
+            var port = mux.InputPortCollection.GetPort(1);
+
+            Assert.Same(mux, collection.ComponentCollection.FindByGuid(new DsComponentGuid(new Guid(mux.ComponentGuid.ToString()))));
+            Assert.Same(port, mux.InputPortCollection.GetPort(new DsPortGuid(port.PortGuid.Guid)));
+            Assert.Null(collection.ComponentCollection.FindByGuid(null));
+        }
+    }
+}
