@@ -86,7 +86,7 @@ namespace Brarimex.Component.Constant
             // new XML together describe the update.
             XElement oldXElement = GetXElement();
             FormResult result = ShowDialog();
-            if(result != FormResult.Ok)
+            if(result != FormResult.OK)
             {
                 // A cancelled dialog gives null and sends no update message.
                 return null;

@@ -87,7 +87,7 @@ namespace Brarimex.Component.Constant
             // directly. The message then carries both states.
             XElement oldXElement = GetXElement();
             FormResult result = ShowDialog();
-            if(result != FormResult.Ok)
+            if(result != FormResult.OK)
             {
                 // Returning null means nothing changed and no update message is sent. This assumes
                 // the dialog only saves on Ok.

@@ -84,7 +84,7 @@ namespace Brarimex.Component.Constant
             // Captured before the dialog because Save writes Value directly.
             XElement oldXElement = GetXElement();
             FormResult result = ShowDialog();
-            if(result != FormResult.Ok)
+            if(result != FormResult.OK)
             {
                 // A cancelled dialog gives null and no update.
                 return null;

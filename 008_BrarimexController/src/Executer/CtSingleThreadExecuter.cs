@@ -386,7 +386,7 @@ namespace Brarimex.Controller.Executer
                     //バージョンに互換性がない場合
                     if (!pair.Key.CheckVersion()) {
                         pair.Key.IsError = true;
-                        this.WriteVersionErrorLog(com.DefinitionPath);
+                        this.WriteVersionErrorLog(pair.Key.DefinitionPath);
                         // The log is written just above, and a DsThroughException is rethrown by
                         // Execute_Internal without logging again, so the error appears once.
                         throw new DsThroughException(new Exception());
