@@ -13,6 +13,11 @@ namespace Brarimex.Component.Csv {
     internal static class CsvUtils {
         private static readonly Logger Logger = LogManager.GetLogger(MethodInfo.GetCurrentMethod().DeclaringType);
         
+        /// <summary>
+        /// The writer's type name, beside the reader's "Csv読込".
+        /// </summary>
+        internal const string CsvWriterText = "Csv書込";
+        
         internal static Encoding StringToEncoding(string s) {
             // An unparsable code page falls back to UTF-8's code page; a parsable one the platform
             // cannot map is logged as a warning and also yields UTF-8.

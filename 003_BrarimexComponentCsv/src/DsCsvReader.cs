@@ -116,10 +116,11 @@ namespace Brarimex.Component.Csv {
                 return null;
             }
             var messageList = new MessageCollection();
-            // Header ports are added or removed before data ports. Data port removal counts
-            // indexes from ColumnLength - 1, so the order of these steps matters.
+            // Header ports are added or removed before data ports, so the data ports are counted
+            // past the header port that is there now.
             messageList.Add(UpdateHeaderOutputMessage(oldHasHeader, HasHeader));
-            foreach (var message in UpdateDataOutputMessage(oldColumnLength, ColumnLength)) {
+            var indexOffset = HasHeader ? HeaderIndex + 1 : 0;
+            foreach (var message in UpdateDataOutputMessage(oldColumnLength, ColumnLength, indexOffset)) {
                 messageList.Add(message);
             }
             // Carries the old and new XML so the edit can be undone as one unit together with the
@@ -148,11 +149,12 @@ namespace Brarimex.Component.Csv {
 
         public override IEnumerable<XElement> DataToXElement() {
             // The element names and formats must round-trip through Initialize. Encoding is stored
-            // as a code page number, and the booleans and chars as their text form.
+            // as a code page number, and the booleans and chars as their text form. xml:space keeps
+            // a tab delimiter, which loading would drop as white space.
             return new List<XElement> {
                 new XElement(Property.Encoding, Encoding.CodePage),
                 new XElement(Property.HasHeader, HasHeader),
-                new XElement(Property.Delimiter, Delimiter),
+                new XElement(Property.Delimiter, new XAttribute(XNamespace.Xml + "space", "preserve"), Delimiter),
                 new XElement(Property.Quote, Quote),
                 new XElement(Property.ColumnLength, ColumnLength),
             };
@@ -171,7 +173,7 @@ namespace Brarimex.Component.Csv {
             return new NullMessage();
         }
         
-        internal IEnumerable<BaseMessage> UpdateDataOutputMessage(int oldColumnLength, int newColumnLength) {
+        internal IEnumerable<BaseMessage> UpdateDataOutputMessage(int oldColumnLength, int newColumnLength, int indexOffset) {
             var messageList = new List<BaseMessage>();
             if (oldColumnLength == newColumnLength) {
                 return messageList;
@@ -181,9 +183,9 @@ namespace Brarimex.Component.Csv {
                 }
             } else if (newColumnLength < oldColumnLength) {
                 // Removes from the highest index downwards. For example, going from 4 to 2 columns
-                // removes ports 3 and then 2, so earlier indexes do not shift. This index ignores
-                // a header port at 0, which is why the header change has to be applied first.
-                var n = oldColumnLength - 1;
+                // removes ports 3 and then 2 (4 and 3 after a header port), so earlier indexes do
+                // not shift.
+                var n = oldColumnLength - 1 + indexOffset;
                 for (int i = 0; i < oldColumnLength - newColumnLength; i++) {
                     messageList.Add(RemoveOutputPort(n));
                     n--;

@@ -192,14 +192,15 @@ namespace Brarimex.Component.Csv
     }
 
     /// <summary>
-    /// Encoding is stored by code page, which StringToEncoding reads back in Initialize.
+    /// Encoding is stored by code page, which StringToEncoding reads back in Initialize. xml:space
+    /// keeps a tab delimiter, which loading would drop as white space.
     /// </summary>
     public override IEnumerable<XElement> DataToXElement()
     {
       return new List<XElement>() {
         new XElement("Encoding", Encoding.CodePage),
         new XElement("HasHeader", HasHeader),
-        new XElement("Delimiter", Delimiter),
+        new XElement("Delimiter", new XAttribute(XNamespace.Xml + "space", "preserve"), Delimiter),
         new XElement("Quote", Quote),
         new XElement("ColumnLength", ColumnLength),
       };

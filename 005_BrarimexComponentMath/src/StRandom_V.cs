@@ -146,13 +146,14 @@ namespace Brarimex.Component.Math {
         }
 
         /// <summary>
-        /// Row order sets the dropdown order.
+        /// Row order sets the dropdown order. The mode column is typed object because Mono stores
+        /// an enum-typed column as int, which an enum SelectedValue then never matches.
         /// </summary>
         private DataTable CreateRandomTypeTable() {
             return new DataTable() {
                 Columns = {
                     { RandomTypeTable.Name, typeof(string) },
-                    { RandomTypeTable.RandomType, typeof(MdRandom.RandomType) },
+                    { RandomTypeTable.RandomType, typeof(object) },
                 },
                 Rows = {
                     { "指定なし", MdRandom.RandomType.None },

@@ -63,7 +63,7 @@ namespace Brarimex.Component.Math
 
             switch (randomType)
             {
-                case MdRandom.RandomType.NoParam:
+                case MdRandom.RandomType.None:
                     act = () => outputDataListT.AddValue(rand.Next());
                     break;
 
