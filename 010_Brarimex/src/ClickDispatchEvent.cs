@@ -5,6 +5,7 @@ using Brarimex.Design.Port.Output;
 using Brarimex.Design.Port.To;
 using Brarimex.EditorDev.Manager;
 using Brarimex.StateChart;
+using ___codefort;
 
 /// <summary>
 /// クリックされた位置にあるものに応じて状態を遷移するフロー（イベント）です。
@@ -50,8 +51,8 @@ internal partial class ClickDispatchEvent : FlowEvent<EventDrivenState>
       this.canvasManager.ActiveToPort = null;
       this.canvasManager.SelectingArea.Disable();
 
-      int x = this.parentState.MouseLocation.X;
-      int y = this.parentState.MouseLocation.Y;
+      int x = this.parentState.Position.X;
+      int y = this.parentState.Position.Y;
       // All three hit tests run first. A component wins over a data connection, which wins over a
       // sequence connection.
       DsComponentImpl topCom = this.canvasManager.FindTopComponent(x, y);
@@ -95,10 +96,10 @@ internal partial class ClickDispatchEvent : FlowEvent<EventDrivenState>
         this.canvasManager.RedrawCanvas();
         return seqConnectState;
       }
-      // The click position is stored on EmptyClickState before that state is returned.
-      this.parentState.EmptyClickState.ClickPosition = new DsPoint(x, y);
+      // The click position is stored on the rubber-band state before that state is returned.
+      this.parentState.SelectArea.StartPoint = new DsPoint(x, y);
       this.canvasManager.RedrawCanvas();
-      return this.parentState.EmptyClickState;
+      return this.parentState.SelectArea;
     }
   }
 }

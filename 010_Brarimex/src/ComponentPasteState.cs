@@ -10,6 +10,7 @@ using Brarimex.EditorDev.Operation;
 using Brarimex.StateChart;
 using Brarimex.Utility.Log;
 using Brarimex.Window.Core;
+using ___codefort;
 
 /// <summary>
 /// コンポーネントを貼り付ける状態です。
@@ -101,7 +102,10 @@ internal partial class ComponentPasteState : EventDrivenState
         // 0 (rounds toward zero).
         x -= x % 12;
         y -= y % 12;
+        // The paste recorded each component where it was pasted, so the move is recorded too.
+        XElement pastedElement = com.GetXElement();
         com.Move(x, y);
+        this.componentManager.UpdateComponentAndPushUndoStack(pastedElement, com.GetXElement());
       }
       // Flush runs once, after every pasted component has been moved.
       this.operationUndoStack.Flush();

@@ -1,6 +1,7 @@
 using Brarimex.EditorDev.Manager;
 using Brarimex.EditorDev.Operation;
 using Brarimex.StateChart;
+using ___codefort;
 
 /// <summary>
 /// 選択中のポートに応じて接続の状態に遷移するフロー（イベント）です。
@@ -54,9 +55,9 @@ internal partial class ConnectPortFlowEvent : FlowEvent<EventDrivenState>
       EventDrivenState nextState = null;
       // An active output port wins over an active To port; with neither set, NextState is null.
       if (this.canvasManager.ActiveOutputPort != null) {
-        nextState = this.CreateDataConnectingState(this.parentState.MouseLocation.X, this.parentState.MouseLocation.Y);
+        nextState = this.CreateDataConnectingState(this.parentState.Position.X, this.parentState.Position.Y);
       } else if (this.canvasManager.ActiveToPort != null) {
-        nextState = this.CreateSeqConnectingState(this.parentState.MouseLocation.X, this.parentState.MouseLocation.Y);
+        nextState = this.CreateSeqConnectingState(this.parentState.Position.X, this.parentState.Position.Y);
       }
       // This getter redraws on every read, even when it returns null, so each read of NextState
       // repaints the canvas.

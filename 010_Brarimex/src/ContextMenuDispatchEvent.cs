@@ -2,6 +2,7 @@ using Brarimex.Design.Component.Base;
 using Brarimex.Design.Connection;
 using Brarimex.EditorDev.Manager;
 using Brarimex.StateChart;
+using ___codefort;
 
 /// <summary>
 /// 右クリックされた位置にあるものに応じて状態を遷移し、
@@ -48,8 +49,8 @@ internal partial class ContextMenuDispatchEvent : FlowEvent<EventDrivenState>
       this.canvasManager.ActiveToPort = null;
       this.canvasManager.SelectingArea.Disable();
 
-      int x = this.parentState.MouseLocation.X;
-      int y = this.parentState.MouseLocation.Y;
+      int x = this.parentState.Position.X;
+      int y = this.parentState.Position.Y;
       DsComponentImpl topCom = this.canvasManager.FindTopComponent(x, y);
       DsDataConnection topData = this.canvasManager.FindTopDataConnection(x, y);
       DsSeqConnection topSeq = this.canvasManager.FindTopSeqConnection(x, y);

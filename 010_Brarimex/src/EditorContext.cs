@@ -161,6 +161,14 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 
 	#endregion
 
+	/// <summary>
+	/// The container Initialize built; the start hands it on to DesignAppContext.Initialize.
+	/// </summary>
+	public global::Spring.Context.IApplicationContext ApplicationContext
+	{
+		get { return applicationContext; }
+	}
+
 	#region Singleton
 
 	public EditorContext()
@@ -168,6 +176,11 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 	}
 
 	private static readonly EditorContext instance = new EditorContext();
+
+	public static EditorContext GetDevContext()
+	{
+		return instance;
+	}
 
 	#endregion
 }

@@ -2,6 +2,7 @@ using System;
 using System.Xml.Linq;
 using Brarimex.Design.Component.Base;
 using Brarimex.Design.Connection;
+using Brarimex.Design.Utility;
 using Brarimex.EditorDev.Operation;
 using Brarimex.Utility.Xml;
 
@@ -28,7 +29,8 @@ internal partial class UpdateComponentOperation : BaseOperation
         var guid = XmlUtils.GetElementValue(newElement, StringDecoder.tu("xJV["));
         var com = components.FindByGuid(new DsComponentGuid(new Guid(guid)));
         com.SetXElement(oldElement);
-        kj(com.Data, dataConnections, seqConnections);
+        DsConnectionUtils.SetUpDataConnection(com.Data, dataConnections);
+        DsConnectionUtils.SetUpSeqConnection(com.Data, seqConnections);
     }
 
     public void Redo()
@@ -36,7 +38,8 @@ internal partial class UpdateComponentOperation : BaseOperation
         var guid = XmlUtils.GetElementValue(newElement, StringDecoder.tu("xJV["));
         var com = components.FindByGuid(new DsComponentGuid(new Guid(guid)));
         com.SetXElement(newElement);
-        kj(com.Data, dataConnections, seqConnections);
+        DsConnectionUtils.SetUpDataConnection(com.Data, dataConnections);
+        DsConnectionUtils.SetUpSeqConnection(com.Data, seqConnections);
     }
 
     public string GetName()

@@ -2,6 +2,7 @@ using System.Reflection;
 using Brarimex.EditorDev.Manager;
 using Brarimex.StateChart;
 using Brarimex.Utility.Log;
+using ___codefort;
 
 internal class ExecutionStateChart : RootState
 {
@@ -12,6 +13,7 @@ internal class ExecutionStateChart : RootState
     private RunningState runningState;
     private StopRequestState stopRequestState;
     private InitialState initialState;
+    public InitialState InitialState => initialState;
     public ExecutionStateChart(ExecutionManager executionManager)
     {
         initialState = new InitialState(this);

@@ -149,8 +149,18 @@ namespace Brarimex.Form.Job
 		}
 
 		#endregion
+		/// <summary>
+		/// Runs on every Load, and a docked form loads again when a saved layout re-docks it, so each
+		/// handler is removed first and attached once.
+		/// </summary>
 		public override void Initialize()
 		{
+			this.jobTreeView.BeforeExpand -= new TreeViewCancelEventHandler(JobTreeView_BeforeExpand);
+			this.jobTreeView.BeforeCollapse -= new TreeViewCancelEventHandler(JobTreeView_BeforeCollapse);
+			this.jobTreeView.MouseDown -= new MouseEventHandler(JobTreeView_MouseDown);
+			this.jobTreeView.BeforeLabelEdit -= new NodeLabelEditEventHandler(JobTreeView_BeforeLabelEdit);
+			this.jobTreeView.AfterLabelEdit -= new NodeLabelEditEventHandler(JobTreeView_AfterLabelEdit);
+			this.jobTreeView.AfterSelect -= new TreeViewEventHandler(JobTreeView_AfterSelect);
 			this.jobTreeView.BeforeExpand += new TreeViewCancelEventHandler(JobTreeView_BeforeExpand);
 			this.jobTreeView.BeforeCollapse += new TreeViewCancelEventHandler(JobTreeView_BeforeCollapse);
 			this.jobTreeView.MouseDown += new MouseEventHandler(JobTreeView_MouseDown);
@@ -368,9 +378,13 @@ namespace Brarimex.Form.Job
 
 		private void JobTreeView_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
 		{
+			// Label is null when an edit ends without a change or is cancelled: nothing to rename.
+			if (e.Label == null)
+			{
+				return;
+			}
 			var oldPath = e.Node.FullPath;
-			// Label is null when an edit ends without a change. An empty name is passed on then.
-			var newName = e.Label == null ? "" : e.Label;
+			var newName = e.Label;
 			var newPath = GetNewPath(oldPath, newName);
 			// Drops the root segment, e.g. "ジョブ/JobA/Comp" becomes "JobA/Comp". A path with no '/'
 			// becomes null.

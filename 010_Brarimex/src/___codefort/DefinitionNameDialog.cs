@@ -81,11 +81,11 @@ namespace ___codefort {
         public override void Initialize() {
             IsOkEnabled = false;
         }
-        public void ShowValidationErrors() {
+        public void ApplyChanges() {
             DialogResult = DialogResult.OK;
             Close();
         }
-        public void ApplyChanges() {
+        public void ShowValidationErrors() {
             DialogResult = DialogResult.Cancel;
             Close();
         }

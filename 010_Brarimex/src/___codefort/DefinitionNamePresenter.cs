@@ -47,10 +47,11 @@ namespace ___codefort {
             base.View.ErrorMessage = StringDecoder.Decode("");
         }
         private void OkButton_Click() {
-            View.ShowValidationErrors();
+            DefinitionName = View.SettingName;
+            View.ApplyChanges();
         }
         private void CancelButton_Click() {
-            View.ApplyChanges();
+            View.ShowValidationErrors();
         }
         private sealed class DefinitionNameMatcher {
             public string targetName;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Xml;
 using System.Xml.Linq;
 
 namespace Brarimex.Design.Utility
@@ -11,7 +12,11 @@ namespace Brarimex.Design.Utility
     public class ComponentElementBuilder
     {
         internal const string ParentGuidName = "ParentGuid";
-        internal const string GuidName = "Guid";
+        /// <summary>
+        /// The editor's UpdateComponentOperation reads a component's guid from the child named by its
+        /// hidden literal, so the guid is kept under that literal as it stands, XML-encoded.
+        /// </summary>
+        internal static readonly string GuidName = XmlConvert.EncodeLocalName("xJV[");
         internal const string DefinitionNameName = "DefinitionName";
         internal const string PositionName = "Position";
         internal const string SizeName = "Size";

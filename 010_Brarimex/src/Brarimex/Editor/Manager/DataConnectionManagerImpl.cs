@@ -141,7 +141,7 @@ namespace Brarimex.Editor.Manager
 		}
 		public void AddDataConnectionAndPushUndoStack(DsDataConnection datCon)
 		{
-			AddDataConnectionOperation operation = new AddDataConnectionOperation(this, this.ComponentManager.ComponentCollection, this.DataConnectionCollection, datCon);
+			DataConnectionCreateOperation operation = new DataConnectionCreateOperation(this, this.ComponentManager.ComponentCollection, this.DataConnectionCollection, datCon);
 			this.AddDataConnection(datCon);
 			this.OperationUndoStack.PushAndClearRedoStack(operation);
 		}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Xml;
 using System.Xml.Linq;
 using Brarimex.Design.Project;
 using Brarimex.EditorDev.Manager;
@@ -68,7 +69,8 @@ namespace Brarimex.Editor.Manager
 		public DsProject ReadProjectFile(string filePath)
 		{
 			XElement xElement = XElement.Load(filePath);
-			XElement xElement2 = xElement.Element(StringDecoder.tu("oMPUZ\\K"));
+			// Element names that XML does not allow as written are kept in their XML-encoded form.
+			XElement xElement2 = xElement.Element(XmlConvert.EncodeLocalName(StringDecoder.tu("oMPUZ\\K")));
 			string elementValue = XmlUtils.GetElementValue(xElement2, StringDecoder.tu("q^RZ"));
 			XmlUtils.GetElementValue(xElement2, StringDecoder.tu("Wa"));
 			DsProject result = new DsProject(elementValue);
@@ -81,9 +83,9 @@ namespace Brarimex.Editor.Manager
 		public void WriteProjectFile(string filePath, DsProject project)
 		{
 			XElement content = new XElement(StringDecoder.tu("mPPK"));
-			XElement obj = new XElement(StringDecoder.tu("oMPUZ\\K"), new object[]
+			XElement obj = new XElement(XmlConvert.EncodeLocalName(StringDecoder.tu("oMPUZ\\K")), new object[]
 			{
-				new XElement(StringDecoder.tu("q^RZ"), project.Name),
+				new XElement(XmlConvert.EncodeLocalName(StringDecoder.tu("q^RZ")), project.Name),
 				new XElement(StringDecoder.tu("Wa"), project.Version)
 			});
 			content.Add(obj);

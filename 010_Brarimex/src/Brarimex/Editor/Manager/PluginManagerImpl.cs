@@ -102,7 +102,7 @@ namespace Brarimex.Editor.Manager
 				{
 					throw new ClassNotFoundException(StringDecoder.tu("Y 義ƿk") + elementValue);
 				}
-				EditorContext instance = EditorContext.fm();
+				EditorContext instance = EditorContext.GetDevContext();
 				MethodInfo method = type.GetMethod(StringDecoder.tu("|MZ^KZ"));
 				object obj = method.Invoke(null, new object[]
 				{

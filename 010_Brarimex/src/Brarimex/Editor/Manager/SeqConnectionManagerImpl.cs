@@ -137,7 +137,7 @@ namespace Brarimex.Editor.Manager
 		}
 		public void AddSeqConnectionAndPushUndoStack(DsSeqConnection seqCon)
 		{
-			AddSeqConnectionOperation operation = new AddSeqConnectionOperation(seqCon, this, this.ComponentManager.ComponentCollection, this.SeqConnectionCollection);
+			SeqConnectionCreateOperation operation = new SeqConnectionCreateOperation(seqCon, this, this.ComponentManager.ComponentCollection, this.SeqConnectionCollection);
 			this.AddSeqConnection(seqCon);
 			this.OperationUndoStack.PushAndClearRedoStack(operation);
 		}
@@ -152,7 +152,7 @@ namespace Brarimex.Editor.Manager
 		}
 		public void RemoveSeqConnectionAndPushUndoStack(DsSeqConnection seqCon)
 		{
-			RemoveSeqConnectionOperation operation = new RemoveSeqConnectionOperation(this, this.ComponentManager.ComponentCollection, this.SeqConnectionCollection, seqCon);
+			SeqConnectionDeleteOperation operation = new SeqConnectionDeleteOperation(this, this.ComponentManager.ComponentCollection, this.SeqConnectionCollection, seqCon);
 			this.RemoveSeqConnection(seqCon);
 			this.OperationUndoStack.PushAndClearRedoStack(operation);
 		}

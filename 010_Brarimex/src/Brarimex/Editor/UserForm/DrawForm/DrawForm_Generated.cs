@@ -41,10 +41,7 @@ namespace Brarimex.Editor.UserForm.DrawForm
         int CanvasWidth { get; }
         int CanvasHeight { get; }
         CursorType CanvasCursor { set; }
-        bool ShowRulers { set; }
         bool IsReadOnly { set; }
-        bool IsSelectionEnabled { set; }
-        bool IsGridVisible { set; }
         System.Action Form_Load { set; }
         System.Action MouseDown { set; }
         System.Action MouseUp { set; }
@@ -56,6 +53,11 @@ namespace Brarimex.Editor.UserForm.DrawForm
         System.Action MouseLeave { set; }
         System.Windows.Forms.KeyEventHandler Form_KeyDown { set; }
         System.Action<string> TitleChanged { set; }
+        System.Drawing.Point MousePoint { get; }
+        System.Windows.Forms.MouseButtons MouseButton { get; }
+        System.Action<int, int> RenameMenuItem_Click { set; }
+        System.Action DeleteMenuItem_Click { set; }
+        System.Action PasteMenuItem_Click { set; }
         void RedrawCanvas();
         void RedrawCanvas_Async();
         void ShowComponentMenu(int x, int y);

@@ -1,0 +1,209 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ___codefort;
+using Brarimex.Design.Component.Base;
+using Brarimex.Editor.UserForm.DrawForm;
+using Brarimex.Editor.UserForm.MainForm;
+using Brarimex.EditorDev.Operation;
+using Xunit;
+
+namespace Brarimex.Tests
+{
+    /// <summary>
+    /// The canvas as the start joins it: mouse and key events on the docked draw form go through its
+    /// presenter into the canvas's state chart, and change the design (needs a display: xvfb-run).
+    /// Sheet and canvas coordinates agree, as nothing is scrolled.
+    /// </summary>
+    public class CanvasTests
+    {
+        private const string RandomClass = "Brarimex.Component.Math.DsRandom";
+        private const string ClipboardOutputClass = "Brarimex.Design.Component.ClipboardOutput.DsClipboardOutput";
+
+        private static EditorContext Context
+        {
+            get { return EditorContext.GetDevContext(); }
+        }
+
+        private static OperationUndoStack UndoStack
+        {
+            get { return (OperationUndoStack)Context.GetObject("OperationUndoStack"); }
+        }
+
+        /// <summary>
+        /// Starts the editor and returns the canvas its main window docks.
+        /// </summary>
+        private static DrawForm_V Start(MainForm_P presenter)
+        {
+            var view = new MainForm_V();
+            presenter.View = view;
+            view.Show();
+            return Find(view);
+        }
+
+        private static DrawForm_V Find(Control control)
+        {
+            return control as DrawForm_V ?? control.Controls.Cast<Control>().Select(Find).FirstOrDefault(x => x != null);
+        }
+
+        private static DsComponentImpl Place(string className, int x, int y)
+        {
+            var componentManager = Context.ComponentManager;
+            var com = componentManager.CreateComponent(className, x, y, componentManager.GetComponentName(className),
+                Context.CanvasManager.ActiveSystemComponent);
+            componentManager.AddComponentAndPushUndoStack(com);
+            UndoStack.Flush();
+            return com;
+        }
+
+        /// <summary>
+        /// Raises a mouse event (OnMouseDown, OnMouseMove, OnMouseUp) on the canvas's GL control.
+        /// </summary>
+        private static void Mouse(DrawForm_V canvas, string name, MouseButtons button, int x, int y)
+        {
+            typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(canvas.GlControl, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
+        }
+
+        private static void Drag(DrawForm_V canvas, int x0, int y0, int x1, int y1)
+        {
+            Mouse(canvas, "OnMouseDown", MouseButtons.Left, x0, y0);
+            Mouse(canvas, "OnMouseMove", MouseButtons.Left, (x0 + x1) / 2, (y0 + y1) / 2);
+            Mouse(canvas, "OnMouseMove", MouseButtons.Left, x1, y1);
+            Mouse(canvas, "OnMouseUp", MouseButtons.Left, x1, y1);
+        }
+
+        private static void Click(DrawForm_V canvas, int x, int y)
+        {
+            Mouse(canvas, "OnMouseDown", MouseButtons.Left, x, y);
+            Mouse(canvas, "OnMouseUp", MouseButtons.Left, x, y);
+        }
+
+        [Fact]
+        public void DraggingFromAnOutputPortToAComponentWiresThemAsOneUndoStepAndOnlyOnce()
+        {
+            using (var presenter = new MainForm_P()) {
+                var canvas = Start(presenter);
+                var random = Place(RandomClass, 96, 96);
+                var output = Place(ClipboardOutputClass, 300, 96);
+                int sets = UndoStack.OperationList.Count();
+
+                // From the output port (its right edge at 168, 120) into the output component.
+                Drag(canvas, 172, 120, 330, 120);
+
+                var connection = output.InputPortCollection.GetPort(0).DataConnection;
+                Assert.Same(random.OutputPortCollection.GetPort(0), connection.OutputPort);
+                Assert.Equal(sets + 1, UndoStack.OperationList.Count());
+
+                // A wired output port starts no second wire: the press takes the wire over it.
+                Drag(canvas, 172, 120, 330, 200);
+                Assert.Same(connection, Context.DataConnectionManager.DataConnectionCollection.Single());
+                Assert.Same(connection, Context.CanvasManager.ActiveDataConnectionCollection.Single());
+            }
+        }
+
+        [Fact]
+        public void APressTakesTheComponentBeforeTheWireAndTheWireBeforeTheSheet()
+        {
+            using (var presenter = new MainForm_P()) {
+                var canvas = Start(presenter);
+                var random = Place(RandomClass, 96, 96);
+                var output = Place(ClipboardOutputClass, 300, 96);
+                var dataConnectionManager = Context.DataConnectionManager;
+                dataConnectionManager.AddDataConnectionAndPushUndoStack(
+                    dataConnectionManager.Connect(random.OutputPortCollection.GetPort(0), output.InputPortCollection.GetPort(0)));
+                // Lies over the wire, which runs along y 120 from x 174 to 300.
+                var cover = Place(RandomClass, 192, 96);
+                var activeComponents = Context.CanvasManager.ActiveComponentCollection;
+                var activeDataConnections = Context.CanvasManager.ActiveDataConnectionCollection;
+
+                Click(canvas, 230, 120);
+                Assert.Same(cover, activeComponents.Single());
+                Assert.Empty(activeDataConnections);
+
+                Click(canvas, 282, 120);
+                Assert.Empty(activeComponents);
+                Assert.Single(activeDataConnections);
+
+                Click(canvas, 500, 500);
+                Assert.Empty(activeDataConnections);
+            }
+        }
+
+        [Fact]
+        public void TheRubberBandSelectsWhatItHoldsAndDeleteRemovesItAsOneUndoStep()
+        {
+            using (var presenter = new MainForm_P()) {
+                var canvas = Start(presenter);
+                var random = Place(RandomClass, 96, 96);
+                var output = Place(ClipboardOutputClass, 300, 96);
+                var outside = Place(RandomClass, 96, 300);
+                var dataConnectionManager = Context.DataConnectionManager;
+                dataConnectionManager.AddDataConnectionAndPushUndoStack(
+                    dataConnectionManager.Connect(random.OutputPortCollection.GetPort(0), output.InputPortCollection.GetPort(0)));
+                UndoStack.Flush();
+                int sets = UndoStack.OperationList.Count();
+
+                Drag(canvas, 60, 60, 420, 200);
+                Assert.Equal(new[] { random, output }, Context.CanvasManager.ActiveComponentCollection);
+                Assert.Single(Context.CanvasManager.ActiveDataConnectionCollection);
+
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(canvas, new object[] { new KeyEventArgs(Keys.Delete) });
+
+                Assert.Equal(new[] { outside }, Context.ComponentManager.ComponentCollection.Where(x => !x.IsRootSystem));
+                Assert.Empty(dataConnectionManager.DataConnectionCollection);
+                Assert.Equal(sets + 1, UndoStack.OperationList.Count());
+            }
+        }
+
+        [Fact]
+        public void DraggingTheCornerOfALoneSelectedComponentResizesItOnTheGridWithinTheSheet()
+        {
+            using (var presenter = new MainForm_P()) {
+                var canvas = Start(presenter);
+                var random = Place(RandomClass, 2256, 96);
+                Click(canvas, 2280, 110);
+
+                // From the bottom-right grid cell (2316..2328, 132..144).
+                Mouse(canvas, "OnMouseDown", MouseButtons.Left, 2320, 140);
+                Mouse(canvas, "OnMouseMove", MouseButtons.Left, 2320, 181);
+                Assert.Equal(72, random.Width);
+                Assert.Equal(84, random.Height);
+
+                Mouse(canvas, "OnMouseMove", MouseButtons.Left, 2500, 130);
+                Assert.Equal(2388 - 2256, random.Width);
+                Assert.Equal(36, random.Height);
+            }
+        }
+
+        [Fact]
+        public void TheRenameDialogTakesOnlyANewNonEmptyNameThatNoSiblingHolds()
+        {
+            using (var presenter = new MainForm_P()) {
+                Start(presenter);
+                var random = Place(RandomClass, 96, 96);
+                var sibling = Place(RandomClass, 300, 96);
+                using (var rename = new DefinitionNamePresenter(random))
+                using (var dialog = new DefinitionNameDialog()) {
+                    rename.View = dialog;
+                    dialog.Show();
+                    var ok = (Control)dialog.AcceptButton;
+
+                    dialog.SettingName = random.Data.DefinitionName;
+                    Assert.False(ok.Enabled);
+                    dialog.SettingName = "";
+                    Assert.False(ok.Enabled);
+                    dialog.SettingName = sibling.Data.DefinitionName;
+                    Assert.False(ok.Enabled);
+                    dialog.SettingName = "Renamed";
+                    Assert.True(ok.Enabled);
+
+                    ((IButtonControl)ok).PerformClick();
+                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                    Assert.Equal("Renamed", rename.DefinitionName);
+                }
+            }
+        }
+    }
+}

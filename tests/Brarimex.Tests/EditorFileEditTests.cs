@@ -1,0 +1,221 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Brarimex.Design.Component.Base;
+using Brarimex.Editor.UserForm.MainForm;
+using Brarimex.EditorDev.Operation;
+using Xunit;
+
+// Windows Forms under Mono draws text through libgdiplus, which crashes when windows of two test
+// classes are drawn on two threads at once; and the editor's contexts are process-wide. So the test
+// classes run one after another.
+
+namespace Brarimex.Tests
+{
+    /// <summary>
+    /// The File and Edit menus through the main window's presenter and the managers, as the start
+    /// joins them (needs a display: xvfb-run).
+    /// </summary>
+    public class EditorFileEditTests
+    {
+        private const string RandomClass = "Brarimex.Component.Math.DsRandom";
+        private const string ClipboardOutputClass = "Brarimex.Design.Component.ClipboardOutput.DsClipboardOutput";
+
+        private static EditorContext Context
+        {
+            get { return EditorContext.GetDevContext(); }
+        }
+
+        /// <summary>
+        /// Shows the main window, whose loading starts the editor.
+        /// </summary>
+        private static MainForm_V Start(MainForm_P presenter)
+        {
+            var view = new MainForm_V();
+            presenter.View = view;
+            view.Show();
+            return view;
+        }
+
+        private static ToolStripItem MenuItem(MainForm_V view, string name)
+        {
+            var menus = view.MainMenuStrip.Items.OfType<ToolStripMenuItem>().ToList();
+            return menus.Concat(menus.SelectMany(x => x.DropDownItems.Cast<ToolStripItem>())).Single(x => x.Name == name);
+        }
+
+        /// <summary>
+        /// Places a component in the job on show, as one step of undo (as the canvas does).
+        /// </summary>
+        private static DsComponentImpl Place(string className, int x, int y)
+        {
+            var componentManager = Context.ComponentManager;
+            var com = componentManager.CreateComponent(className, x, y, componentManager.GetComponentName(className),
+                Context.CanvasManager.ActiveSystemComponent);
+            componentManager.AddComponentAndPushUndoStack(com);
+            ((OperationUndoStack)Context.GetObject("OperationUndoStack")).Flush();
+            return com;
+        }
+
+        /// <summary>
+        /// A random source wired to a clipboard output, by a data and a sequence connection.
+        /// </summary>
+        private static void PlaceTwoConnectedComponents()
+        {
+            var random = Place(RandomClass, 96, 96);
+            var output = Place(ClipboardOutputClass, 300, 96);
+            var dataConnectionManager = Context.DataConnectionManager;
+            dataConnectionManager.AddDataConnectionAndPushUndoStack(
+                dataConnectionManager.Connect(random.OutputPortCollection.GetPort(0), output.InputPortCollection.GetPort(0)));
+            var seqConnectionManager = Context.SeqConnectionManager;
+            seqConnectionManager.AddSeqConnectionAndPushUndoStack(
+                seqConnectionManager.Connect(output.Data.ToPortCollection.GetPort(0), random.Data.FromPortCollection.GetPort(0)));
+            ((OperationUndoStack)Context.GetObject("OperationUndoStack")).Flush();
+        }
+
+        /// <summary>
+        /// The design as text: each component's XML (with its ports and their connections' GUIDs)
+        /// and each connection's.
+        /// </summary>
+        private static string[] Design()
+        {
+            return Context.ComponentManager.ComponentCollection.Select(x => x.GetXElement().ToString())
+                .Concat(Context.DataConnectionManager.DataConnectionCollection.Select(x => x.GetXElement().ToString()))
+                .Concat(Context.SeqConnectionManager.SeqConnectionCollection.Select(x => x.GetXElement().ToString()))
+                .OrderBy(x => x).ToArray();
+        }
+
+        [Fact]
+        public void SavedProjectOpensInAFreshStartWithTheSameComponentsPortsAndConnections()
+        {
+            var filePath = Path.GetTempFileName();
+            string[] saved;
+            using (var presenter = new MainForm_P()) {
+                var view = Start(presenter);
+                PlaceTwoConnectedComponents();
+                Assert.True(MenuItem(view, "fileSaveMenuItem").Enabled);
+
+                Assert.True(presenter.SaveProject(filePath));
+
+                Assert.False(MenuItem(view, "fileSaveMenuItem").Enabled);
+                Assert.StartsWith(Path.GetFileName(filePath) + " - ", view.Text);
+                saved = Design();
+                view.Close();
+            }
+            using (var presenter = new MainForm_P()) {
+                Start(presenter);
+
+                presenter.OpenProject(filePath);
+
+                Assert.Equal(saved, Design());
+                var components = Context.ComponentManager.ComponentCollection;
+                var random = components.Single(x => x.GetType().FullName == RandomClass);
+                var output = components.Single(x => x.GetType().FullName == ClipboardOutputClass);
+                Assert.Same(random.OutputPortCollection.GetPort(0), output.InputPortCollection.GetPort(0).DataConnection.OutputPort);
+                Assert.Same(random.Data.FromPortCollection.GetPort(0), output.Data.ToPortCollection.GetPort(0).SeqConnection.FromPort);
+                Assert.Same(random.Data.ParentComponent.Component, Context.CanvasManager.ActiveSystemComponent);
+            }
+            File.Delete(filePath);
+        }
+
+        [Fact]
+        public void NewProjectDropsTheOldOneWithItsUndoAndRedo()
+        {
+            using (var presenter = new MainForm_P()) {
+                var view = Start(presenter);
+                PlaceTwoConnectedComponents();
+                MenuItem(view, "editUndoMenuItem").PerformClick();
+
+                MenuItem(view, "fileNewProjectMenuItem").PerformClick();
+
+                var job = Context.ComponentManager.ComponentCollection.Single();
+                Assert.True(job.IsRootSystem);
+                Assert.Same(job, Context.CanvasManager.ActiveSystemComponent);
+                Assert.Empty(Context.DataConnectionManager.DataConnectionCollection);
+                Assert.False(MenuItem(view, "editUndoMenuItem").Enabled);
+                Assert.False(MenuItem(view, "editRedoMenuItem").Enabled);
+            }
+        }
+
+        [Fact]
+        public void UndoAndRedoTakeBackAndRedoAComponentsCreation()
+        {
+            using (var presenter = new MainForm_P()) {
+                var view = Start(presenter);
+                var undo = MenuItem(view, "editUndoMenuItem");
+                var redo = MenuItem(view, "editRedoMenuItem");
+                var guid = Place(RandomClass, 96, 96).ComponentGuid;
+                Assert.True(undo.Enabled);
+                Assert.False(redo.Enabled);
+
+                undo.PerformClick();
+
+                Assert.Null(Context.ComponentManager.ComponentCollection.FindByGuid(guid));
+                Assert.False(undo.Enabled);
+                Assert.True(redo.Enabled);
+
+                redo.PerformClick();
+
+                var com = Context.ComponentManager.ComponentCollection.FindByGuid(guid);
+                Assert.Same(Context.CanvasManager.ActiveSystemComponent.Data, com.Data.ParentComponent);
+                Assert.True(undo.Enabled);
+                Assert.False(redo.Enabled);
+            }
+        }
+
+        [Fact]
+        public void PasteAddsCopiesWithNewGuidsWiredAsTheOriginals()
+        {
+            using (var presenter = new MainForm_P()) {
+                var view = Start(presenter);
+                PlaceTwoConnectedComponents();
+                var originals = Context.ComponentManager.ComponentCollection.Where(x => !x.IsRootSystem).ToList();
+                originals.ForEach(x => Context.CanvasManager.ActiveComponentCollection.Add(x));
+                Context.CanvasManager.ActiveDataConnectionCollection.Add(Context.DataConnectionManager.DataConnectionCollection.Single());
+
+                MenuItem(view, "editCopyMenuItem").PerformClick();
+                MenuItem(view, "editMenuItem").PerformClick();
+                MenuItem(view, "editPasteMenuItem").PerformClick();
+
+                var copies = Context.ComponentManager.ComponentCollection.Where(x => !x.IsRootSystem).Except(originals).ToList();
+                Assert.Equal(2, copies.Count);
+                Assert.Empty(copies.Select(x => x.ComponentGuid).Intersect(originals.Select(x => x.ComponentGuid)));
+                var random = copies.Single(x => x.GetType().FullName == RandomClass);
+                var output = copies.Single(x => x.GetType().FullName == ClipboardOutputClass);
+                Assert.Same(random.OutputPortCollection.GetPort(0), output.InputPortCollection.GetPort(0).DataConnection.OutputPort);
+                Assert.Equal(2, Context.DataConnectionManager.DataConnectionCollection.Select(x => x.Guid).Distinct().Count());
+            }
+        }
+
+        [Fact]
+        public void ExitAsksBeforeClosingAnUnsavedProject()
+        {
+            using (var presenter = new MainForm_P()) {
+                var view = Start(presenter);
+                Place(RandomClass, 96, 96);
+                var closed = false;
+                view.FormClosed += (sender, e) => { closed = true; };
+                var answer = DialogResult.Cancel;
+                var asked = 0;
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (sender, e) => {
+                    var question = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MessageBoxForm");
+                    if (question != null) {
+                        asked++;
+                        question.DialogResult = answer;
+                    }
+                };
+                timer.Start();
+
+                MenuItem(view, "fileExitMenuItem").PerformClick();
+                Assert.Equal(1, asked);
+                Assert.False(closed);
+
+                answer = DialogResult.No;
+                MenuItem(view, "fileExitMenuItem").PerformClick();
+                timer.Stop();
+                Assert.Equal(2, asked);
+                Assert.True(closed);
+            }
+        }
+    }
+}
