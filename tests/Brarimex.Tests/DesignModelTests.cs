@@ -107,6 +107,11 @@ namespace Brarimex.Tests
             target.SetXElement(target.GetXElement());
             Assert.Same(in0, target.InputPortCollection.GetPort(0));
             Assert.Same(connection, target.InputPortCollection.GetPort(0).DataConnection);
+
+            // Removing the wire unsets the link on both ends.
+            connection.Remove();
+            Assert.Null(output.DataConnection);
+            Assert.Null(in0.DataConnection);
         }
 
         [Fact]
