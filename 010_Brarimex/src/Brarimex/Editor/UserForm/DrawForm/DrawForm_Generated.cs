@@ -58,6 +58,7 @@ namespace Brarimex.Editor.UserForm.DrawForm
         System.Action<int, int> RenameMenuItem_Click { set; }
         System.Action DeleteMenuItem_Click { set; }
         System.Action PasteMenuItem_Click { set; }
+        System.Action<Brarimex.EditorDev.Command.ComponentCreationCommand> ComponentDrop { set; }
         void RedrawCanvas();
         void RedrawCanvas_Async();
         void ShowComponentMenu(int x, int y);

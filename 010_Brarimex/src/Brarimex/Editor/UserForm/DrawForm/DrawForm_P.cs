@@ -8,11 +8,13 @@ using Brarimex.Design.Connection;
 using Brarimex.Design.Message;
 using Brarimex.Editor.Manager;
 using Brarimex.EditorDev;
+using Brarimex.EditorDev.Command;
 using Brarimex.EditorDev.Manager;
 using Brarimex.EditorDev.Operation;
 using Brarimex.Window.ChildForm;
 using Brarimex.Window.Core;
 using Brarimex.Window.ParentForm;
+using Brarimex.Window.Utility;
 using ___codefort;
 
 namespace Brarimex.Editor.UserForm.DrawForm
@@ -110,6 +112,7 @@ namespace Brarimex.Editor.UserForm.DrawForm
             this.View.RenameMenuItem_Click = this.RenameMenuItem_Click;
             this.View.DeleteMenuItem_Click = this.DeleteMenuItem_Click;
             this.View.PasteMenuItem_Click = this.PasteMenuItem_Click;
+            this.View.ComponentDrop = this.ComponentDrop;
             this.CanvasManager.Reloaded += this.CanvasManager_Reloaded;
             this.ComponentManager.ComponentNameUpdated += this.ComponentManager_ComponentNameUpdated;
 
@@ -281,6 +284,30 @@ namespace Brarimex.Editor.UserForm.DrawForm
         private void PasteMenuItem_Click()
         {
             this.ClipboardManager.Paste();
+            this.OperationUndoStack.Flush();
+            this.CanvasManager.ReloadCanvas();
+        }
+
+        /// <summary>
+        /// Places the component dragged from the library where it was dropped, in the system on
+        /// show, under its default name, as one undo step. A component that may not stand in that
+        /// system is taken away again and the reason shown.
+        /// </summary>
+        private void ComponentDrop(ComponentCreationCommand command)
+        {
+            this.SetPosition();
+            DsComponentImpl parent = this.CanvasManager.ActiveSystemComponent;
+            if (parent == null) {
+                return;
+            }
+            DsComponentImpl component = command.Create(new System.Drawing.Point(this.position.X, this.position.Y), command.GetName(), parent);
+            string message = command.CanCreate(parent, component);
+            if (message != null) {
+                this.ComponentManager.RemoveComponent(component);
+                MessageBoxUtils.ShowOkWarningMessage(message, "コンポーネントの作成");
+                return;
+            }
+            this.ComponentManager.AddComponentAndPushUndoStackRecursively(component);
             this.OperationUndoStack.Flush();
             this.CanvasManager.ReloadCanvas();
         }

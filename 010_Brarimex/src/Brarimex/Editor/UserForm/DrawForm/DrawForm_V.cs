@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Brarimex.Design.Canvas;
 using Brarimex.Design.Component.Base;
+using Brarimex.EditorDev.Command;
 using Brarimex.Window.ChildForm;
 using Brarimex.Window.Core;
 using GLSharp;
@@ -49,6 +50,7 @@ namespace Brarimex.Editor.UserForm.DrawForm
         private Action<int, int> renameMenuItem_Click;
         private Action deleteMenuItem_Click;
         private Action pasteMenuItem_Click;
+        private Action<ComponentCreationCommand> componentDrop;
 
         public DrawForm_V()
         {
@@ -68,6 +70,9 @@ namespace Brarimex.Editor.UserForm.DrawForm
             this.glControl.MouseWheel += this.GlControl_MouseWheel;
             this.glControl.MouseLeave += (sender, e) => RunAction(this.mouseLeave);
             this.glControl.ClientSizeChanged += this.GlControl_ClientSizeChanged;
+            this.glControl.AllowDrop = true;
+            this.glControl.DragEnter += this.GlControl_DragEnter;
+            this.glControl.DragDrop += this.GlControl_DragDrop;
             // A canvas coming into view is drawn again once the window shows it: under X11 the
             // first frame can be drawn before GL sees the window's size.
             this.glControl.VisibleChanged += (sender, e) => {
@@ -272,6 +277,15 @@ namespace Brarimex.Editor.UserForm.DrawForm
             set { this.pasteMenuItem_Click = value; }
         }
 
+        /// <summary>
+        /// Runs with the command of a component dragged from the library and dropped on the canvas;
+        /// MousePoint is where it was dropped, on the sheet.
+        /// </summary>
+        public Action<ComponentCreationCommand> ComponentDrop
+        {
+            set { this.componentDrop = value; }
+        }
+
         public void RedrawCanvas()
         {
             this.glControl.Refresh();
@@ -375,6 +389,23 @@ namespace Brarimex.Editor.UserForm.DrawForm
             this.mousePoint = new Point(e.X + this.hScrollBar.Value, e.Y + this.vScrollBar.Value);
             this.mouseButton = e.Button;
             RunAction(action);
+        }
+
+        /// <summary>
+        /// The canvas takes what the library drags: a component's creation command.
+        /// </summary>
+        private void GlControl_DragEnter(object sender, DragEventArgs e)
+        {
+            e.Effect = !this.isReadOnly && e.Data.GetDataPresent(typeof(ComponentCreationCommand)) ? DragDropEffects.Copy : DragDropEffects.None;
+        }
+
+        private void GlControl_DragDrop(object sender, DragEventArgs e)
+        {
+            Point point = this.glControl.PointToClient(new Point(e.X, e.Y));
+            this.mousePoint = new Point(point.X + this.hScrollBar.Value, point.Y + this.vScrollBar.Value);
+            if (this.componentDrop != null) {
+                this.componentDrop((ComponentCreationCommand)e.Data.GetData(typeof(ComponentCreationCommand)));
+            }
         }
 
         private void GlControl_MouseWheel(object sender, MouseEventArgs e)
