@@ -1,8 +1,3 @@
-using System;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using ComponentFactory.Krypton.Toolkit;
 using Brarimex.Design.EditForm;
 
 namespace Brarimex.Component.Constant
@@ -10,56 +5,12 @@ namespace Brarimex.Component.Constant
 	/// <summary>
 	/// 真偽値定数の編集画面です。
 	/// </summary>
-	internal class StBoolean_V : DsEditForm_V, StBoolean_VI
+	internal class StBoolean_V : DsCheckEditForm_V, StBoolean_VI
 	{
-		private EventHandler okButton_Click;
-		private EventHandler cancelButton_Click;
-
-		private IContainer components;
-		private GroupBox groupBox1;
-		private KryptonLabel kryptonLabel1;
-		private KryptonLabel kryptonLabel2;
-		private KryptonCheckButton valueCheckButton;
-		private KryptonButton okButton;
-		private KryptonButton cancelButton;
-		private StatusStrip statusStrip;
-		private ToolStripStatusLabel statusLabel;
-
 		// コンストラクタです
 		public StBoolean_V()
+			: base("真偽値", "真偽値の定数を出力します。", 55, "値 : ", "True", "False")
 		{
-			this.InitializeComponent();
-		}
-
-		// ＯＫボタンを押した時のイベントを設定します
-		public Action OkButton_Click
-		{
-			set
-			{
-				this.okButton.Click -= this.okButton_Click;
-				this.okButton_Click = (sender, e) => value();
-				this.okButton.Click += this.okButton_Click;
-			}
-		}
-
-		// キャンセルボタンを押した時のイベントを設定します
-		public Action CancelButton_Click
-		{
-			set
-			{
-				this.cancelButton.Click -= this.cancelButton_Click;
-				this.cancelButton_Click = (sender, e) => value();
-				this.cancelButton.Click += this.cancelButton_Click;
-			}
-		}
-
-		// ステータス領域に表示するメッセージを設定します
-		public string Message
-		{
-			set
-			{
-				this.statusLabel.Text = value;
-			}
 		}
 
 		// 値を取得または設定します
@@ -67,142 +18,12 @@ namespace Brarimex.Component.Constant
 		{
 			get
 			{
-				return this.valueCheckButton.Checked;
+				return this.Checked;
 			}
 			set
 			{
-				this.valueCheckButton.Checked = value;
+				this.Checked = value;
 			}
-		}
-
-		// 初期化時の処理を行います
-		public override void Initialize()
-		{
-			this.valueCheckButton.Focus();
-			// Set the text once to match the current checked state, then keep it in sync on every
-			// change, including a value the presenter sets after this call.
-			this.UpdateValueCheckButtonText();
-			this.valueCheckButton.CheckedChanged += (sender, e) => this.UpdateValueCheckButtonText();
-		}
-
-		// チェックボタンのテキストを更新します
-		private void UpdateValueCheckButtonText()
-		{
-			this.valueCheckButton.Text = this.valueCheckButton.Checked ? "True" : "False";
-		}
-
-		// リソースをクリーンアップします
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (this.components != null)) {
-				this.components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		// 画面部品を初期化します
-		private void InitializeComponent()
-		{
-			this.components = new Container();
-			this.groupBox1 = new GroupBox();
-			this.kryptonLabel1 = new KryptonLabel();
-			this.kryptonLabel2 = new KryptonLabel();
-			this.valueCheckButton = new KryptonCheckButton();
-			this.okButton = new KryptonButton();
-			this.cancelButton = new KryptonButton();
-			this.statusStrip = new StatusStrip();
-			this.statusLabel = new ToolStripStatusLabel();
-			this.groupBox1.SuspendLayout();
-			this.statusStrip.SuspendLayout();
-			this.SuspendLayout();
-
-			// groupBox1
-			this.groupBox1.Controls.Add(this.kryptonLabel1);
-			this.groupBox1.Font = new Font("メイリオ", 9F, FontStyle.Regular, GraphicsUnit.Point, 128);
-			this.groupBox1.Location = new Point(12, 12);
-			this.groupBox1.Name = "groupBox1";
-			this.groupBox1.Size = new Size(410, 55);
-			this.groupBox1.TabIndex = 20;
-			this.groupBox1.TabStop = false;
-			this.groupBox1.Text = "真偽値";
-
-			// kryptonLabel1
-			this.kryptonLabel1.Location = new Point(6, 25);
-			this.kryptonLabel1.Name = "kryptonLabel1";
-			this.kryptonLabel1.Size = new Size(398, 20);
-			this.kryptonLabel1.TabIndex = 3;
-			this.kryptonLabel1.Values.Text = "真偽値の定数を出力します。";
-
-			// kryptonLabel2
-			this.kryptonLabel2.Location = new Point(12, 87);
-			this.kryptonLabel2.Name = "kryptonLabel2";
-			this.kryptonLabel2.RightToLeft = RightToLeft.No;
-			this.kryptonLabel2.Size = new Size(98, 20);
-			this.kryptonLabel2.TabIndex = 21;
-			this.kryptonLabel2.Values.Text = "値 : ";
-
-			// valueCheckButton
-			this.valueCheckButton.Location = new Point(116, 83);
-			this.valueCheckButton.Name = "valueCheckButton";
-			this.valueCheckButton.Size = new Size(105, 28);
-			this.valueCheckButton.TabIndex = 0;
-			this.valueCheckButton.Values.Text = "False";
-
-			// okButton
-			this.okButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-			this.okButton.Location = new Point(203, 129);
-			this.okButton.Name = "okButton";
-			this.okButton.Size = new Size(105, 28);
-			this.okButton.TabIndex = 1;
-			this.okButton.Values.Text = "OK";
-
-			// cancelButton
-			this.cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-			this.cancelButton.DialogResult = DialogResult.Cancel;
-			this.cancelButton.Location = new Point(317, 129);
-			this.cancelButton.Name = "cancelButton";
-			this.cancelButton.Size = new Size(105, 28);
-			this.cancelButton.TabIndex = 2;
-			this.cancelButton.Values.Text = "キャンセル";
-
-			// statusStrip
-			this.statusStrip.Items.AddRange(new ToolStripItem[] { this.statusLabel });
-			this.statusStrip.Location = new Point(0, 165);
-			this.statusStrip.Name = "statusStrip";
-			this.statusStrip.Size = new Size(434, 23);
-			this.statusStrip.SizingGrip = false;
-			this.statusStrip.TabIndex = 22;
-
-			// statusLabel
-			this.statusLabel.ForeColor = Color.Red;
-			this.statusLabel.Name = "statusLabel";
-			this.statusLabel.Size = new Size(23, 18);
-			this.statusLabel.Text = "---";
-
-			// StBoolean_V
-			this.AcceptButton = this.okButton;
-			this.AutoScaleDimensions = new SizeF(7F, 18F);
-			this.AutoScaleMode = AutoScaleMode.Font;
-			this.CancelButton = this.cancelButton;
-			this.ClientSize = new Size(434, 188);
-			this.Controls.Add(this.valueCheckButton);
-			this.Controls.Add(this.kryptonLabel2);
-			this.Controls.Add(this.cancelButton);
-			this.Controls.Add(this.okButton);
-			this.Controls.Add(this.statusStrip);
-			this.Controls.Add(this.groupBox1);
-			this.Font = new Font("メイリオ", 9F, FontStyle.Regular, GraphicsUnit.Point, 128);
-			this.FormBorderStyle = FormBorderStyle.FixedSingle;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.Name = "StBoolean_V";
-			this.StartPosition = FormStartPosition.CenterScreen;
-			this.Text = "真偽値";
-			this.groupBox1.ResumeLayout(false);
-			this.statusStrip.ResumeLayout(false);
-			this.statusStrip.PerformLayout();
-			this.ResumeLayout(false);
-			this.PerformLayout();
 		}
 	}
 }

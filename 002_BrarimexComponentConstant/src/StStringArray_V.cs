@@ -1,9 +1,5 @@
-using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ComponentFactory.Krypton.Toolkit;
-using Brarimex.Design.EditForm;
 
 namespace Brarimex.Component.Constant
 {
@@ -11,194 +7,24 @@ namespace Brarimex.Component.Constant
 	/// 文字列配列定数の編集画面です。1行が1つの値で、行は CRLF で区切られます。
 	/// Enter は改行の入力に使うので、OK ボタンは既定のボタンにしません。
 	/// </summary>
-	internal class StStringArray_V : DsEditForm_V, StStringArray_VI
+	internal class StStringArray_V : StTextValue_V, StStringArray_VI
 	{
-		private EventHandler okButton_Click;
-		private EventHandler cancelButton_Click;
-
-		private IContainer components;
-		private GroupBox groupBox1;
-		private KryptonLabel kryptonLabel1;
-		private KryptonLabel kryptonLabel2;
-		private KryptonTextBox valueText;
-		private KryptonButton okButton;
-		private KryptonButton cancelButton;
-		private StatusStrip statusStrip;
-		private ToolStripStatusLabel statusLabel;
-
 		// コンストラクタです
 		public StStringArray_V()
 		{
-			this.InitializeComponent();
-		}
-
-		// ＯＫボタンを押した時のイベントを設定します
-		public Action OkButton_Click
-		{
-			set
-			{
-				this.okButton.Click -= this.okButton_Click;
-				this.okButton_Click = (sender, e) => value();
-				this.okButton.Click += this.okButton_Click;
-			}
-		}
-
-		// キャンセルボタンを押した時のイベントを設定します
-		public Action CancelButton_Click
-		{
-			set
-			{
-				this.cancelButton.Click -= this.cancelButton_Click;
-				this.cancelButton_Click = (sender, e) => value();
-				this.cancelButton.Click += this.cancelButton_Click;
-			}
-		}
-
-		// ステータス領域に表示するメッセージを設定します
-		public string Message
-		{
-			set
-			{
-				this.statusLabel.Text = value;
-			}
-		}
-
-		// 値を取得または設定します
-		public string Value
-		{
-			get
-			{
-				return this.valueText.Text;
-			}
-			set
-			{
-				this.valueText.Text = value;
-			}
-		}
-
-		// 初期化時の処理を行います
-		public override void Initialize()
-		{
-			// The presenter sets Value before calling this, so the text is only selected here,
-			// never reset.
-			this.valueText.Select();
-			this.valueText.SelectAll();
-		}
-
-		// リソースをクリーンアップします
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (this.components != null)) {
-				this.components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		// 画面部品を初期化します
-		private void InitializeComponent()
-		{
-			this.components = new Container();
-			this.groupBox1 = new GroupBox();
-			this.kryptonLabel1 = new KryptonLabel();
-			this.kryptonLabel2 = new KryptonLabel();
-			this.valueText = new KryptonTextBox();
-			this.okButton = new KryptonButton();
-			this.cancelButton = new KryptonButton();
-			this.statusStrip = new StatusStrip();
-			this.statusLabel = new ToolStripStatusLabel();
-			this.groupBox1.SuspendLayout();
-			this.statusStrip.SuspendLayout();
-			this.SuspendLayout();
-
-			// groupBox1
-			this.groupBox1.Controls.Add(this.kryptonLabel1);
-			this.groupBox1.Font = new Font("メイリオ", 9F, FontStyle.Regular, GraphicsUnit.Point, 128);
-			this.groupBox1.Location = new Point(12, 12);
-			this.groupBox1.Name = "groupBox1";
-			this.groupBox1.Size = new Size(410, 75);
-			this.groupBox1.TabIndex = 20;
-			this.groupBox1.TabStop = false;
-			this.groupBox1.Text = "文字列配列";
-
-			// kryptonLabel1
-			this.kryptonLabel1.Location = new Point(6, 25);
-			this.kryptonLabel1.Name = "kryptonLabel1";
-			this.kryptonLabel1.Size = new Size(398, 40);
-			this.kryptonLabel1.TabIndex = 3;
-			this.kryptonLabel1.Values.Text = "文字列の配列を出力します。\r\n1行に1つずつ値を入力してください。";
-
 			// kryptonLabel2
 			this.kryptonLabel2.Location = new Point(12, 101);
-			this.kryptonLabel2.Name = "kryptonLabel2";
-			this.kryptonLabel2.RightToLeft = RightToLeft.No;
-			this.kryptonLabel2.Size = new Size(42, 20);
-			this.kryptonLabel2.TabIndex = 21;
-			this.kryptonLabel2.Values.Text = "値 : ";
 
 			// valueText
 			this.valueText.AcceptsReturn = true;
 			this.valueText.Location = new Point(12, 125);
 			this.valueText.Multiline = true;
-			this.valueText.Name = "valueText";
 			this.valueText.ScrollBars = ScrollBars.Both;
 			this.valueText.Size = new Size(410, 150);
 			this.valueText.WordWrap = false;
-			this.valueText.TabIndex = 0;
 
-			// okButton
-			this.okButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-			this.okButton.Location = new Point(203, 287);
-			this.okButton.Name = "okButton";
-			this.okButton.Size = new Size(105, 28);
-			this.okButton.TabIndex = 1;
-			this.okButton.Values.Text = "OK";
-
-			// cancelButton
-			this.cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-			this.cancelButton.DialogResult = DialogResult.Cancel;
-			this.cancelButton.Location = new Point(317, 287);
-			this.cancelButton.Name = "cancelButton";
-			this.cancelButton.Size = new Size(105, 28);
-			this.cancelButton.TabIndex = 2;
-			this.cancelButton.Values.Text = "キャンセル";
-
-			// statusStrip
-			this.statusStrip.Items.AddRange(new ToolStripItem[] { this.statusLabel });
-			this.statusStrip.Location = new Point(0, 323);
-			this.statusStrip.Name = "statusStrip";
-			this.statusStrip.Size = new Size(434, 23);
-			this.statusStrip.SizingGrip = false;
-			this.statusStrip.TabIndex = 22;
-
-			// statusLabel
-			this.statusLabel.ForeColor = Color.Red;
-			this.statusLabel.Name = "statusLabel";
-			this.statusLabel.Size = new Size(23, 18);
-			this.statusLabel.Text = "---";
-
-			// StStringArray_V
-			this.AutoScaleDimensions = new SizeF(7F, 18F);
-			this.AutoScaleMode = AutoScaleMode.Font;
-			this.CancelButton = this.cancelButton;
-			this.ClientSize = new Size(434, 346);
-			this.Controls.Add(this.valueText);
-			this.Controls.Add(this.kryptonLabel2);
-			this.Controls.Add(this.cancelButton);
-			this.Controls.Add(this.okButton);
-			this.Controls.Add(this.statusStrip);
-			this.Controls.Add(this.groupBox1);
-			this.Font = new Font("メイリオ", 9F, FontStyle.Regular, GraphicsUnit.Point, 128);
-			this.FormBorderStyle = FormBorderStyle.FixedSingle;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.Name = "StStringArray_V";
-			this.StartPosition = FormStartPosition.CenterScreen;
-			this.Text = "文字列配列";
-			this.groupBox1.ResumeLayout(false);
-			this.statusStrip.ResumeLayout(false);
-			this.statusStrip.PerformLayout();
-			this.ResumeLayout(false);
-			this.PerformLayout();
+			this.InitializeValue("文字列配列", "文字列の配列を出力します。\r\n1行に1つずつ値を入力してください。", 75, 287, 346);
+			this.AcceptButton = null;
 		}
 	}
 }

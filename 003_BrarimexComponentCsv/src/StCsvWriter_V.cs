@@ -42,18 +42,18 @@ namespace Brarimex.Component.Csv
 		private EventHandler cancelButton_Click;
 
 		private IContainer components;
-		private GroupBox groupBox1;
-		private ComponentFactory.Krypton.Toolkit.KryptonLabel kryptonLabel1;
+		protected GroupBox groupBox1;
+		protected ComponentFactory.Krypton.Toolkit.KryptonLabel kryptonLabel1;
 		private StatusStrip statusStrip;
 		private ToolStripStatusLabel statusLabel;
-		private ComponentFactory.Krypton.Toolkit.KryptonCheckButton hasHeaderCheckButton;
+		protected ComponentFactory.Krypton.Toolkit.KryptonCheckButton hasHeaderCheckButton;
 		private ComponentFactory.Krypton.Toolkit.KryptonLabel kryptonLabel2;
 		private ComponentFactory.Krypton.Toolkit.KryptonComboBox encodingComboBox;
 		private ComponentFactory.Krypton.Toolkit.KryptonLabel kryptonLabel3;
 		private ComponentFactory.Krypton.Toolkit.KryptonButton cancelButton;
 		private ComponentFactory.Krypton.Toolkit.KryptonButton okButton;
-		private ComponentFactory.Krypton.Toolkit.KryptonNumericUpDown columnLengthUpDown;
-		private ComponentFactory.Krypton.Toolkit.KryptonLabel kryptonLabel4;
+		protected ComponentFactory.Krypton.Toolkit.KryptonNumericUpDown columnLengthUpDown;
+		protected ComponentFactory.Krypton.Toolkit.KryptonLabel kryptonLabel4;
 		private ComponentFactory.Krypton.Toolkit.KryptonComboBox quoteComboBox;
 		private ComponentFactory.Krypton.Toolkit.KryptonLabel kryptonLabel6;
 		private ComponentFactory.Krypton.Toolkit.KryptonComboBox delimiterComboBox;
@@ -226,7 +226,7 @@ namespace Brarimex.Component.Csv
 		}
 
 		// ヘッダチェックボタンのテキストを更新します
-		private void UpdateHasHeaderCheckButtonText()
+		protected virtual void UpdateHasHeaderCheckButtonText()
 		{
 			this.hasHeaderCheckButton.Text = this.hasHeaderCheckButton.Checked ? "書き込む" : "書き込まない";
 		}
