@@ -437,7 +437,8 @@ namespace Brarimex.Editor.UserForm.MainForm
         }
 
         /// <summary>
-        /// Drops the open project and opens the file's; FileManager's Read rebuilds its design.
+        /// Drops the open project and opens the file's; FileManager's Read rebuilds its design. A file
+        /// that cannot be read leaves a new project, not the old file's name over a part of its design.
         /// </summary>
         internal void OpenProject(string filePath)
         {
@@ -447,6 +448,8 @@ namespace Brarimex.Editor.UserForm.MainForm
                 this.projectFilePath = filePath;
             } catch (Exception ex) {
                 MessageBoxUtils.ShowOkErrorMessage(Messages.ErrorMessage_FileOpen + Environment.NewLine + ex.Message, Messages.Caption_Error);
+                this.NewProject();
+                return;
             }
             this.isModified = false;
             this.UpdateView();
