@@ -1,4 +1,3 @@
-using Brarimex.Core.Message;
 using Brarimex.Design.Component.Base;
 using Brarimex.Design.Port.Base;
 
@@ -8,32 +7,11 @@ namespace Brarimex.Design.Message
     /// A data port was added to a component at Index (the component's AddInputPort, InsertInputPort
     /// and the output equivalents return it).
     /// </summary>
-    public class PortAddedMessage : BaseMessage
+    public class PortAddedMessage : PortMessage
     {
-        private readonly DsComponentGuid mComponentGuid;
-        private readonly DsPort mPort;
-        private readonly int mIndex;
-
         public PortAddedMessage(DsComponentGuid componentGuid, DsPort port, int index)
+            : base(componentGuid, port, index)
         {
-            this.mComponentGuid = componentGuid;
-            this.mPort = port;
-            this.mIndex = index;
-        }
-
-        public DsComponentGuid ComponentGuid
-        {
-            get { return this.mComponentGuid; }
-        }
-
-        public DsPort Port
-        {
-            get { return this.mPort; }
-        }
-
-        public int Index
-        {
-            get { return this.mIndex; }
         }
     }
 }

@@ -1,4 +1,3 @@
-using Brarimex.Core.Message;
 using Brarimex.Design.Component.Base;
 using Brarimex.Design.Connection;
 using Brarimex.Design.Port.Base;
@@ -9,34 +8,14 @@ namespace Brarimex.Design.Message
     /// A data port was removed from a component at Index. Removing a port also removes its data
     /// connection, which DataConnection holds (null when the port was not connected).
     /// </summary>
-    public class PortRemovedMessage : BaseMessage
+    public class PortRemovedMessage : PortMessage
     {
-        private readonly DsComponentGuid mComponentGuid;
-        private readonly DsPort mPort;
-        private readonly int mIndex;
         private readonly DsDataConnection mDataConnection;
 
         public PortRemovedMessage(DsComponentGuid componentGuid, DsPort port, int index, DsDataConnection dataConnection)
+            : base(componentGuid, port, index)
         {
-            this.mComponentGuid = componentGuid;
-            this.mPort = port;
-            this.mIndex = index;
             this.mDataConnection = dataConnection;
-        }
-
-        public DsComponentGuid ComponentGuid
-        {
-            get { return this.mComponentGuid; }
-        }
-
-        public DsPort Port
-        {
-            get { return this.mPort; }
-        }
-
-        public int Index
-        {
-            get { return this.mIndex; }
         }
 
         public DsDataConnection DataConnection

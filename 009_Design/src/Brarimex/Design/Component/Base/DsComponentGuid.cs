@@ -3,12 +3,10 @@ using System;
 namespace Brarimex.Design.Component.Base
 {
     /// <summary>
-    /// Identifies a component. Compared by value, so an instance rebuilt from XML or a string finds the original.
+    /// Identifies a component.
     /// </summary>
-    public class DsComponentGuid
+    public class DsComponentGuid : DsGuid<DsComponentGuid>
     {
-        private readonly Guid mGuid;
-
         /// <summary>
         /// A new, unique identifier.
         /// </summary>
@@ -18,46 +16,8 @@ namespace Brarimex.Design.Component.Base
         }
 
         public DsComponentGuid(Guid guid)
+            : base(guid)
         {
-            this.mGuid = guid;
-        }
-
-        public Guid Guid
-        {
-            get { return this.mGuid; }
-        }
-
-        public override bool Equals(object obj)
-        {
-            var other = obj as DsComponentGuid;
-            return !ReferenceEquals(other, null) && this.mGuid == other.mGuid;
-        }
-
-        public override int GetHashCode()
-        {
-            return this.mGuid.GetHashCode();
-        }
-
-        /// <summary>
-        /// The bare Guid text, as written into XML and parsed back with new Guid(string).
-        /// </summary>
-        public override string ToString()
-        {
-            return this.mGuid.ToString();
-        }
-
-        public static bool operator ==(DsComponentGuid a, DsComponentGuid b)
-        {
-            if (ReferenceEquals(a, null))
-            {
-                return ReferenceEquals(b, null);
-            }
-            return a.Equals(b);
-        }
-
-        public static bool operator !=(DsComponentGuid a, DsComponentGuid b)
-        {
-            return !(a == b);
         }
     }
 }

@@ -1,6 +1,5 @@
-using Brarimex.Task.Base;
+using Brarimex.Design.Component.Input;
 using Brarimex.Task.Data;
-using Brarimex.Task.ExceptionEx;
 using Brarimex.Task.Function.Copy;
 using Brarimex.Task.Function.Create;
 
@@ -10,26 +9,11 @@ namespace Brarimex.Design.Component.LoopInput
     /// Runtime task of a loop input node: copies the data of the parent loop system's input into
     /// its own output data store, which the loop then fills with one element per pass.
     /// </summary>
-    public class TsLoopInput : TsTaskImpl
+    public class TsLoopInput : TsInputBase
     {
-        private const int OutputPortIndex = 0;
-
-        private readonly TsDataStoreGuid mParentConnectionGuid;
-        private readonly TsDataStoreGuid mOutputDataStoreGuid;
-        private readonly TsCreateFunction mCreateFunc;
-        private readonly TsCopyFunction mCopyFunc;
-        private bool mInitialized;
-        private bool mFinalized;
-
         public TsLoopInput(string definitionPath, TsDataStoreGuid parentConnectionGuid, TsDataStoreGuid outputDataStoreGuid, TsCreateFunction createFunc, TsCopyFunction copyFunc)
-            : base(definitionPath)
+            : base(definitionPath, parentConnectionGuid, outputDataStoreGuid, createFunc, copyFunc)
         {
-            mParentConnectionGuid = parentConnectionGuid;
-            mOutputDataStoreGuid = outputDataStoreGuid;
-            mCreateFunc = createFunc;
-            mCopyFunc = copyFunc;
-
-            SetOutputDataStoreGuid(OutputPortIndex, outputDataStoreGuid);
         }
 
         /// <summary>
@@ -38,45 +22,6 @@ namespace Brarimex.Design.Component.LoopInput
         public TsDataList OutputDataList
         {
             get { return DataManager.GetDataStore(mOutputDataStoreGuid).DataList; }
-        }
-
-        /// <summary>
-        /// Registers the parent's store under this task's path and creates the output store, shaped
-        /// like the parent's data.
-        /// </summary>
-        public override void InitializeExecution()
-        {
-            if (mInitialized)
-            {
-                throw new TsAlreadyInitializedException(DefinitionPath);
-            }
-            mInitialized = true;
-
-            TsDataStore parentStore = DataManager.GetDataStore(mParentConnectionGuid);
-            DataManager.AddDataStore(parentStore, DefinitionPath);
-
-            TsDataList outputDataList = mCreateFunc.Execute(parentStore.DataList);
-            DataManager.AddDataStore(new TsDataStore(mOutputDataStoreGuid, outputDataList), DefinitionPath);
-        }
-
-        public override void Execute()
-        {
-            TsDataStore parentStore = DataManager.GetDataStore(mParentConnectionGuid);
-            TsDataStore outputStore = DataManager.GetDataStore(mOutputDataStoreGuid);
-
-            mCopyFunc.Execute(parentStore.DataList.Type, parentStore.DataList, outputStore.DataList);
-        }
-
-        public override void FinalizeExecution()
-        {
-            if (mFinalized)
-            {
-                throw new TsAlreadyFinalizedException(DefinitionPath);
-            }
-            mFinalized = true;
-
-            DataManager.RemoveDataStore(mParentConnectionGuid, DefinitionPath);
-            DataManager.RemoveDataStore(mOutputDataStoreGuid, DefinitionPath);
         }
     }
 }
