@@ -1,5 +1,3 @@
-using System.Linq;
-using Brarimex.Design.Component.Base;
 using Brarimex.Design.GraphicsEx;
 
 internal partial class ComponentPasteState
@@ -24,37 +22,18 @@ internal partial class ComponentPasteState
     }
   }
 
-  /// <summary>
-  /// The rectangle that holds every selected component.
-  /// </summary>
   private void GetBounds(out int minX, out int minY, out int maxX, out int maxY)
   {
-    minX = this.canvasManager.ActiveComponentCollection.Min(com => com.X);
-    minY = this.canvasManager.ActiveComponentCollection.Min(com => com.Y);
-    maxX = this.canvasManager.ActiveComponentCollection.Max(com => com.X + com.Width);
-    maxY = this.canvasManager.ActiveComponentCollection.Max(com => com.Y + com.Height);
+    SelectionBoundsUtils.GetBounds(this.canvasManager.ActiveComponentCollection, out minX, out minY, out maxX, out maxY);
   }
 
-  /// <summary>
-  /// The mouse x at which the offset from baseX keeps the range min..max inside lower..upper.
-  /// </summary>
   private int ClampX(int min, int max, int lower, int upper, int baseX, int mouseX)
   {
-    int offset = mouseX - baseX;
-    if (min + offset < lower) {
-      offset = lower - min;
-    }
-    if (max + offset > upper) {
-      offset = upper - max;
-    }
-    return baseX + offset;
+    return SelectionBoundsUtils.Clamp(min, max, lower, upper, baseX, mouseX);
   }
 
-  /// <summary>
-  /// The mouse y at which the offset from baseY keeps the range min..max inside lower..upper.
-  /// </summary>
   private int ClampY(int min, int max, int lower, int upper, int baseY, int mouseY)
   {
-    return this.ClampX(min, max, lower, upper, baseY, mouseY);
+    return SelectionBoundsUtils.Clamp(min, max, lower, upper, baseY, mouseY);
   }
 }
