@@ -38,7 +38,14 @@ namespace Brarimex.Task.Base
 
         public abstract void Execute();
 
-        public abstract void FinalizeExecution();
+        /// <summary>
+        /// Releases this task's stores; a task that holds other things to release overrides it.
+        /// </summary>
+        public virtual void FinalizeExecution()
+        {
+            this.BeginFinalizeExecution();
+            this.RemoveDataStores();
+        }
 
         protected int InputLength
         {
@@ -92,6 +99,14 @@ namespace Brarimex.Task.Base
         protected TsDataList GetOutputDataList(int index)
         {
             return this.GetOutputDataStore(index).DataList;
+        }
+
+        /// <summary>
+        /// The lists of all inputs in port order, as GetInputDataList gives each.
+        /// </summary>
+        protected List<TsDataList> GetInputDataListList()
+        {
+            return Enumerable.Range(0, this.InputLength).Select(this.GetInputDataList).ToList();
         }
 
         /// <summary>

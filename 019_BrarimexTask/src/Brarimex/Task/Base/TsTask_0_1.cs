@@ -35,12 +35,6 @@ namespace Brarimex.Task.Base
             this.ExecuteInternal(this.GetOutputDataList(0));
         }
 
-        public override void FinalizeExecution()
-        {
-            this.BeginFinalizeExecution();
-            this.RemoveDataStores();
-        }
-
         protected abstract void CreateOutputDataList(out TsDataList outputDataList);
 
         protected abstract void ExecuteInternal(TsDataList outputDataList);

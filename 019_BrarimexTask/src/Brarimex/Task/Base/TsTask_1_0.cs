@@ -35,12 +35,6 @@ namespace Brarimex.Task.Base
             this.ExecuteInternal(this.GetInputDataList(0));
         }
 
-        public override void FinalizeExecution()
-        {
-            this.BeginFinalizeExecution();
-            this.RemoveDataStores();
-        }
-
         protected abstract void CheckInputDataList(TsDataList inputDataList);
 
         protected abstract void ExecuteInternal(TsDataList inputDataList);

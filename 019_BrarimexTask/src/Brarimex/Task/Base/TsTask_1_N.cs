@@ -57,12 +57,6 @@ namespace Brarimex.Task.Base
             this.ExecuteInternal(this.GetInputDataList(Constants.InputPortIndex), outputDataListList);
         }
 
-        public override void FinalizeExecution()
-        {
-            this.BeginFinalizeExecution();
-            this.RemoveDataStores();
-        }
-
         protected abstract void CheckInputDataList(TsDataList inputDataList);
 
         protected abstract void CreateOutputDataList(out List<TsDataList> outputDataListList);

@@ -47,12 +47,6 @@ namespace Brarimex.Task.Base
                 this.GetOutputDataList(0));
         }
 
-        public override void FinalizeExecution()
-        {
-            this.BeginFinalizeExecution();
-            this.RemoveDataStores();
-        }
-
         protected abstract void CheckInputDataList(TsDataList inputDataList0, TsDataList inputDataList1);
 
         protected abstract void CreateOutputDataList(out TsDataList outputDataList);

@@ -38,19 +38,8 @@ namespace Brarimex.Task.Base
             this.ExecuteInternal(this.GetInputDataListList());
         }
 
-        public override void FinalizeExecution()
-        {
-            this.BeginFinalizeExecution();
-            this.RemoveDataStores();
-        }
-
         protected abstract void CheckInputDataList(IEnumerable<TsDataList> inputDataListList);
 
         protected abstract void ExecuteInternal(IEnumerable<TsDataList> inputDataListList);
-
-        private List<TsDataList> GetInputDataListList()
-        {
-            return Enumerable.Range(0, this.InputLength).Select(this.GetInputDataList).ToList();
-        }
     }
 }

@@ -43,21 +43,10 @@ namespace Brarimex.Task.Base
             this.ExecuteInternal(this.GetInputDataListList(), this.GetOutputDataList(0));
         }
 
-        public override void FinalizeExecution()
-        {
-            this.BeginFinalizeExecution();
-            this.RemoveDataStores();
-        }
-
         protected abstract void CheckInputDataList(IEnumerable<TsDataList> inputDataListList);
 
         protected abstract void CreateOutputDataList(out TsDataList outputDataList);
 
         protected abstract void ExecuteInternal(IEnumerable<TsDataList> inputDataListList, TsDataList outputDataList);
-
-        private List<TsDataList> GetInputDataListList()
-        {
-            return Enumerable.Range(0, this.InputLength).Select(this.GetInputDataList).ToList();
-        }
     }
 }

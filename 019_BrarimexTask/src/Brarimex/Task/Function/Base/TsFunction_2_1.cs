@@ -25,13 +25,9 @@ namespace Brarimex.Task.Function.Base
         public void Execute(TsDataList inputDataList0, TsDataList inputDataList1, TsDataList outputDataList)
         {
             var resultType = this.GetResultType(inputDataList0.Type, inputDataList1.Type);
-            var length = TsDataListUtilsT.GetLength(inputDataList0.Count, inputDataList1.Count);
             var resultList = new List<object>();
-            for (int i = 0; i < length; i++) {
-                var value0 = inputDataList0.GetObjectValue(inputDataList0.Count == 1 ? 0 : i);
-                var value1 = inputDataList1.GetObjectValue(inputDataList1.Count == 1 ? 0 : i);
-                resultList.Add(this.Calculate(value0, value1, resultType));
-            }
+            TsDataListUtilsT.Func_M_N_O(TsAggregateFunction_2_1.GetValueList(inputDataList0), TsAggregateFunction_2_1.GetValueList(inputDataList1),
+                resultList, (value0, value1) => this.Calculate(value0, value1, resultType));
             outputDataList.ClearValueList();
             resultList.ForEach(outputDataList.AddObjectValue);
         }
