@@ -40,7 +40,7 @@ internal partial class InputPortShape : PortShape
             TextObject.Y = Y - TextObject.Height / 2;
             // Clipped to the component width less 12 so the name does not run past the component.
             // This needs ParentComponent set, or it throws.
-            TextObject.Width = System.Math.Min(TextObject.ImageWidth, Data.ParentComponent.Component.DsComponentDisplayPart_Ro.Width - 12);
+            TextObject.Width = System.Math.Min(TextObject.ImageWidth, Data.ParentComponent.Component.Shape.Width - 12);
             TextObject.Draw();
         }
 

@@ -54,15 +54,7 @@ namespace Brarimex.Design.Component.Base
         }
 
         /// <summary>
-        /// Read-only view of the display part.
-        /// </summary>
-        internal DsComponentDisplayPart_Ro DsComponentDisplayPart_Ro
-        {
-            get { return this.mDisplayPart; }
-        }
-
-        /// <summary>
-        /// The same read-only view, under the name the output port shape uses.
+        /// Read-only view of the display part, as the port shapes see it.
         /// </summary>
         internal DsComponentDisplayPart_Ro Shape
         {
@@ -227,10 +219,7 @@ namespace Brarimex.Design.Component.Base
         /// <summary>
         /// Product version of the design assembly, written into every saved component.
         /// </summary>
-        internal static string CurrentVersion
-        {
-            get { return FileVersionInfo.GetVersionInfo(typeof(DsComponentImpl).Assembly.Location).ProductVersion; }
-        }
+        internal static readonly string CurrentVersion = FileVersionInfo.GetVersionInfo(typeof(DsComponentImpl).Assembly.Location).ProductVersion;
         #endregion Static
 
         #region Overridable
