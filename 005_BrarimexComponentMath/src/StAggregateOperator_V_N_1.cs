@@ -1,18 +1,8 @@
-using Brarimex.Design.EditForm;
-
 namespace Brarimex.Component.Math
 {
-	// StAggregateOperator_N_1のビューのインターフェースです。
-	interface StAggregateOperator_VI_N_1 : DsEditForm_VI
+	// StAggregateOperator_N_1のビューのインターフェースです。StMathOperator と同じです。
+	interface StAggregateOperator_VI_N_1 : StMathOperator_VI
 	{
-		// 画面のタイトルを設定します
-		string Title { set; }
-
-		// コンポーネントの説明を設定します
-		string Description { set; }
-
-		// 入力データ数を取得または設定します
-		int InputDataLength { get; set; }
 	}
 
 	// N入力の集合演算コンポーネントのビューです。画面は StMathOperator_V と同じです。
