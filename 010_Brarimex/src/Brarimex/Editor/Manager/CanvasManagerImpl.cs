@@ -320,9 +320,10 @@ namespace Brarimex.Editor.Manager
 		}
 
 		/// <summary>
-		/// The components drawn inside the system on show, in drawing order.
+		/// The components drawn inside the system on show, in drawing order (the draw form draws
+		/// these, the hit tests search them).
 		/// </summary>
-		private IEnumerable<DsComponentImpl> ShownComponents()
+		internal IEnumerable<DsComponentImpl> ShownComponents()
 		{
 			if (activeSystemComponent == null) {
 				return Enumerable.Empty<DsComponentImpl>();
@@ -333,14 +334,14 @@ namespace Brarimex.Editor.Manager
 		/// <summary>
 		/// The linked data connections between components on show.
 		/// </summary>
-		private IEnumerable<DsDataConnection> ShownDataConnections()
+		internal IEnumerable<DsDataConnection> ShownDataConnections()
 		{
 			var shown = ShownComponents().Select(x => x.Data).ToList();
 			return DataConnectionCollection.Where(x => x.OutputPort != null && x.InputPort != null
 				&& shown.Contains(x.OutputPort.ParentComponent) && shown.Contains(x.InputPort.ParentComponent));
 		}
 
-		private IEnumerable<DsSeqConnection> ShownSeqConnections()
+		internal IEnumerable<DsSeqConnection> ShownSeqConnections()
 		{
 			var shown = ShownComponents().Select(x => x.Data).ToList();
 			return SeqConnectionCollection.Where(x => x.ToPort != null && x.FromPort != null

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using Brarimex.Core.Message;
 using Brarimex.Design.Canvas;
@@ -129,24 +128,17 @@ namespace Brarimex.Editor.UserForm.DrawForm
 
         /// <summary>
         /// Brings the canvas up to date before it is drawn: the components of the system on show and
-        /// the connections between them, as the hit tests find them.
+        /// the connections between them, as the hit tests find them. It is built afresh for each frame,
+        /// as a wire or a pasted component joins the design with a redraw, not a reload.
         /// </summary>
         private void Paint()
         {
-            DsComponentImpl system = this.CanvasManager.ActiveSystemComponent;
-            if (system == null) {
-                this.View.Canvas = null;
-                return;
-            }
-            var components = new DsComponentCollection(this.CanvasManager.ComponentCollection.Where(x => x.Data.ParentComponent == system.Data));
-            var shown = components.Select(x => x.Data).ToList();
-            this.View.Canvas = new DsCanvas(
-                components,
-                new DsDataConnectionCollection(this.CanvasManager.DataConnectionCollection.Where(x => x.OutputPort != null && x.InputPort != null
-                    && shown.Contains(x.OutputPort.ParentComponent) && shown.Contains(x.InputPort.ParentComponent))),
-                new DsSeqConnectionCollection(this.CanvasManager.SeqConnectionCollection.Where(x => x.ToPort != null && x.FromPort != null
-                    && shown.Contains(x.ToPort.ParentComponent) && shown.Contains(x.FromPort.ParentComponent))),
-                this.CanvasManager.SelectingArea);
+            var canvasManager = (CanvasManagerImpl)this.CanvasManager;
+            this.View.Canvas = canvasManager.ActiveSystemComponent == null ? null : new DsCanvas(
+                new DsComponentCollection(canvasManager.ShownComponents()),
+                new DsDataConnectionCollection(canvasManager.ShownDataConnections()),
+                new DsSeqConnectionCollection(canvasManager.ShownSeqConnections()),
+                canvasManager.SelectingArea);
         }
 
         /// <summary>
