@@ -29,13 +29,13 @@ internal partial class ComponentPasteState : EventDrivenState
   /// <summary>
   /// コンストラクタです。
   /// </summary>
-  public ComponentPasteState(EventDrivenState parentState, PointPosition mouseLocation, DevContext devContext)
+  public ComponentPasteState(EventDrivenState parentState, PointPosition mouseLocation, DevContext devContext, OperationUndoStack operationUndoStack)
     : base(parentState)
   {
     this.mouseLocation = mouseLocation;
     this.componentManager = devContext.ComponentManager;
     this.canvasManager = devContext.CanvasManager;
-    this.operationUndoStack = devContext.OperationUndoStack;
+    this.operationUndoStack = operationUndoStack;
     this.clipboardManager = devContext.ClipboardManager;
     this.RegisterFunctionEvent(PasteEventId, this.OnPaste);
   }

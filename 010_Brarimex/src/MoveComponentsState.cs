@@ -28,13 +28,13 @@ internal partial class MoveComponentsState : EventDrivenState
   /// <summary>
   /// コンストラクタです。
   /// </summary>
-  public MoveComponentsState(EventDrivenState parentState, PointPosition mouseLocation, DevContext devContext)
+  public MoveComponentsState(EventDrivenState parentState, PointPosition mouseLocation, DevContext devContext, OperationUndoStack operationUndoStack)
     : base(parentState)
   {
     this.mouseLocation = mouseLocation;
     this.componentManager = devContext.ComponentManager;
     this.canvasManager = devContext.CanvasManager;
-    this.operationUndoStack = devContext.OperationUndoStack;
+    this.operationUndoStack = operationUndoStack;
     this.RegisterFunctionEvent(MoveEventId, this.OnMove);
   }
 

@@ -158,6 +158,24 @@ namespace Brarimex.Tests
         }
 
         [Fact]
+        public void MovingASelectedComponentIsOneUndoStep()
+        {
+            using (var presenter = new MainForm_P()) {
+                var canvas = Start(presenter);
+                var random = Place(RandomClass, 96, 96);
+                Click(canvas, 110, 110);
+                int sets = UndoStack.OperationList.Count();
+
+                Drag(canvas, 110, 110, 170, 110);
+
+                Assert.Equal(156, random.X);
+                Assert.Equal(sets + 1, UndoStack.OperationList.Count());
+                UndoStack.Pop().Undo();
+                Assert.Equal(96, Context.ComponentManager.ComponentCollection.FindByGuid(random.ComponentGuid).X);
+            }
+        }
+
+        [Fact]
         public void DraggingTheCornerOfALoneSelectedComponentResizesItOnTheGridWithinTheSheet()
         {
             using (var presenter = new MainForm_P()) {

@@ -58,9 +58,9 @@ namespace ___codefort {
             this.InitialState = new IdleState2(this);
             this.Selection = new SelectionState(this, pos, canvasManager);
             this.Placeholder = new PlaceholderState(this);
-            this.MoveComponents = new MoveComponentsState(this, this.position, EditorContext.GetDevContext());
-            this.ComponentPaste = new ComponentPasteState(this, this.position, EditorContext.GetDevContext());
-            this.MoveComponent = new MoveComponentState(this, pos, EditorContext.GetDevContext());
+            this.MoveComponents = new MoveComponentsState(this, this.position, EditorContext.GetDevContext(), OperationUndoStack);
+            this.ComponentPaste = new ComponentPasteState(this, this.position, EditorContext.GetDevContext(), OperationUndoStack);
+            this.MoveComponent = new MoveComponentState(this, pos, EditorContext.GetDevContext(), OperationUndoStack);
             this.SnapToGrid = new SnapToGridState(this, pos, CanvasManager);
             this.Idle = new IdleState(this);
             this.SelectArea = new SelectAreaState(this, pos, CanvasManager);

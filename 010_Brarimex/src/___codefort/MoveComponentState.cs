@@ -31,13 +31,13 @@ namespace ___codefort {
         private System.Xml.Linq.XElement OldComponentXml { get; set; }
         private bool IsComponentMoved { get; set; }
         private static readonly new Logger Logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        public MoveComponentState(EventDrivenState parentState, PointPosition pos, Brarimex.EditorDev.DevContext devContext)
+        public MoveComponentState(EventDrivenState parentState, PointPosition pos, Brarimex.EditorDev.DevContext devContext, Brarimex.EditorDev.Operation.OperationUndoStack operationUndoStack)
             : base(parentState) {
             this.CanvasManager = devContext.CanvasManager;
             this.ComponentManager = devContext.ComponentManager;
             this.DataConnectionManager = devContext.DataConnectionManager;
             this.SeqConnectionManager = devContext.SeqConnectionManager;
-            this.OperationUndoStack = devContext.OperationUndoStack;
+            this.OperationUndoStack = operationUndoStack;
             this.ComponentPos = pos;
             RegisterFunctionEvent(MoveEventId, MouseMove);
         }
