@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using Brarimex.Component.Math;
 using Brarimex.Design;
+using Brarimex.Design.Component.ClipboardOutput;
 using Brarimex.Design.Component.Base;
 using Brarimex.Design.Component.Mux;
 using Brarimex.Design.Component.RootSystem;
@@ -41,7 +43,12 @@ namespace Brarimex.Tests
 
         private DsComponentImpl NewMux(int x, int y)
         {
-            return DsComponentCreationUtils.CreateComponent(collection, MuxClass, x, y, "mux", root);
+            return New(typeof(DsMux), x, y);
+        }
+
+        private DsComponentImpl New(Type type, int x = 0, int y = 0)
+        {
+            return DsComponentCreationUtils.CreateComponent(collection, type.FullName, x, y, type.Name, root);
         }
 
         [Fact]
@@ -112,6 +119,27 @@ namespace Brarimex.Tests
             connection.Remove();
             Assert.Null(output.DataConnection);
             Assert.Null(in0.DataConnection);
+        }
+
+        [Fact]
+        public void SequenceNumbersFollowDataAndSequenceWiresAndKeepPlacementOrderOnACycle()
+        {
+            // Sources have a From port, sinks a To port.
+            var b1 = New(typeof(DsRandom));
+            var a1 = New(typeof(DsRandom));
+            var a2 = New(typeof(DsClipboardOutput));
+            var b2 = New(typeof(DsClipboardOutput));
+            var d = NewMux(0, 0);
+            var c = NewMux(0, 0);
+            collection.Add(DsComponentConnectionUtils.ConnectForData(a1.OutputPortCollection.GetPort(0), a2.InputPortCollection.GetPort(0)));
+            collection.Add(DsComponentConnectionUtils.ConnectForData(b1.OutputPortCollection.GetPort(0), b2.InputPortCollection.GetPort(0)));
+            collection.Add(DsComponentConnectionUtils.ConnectForSeq(a2.Data.ToPortCollection.GetPort(0), b1.Data.FromPortCollection.GetPort(0)));
+            collection.Add(DsComponentConnectionUtils.ConnectForData(c.OutputPortCollection.GetPort(0), d.InputPortCollection.GetPort(0)));
+            collection.Add(DsComponentConnectionUtils.ConnectForData(d.OutputPortCollection.GetPort(0), c.InputPortCollection.GetPort(0)));
+
+            collection.UpdateSequenceNumbers();
+
+            Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, new[] { a1, a2, b1, b2, d, c }.Select(x => x.Sequence));
         }
 
         [Fact]

@@ -53,7 +53,7 @@ namespace Brarimex.Tests
         }
 
         /// <summary>
-        /// Places a component in the job on show, after those placed before (so it runs after them).
+        /// Places a component in the job on show, after those placed before.
         /// </summary>
         private static DsComponentImpl Place(string className, params XElement[] data)
         {
@@ -106,14 +106,13 @@ namespace Brarimex.Tests
         }
 
         [Fact]
-        public void ExecuteRunsTheJobOnShowAndLeavesItsResultOnTheClipboard()
+        public void ExecuteRunsTheJobOnShowInTheOrderOfItsWiresAndLeavesItsResultOnTheClipboard()
         {
             using (var presenter = new MainForm_P()) {
                 var view = Start(presenter);
-                var two = Place(IntegerClass, new XElement("Value", "2"));
-                var three = Place(IntegerClass, new XElement("Value", "3"));
-                var add = Wire(two, Place(AddClass));
-                Wire(three, add, 1);
+                var add = Place(AddClass);
+                Wire(Place(IntegerClass, new XElement("Value", "2")), add);
+                Wire(Place(IntegerClass, new XElement("Value", "3")), add, 1);
                 Wire(Wire(add, Place(IntegerToStringClass)), Place(ClipboardOutputClass));
 
                 Item(view, "toolStripExecuteButton").PerformClick();
@@ -123,6 +122,7 @@ namespace Brarimex.Tests
                 WaitForTheEnd(view);
                 Assert.False(Item(view, "toolStripStopButton").Enabled);
                 Assert.Equal("5", Clipboard.GetText());
+                Assert.Equal(2, add.Sequence);
                 var eventLog = ((EventLogManager)Context.GetObject("EventLogManager")).EventLogInfoList;
                 Assert.Contains(eventLog, x => x.Source == add.DefinitionPath && x.EventId == EventId.Execute);
             }

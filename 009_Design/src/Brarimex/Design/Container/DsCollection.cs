@@ -107,6 +107,37 @@ namespace Brarimex.Design.Container
         }
 
         /// <summary>
+        /// Numbers the children of each system 0, 1, 2 … in the order they run: a component comes
+        /// after every sibling wired to one of its data inputs and after the sibling whose To port is
+        /// wired to its From port, directly or through others. Components that no wire orders, and
+        /// those on a cycle of wires among themselves, keep their placement order.
+        /// </summary>
+        public void UpdateSequenceNumbers()
+        {
+            var before = this.mComponentCollection.ToDictionary(x => x.Data, x => new HashSet<DsComponentData>());
+            var wires = this.mDataConnectionCollection.Select(x => new { First = x.OutputPort?.ParentComponent, Next = x.InputPort?.ParentComponent })
+                .Concat(this.mSeqConnectionCollection.Select(x => new { First = x.ToPort?.ParentComponent, Next = x.FromPort?.ParentComponent }));
+            foreach (var wire in wires.Where(x => x.First != null && x.Next != null && x.First.ParentComponent == x.Next.ParentComponent)) {
+                before[wire.Next].Add(wire.First);
+            }
+            // Warshall: before[x] grows to every component that runs ahead of x through a chain of wires.
+            foreach (var k in before.Keys) {
+                foreach (var x in before.Keys.Where(x => before[x].Contains(k))) {
+                    before[x].UnionWith(before[k]);
+                }
+            }
+            foreach (DsComponentImpl system in this.mComponentCollection) {
+                var rest = system.Data.ChildComponentDataList.ToList();
+                for (int n = 0; rest.Count > 0; n++) {
+                    // The first one placed whose remaining predecessors all lie on a cycle with it.
+                    var next = rest.First(x => before[x].All(y => !rest.Contains(y) || before[y].Contains(x)));
+                    next.SequenceNumber = new DsSequenceNumberData(n);
+                    rest.Remove(next);
+                }
+            }
+        }
+
+        /// <summary>
         /// Adds the component types a settings file lists to ComponentInfoList. The file is plain XML,
         /// one Component element per type, under any root element:
         /// <code>

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading;
 using Brarimex.Controller.Executer;
 using Brarimex.Core;
+using Brarimex.Design.Container;
 using Brarimex.EditorDev.Manager;
 using Brarimex.Task.Data;
 
@@ -26,6 +27,7 @@ namespace Brarimex.Editor.Manager
 		private CtSingleThreadExecuter executer;
 
 		public CanvasManager CanvasManager { private get; set; }
+		public DsCollection DsCollection { private get; set; }
 		public TsDataManager TsDataManager { private get; set; }
 		public ExecutionLogManager ExecutionLogManager { private get; set; }
 		public EventLogManager EventLogManager { private get; set; }
@@ -40,10 +42,12 @@ namespace Brarimex.Editor.Manager
 		}
 
 		/// <summary>
-		/// Builds the tasks of the job on show; the executer writes into the execution and event logs.
+		/// Numbers the components in the order the wires give, then builds the tasks of the job on
+		/// show; the executer writes into the execution and event logs.
 		/// </summary>
 		public void Prepare()
 		{
+			this.DsCollection.UpdateSequenceNumbers();
 			this.executer = new CtSingleThreadExecuter(this.CanvasManager.ActiveRootSystemComponent, this.TsDataManager,
 				(logLevel, message) => this.ExecutionLogManager.AddExecutionLog(message), this.EventLogManager.AddEventLog);
 		}
