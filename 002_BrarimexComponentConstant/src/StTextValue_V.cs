@@ -45,12 +45,12 @@ namespace Brarimex.Component.Constant
 			this.InitializeValue(title, description, groupBoxHeight, groupBoxHeight + 66, groupBoxHeight + 125);
 		}
 
-		// 値を取得または設定します
+		// 値を取得または設定します。行は CRLF で区切って渡します (Mono の入力欄は LF で区切ります)
 		public string Value
 		{
 			get
 			{
-				return this.valueText.Text;
+				return this.valueText.Text.Replace("\r\n", "\n").Replace("\n", "\r\n");
 			}
 			set
 			{

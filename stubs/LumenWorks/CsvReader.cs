@@ -3,14 +3,15 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 
 namespace LumenWorks.Framework.IO.Csv
 {
     /// <summary>
     /// Reads a delimited text record by record. The first record fixes FieldCount: with headers it is
     /// the header row, otherwise it is also the first data record that ReadNextRecord returns.
-    /// Unlike LumenWorks, a quote inside a quoted value is escaped by doubling it (RFC 4180), as
-    /// CsvHelper reads it; the escape character is not used.
+    /// Inside a quoted value the escape character makes the next character text, as TsCsvWriter
+    /// writes it; a quote may also be escaped by doubling it (RFC 4180).
     /// </summary>
     public class CsvReader : IDisposable
     {
@@ -35,7 +36,7 @@ namespace LumenWorks.Framework.IO.Csv
                 TrimWhitespace = trimmingOptions == ValueTrimmingOptions.All,
                 TrimInsideQuotes = trimmingOptions == ValueTrimmingOptions.All,
             };
-            this.mReader = CsvHelper.CsvReader.Create(reader, options);
+            this.mReader = CsvHelper.CsvReader.Create(Unescape(reader, quote, escape), options);
             this.mHasHeaders = hasHeaders;
         }
 
@@ -89,6 +90,37 @@ namespace LumenWorks.Framework.IO.Csv
         public void Dispose()
         {
             this.mReader.Dispose();
+        }
+
+        /// <summary>
+        /// CsvHelper's escape character serves only its Escape mode, which has no quoted values; so
+        /// an escaped character of a quoted value is handed on as text (a quote doubled), and the
+        /// escape character dropped. The text is read whole.
+        /// </summary>
+        private static TextReader Unescape(TextReader reader, char quote, char escape)
+        {
+            if (escape == quote) {
+                return reader;
+            }
+            string text;
+            using (reader) {
+                text = reader.ReadToEnd();
+            }
+            var builder = new StringBuilder(text.Length);
+            bool quoted = false;
+            for (int i = 0; i < text.Length; i++) {
+                char c = text[i];
+                if (quoted && c == escape && i + 1 < text.Length) {
+                    c = text[++i];
+                    if (c == quote) {
+                        builder.Append(quote);
+                    }
+                } else if (c == quote) {
+                    quoted = !quoted;
+                }
+                builder.Append(c);
+            }
+            return new StringReader(builder.ToString());
         }
 
         /// <summary>

@@ -255,29 +255,39 @@ namespace Brarimex.Tests
         [InlineData(typeof(DsInteger), "abc", "Integer_Error_001", "12")]
         [InlineData(typeof(DsFloat), "1.5.1", "Single_Error_001", "2.5")]
         [InlineData(typeof(DsBooleanArray), "1 2", "BooleanArray_Error_001", "1 0")]
-        [InlineData(typeof(DsStringArray), null, null, "a\r\nb")]
         public void ConstantDialogsRefuseWhatTheirCheckRefuses(Type type, string bad, string errorKey, string good)
         {
             var com = this.Add(type);
             BaseMessage update;
-            if (bad != null) {
-                var saved = com.DataToXElement().Single().ToString();
-                var refusal = EditInDialog(com, bad, out update);
+            var saved = com.DataToXElement().Single().ToString();
+            var refusal = EditInDialog(com, bad, out update);
 
-                var resource = new ResourceManager("Brarimex.Component.Constant.Properties.Resource", type.Assembly);
-                Assert.Equal(resource.GetString(errorKey), refusal);
-                Assert.False(string.IsNullOrEmpty(refusal));
-                Assert.Null(update);
-                Assert.Equal(saved, com.DataToXElement().Single().ToString());
-            }
+            var resource = new ResourceManager("Brarimex.Component.Constant.Properties.Resource", type.Assembly);
+            Assert.Equal(resource.GetString(errorKey), refusal);
+            Assert.False(string.IsNullOrEmpty(refusal));
+            Assert.Null(update);
+            Assert.Equal(saved, com.DataToXElement().Single().ToString());
 
             Assert.Null(EditInDialog(com, good, out update));
 
             Assert.NotNull(update);
             var probe = this.Probe(com);
             this.Executer().Execute();
-            Assert.Equal(good, string.Join(type == typeof(DsStringArray) ? "\r\n" : " ",
-                probe.Values.Select(x => x is bool ? ((bool)x ? "1" : "0") : Convert.ToString(x))));
+            Assert.Equal(good, string.Join(" ", probe.Values.Select(x => x is bool ? ((bool)x ? "1" : "0") : Convert.ToString(x))));
+        }
+
+        [Fact]
+        public void AStringArrayTypedInItsDialogGivesOneValueALine()
+        {
+            var com = this.Add(typeof(DsStringArray));
+            BaseMessage update;
+
+            // Mono's multi-line box ends the lines typed into it with a bare line feed.
+            Assert.Null(EditInDialog(com, "pear\napple\npear", out update));
+
+            var probe = this.Probe(com);
+            this.Executer().Execute();
+            Assert.Equal(new object[] { "pear", "apple", "pear" }, probe.Values);
         }
 
         [Fact]

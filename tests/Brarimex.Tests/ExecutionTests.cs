@@ -129,6 +129,20 @@ namespace Brarimex.Tests
         }
 
         [Fact]
+        public void EachRunWritesIntoTheStoresItCreates()
+        {
+            using (var presenter = new MainForm_P()) {
+                var view = Start(presenter);
+                Wire(Place("Brarimex.Component.Math.DsRandom", new XElement("Length", "6")), Place(ClipboardOutputClass));
+                for (var run = 0; run < 2; run++) {
+                    Item(view, "toolStripExecuteButton").PerformClick();
+                    WaitForTheEnd(view);
+                    Assert.Equal(6, Clipboard.GetText().Split('\n').Length);
+                }
+            }
+        }
+
+        [Fact]
         public void StopEndsALongRunAtItsNextStep()
         {
             var dir = Path.Combine(Path.GetTempPath(), "execution-" + Guid.NewGuid().ToString("N"));

@@ -420,7 +420,7 @@ namespace Brarimex.Tests
         [Theory]
         [InlineData(true, "\"名前\",\"値\"\r\n\"a\",\"1\"\r\n\"b,\\\"c\\\"\",\"2\"\r\n")]
         [InlineData(false, "\"a\",\"1\"\r\n\"b,\\\"c\\\"\",\"2\"\r\n")]
-        public void CsvWritesStringColumnsWithOrWithoutHeader(bool hasHeader, string expected)
+        public void CsvWritesStringColumnsWithOrWithoutHeaderThatCsvReadReadsBack(bool hasHeader, string expected)
         {
             var path = Path.GetTempFileName();
             var job = new Job();
@@ -430,8 +430,12 @@ namespace Brarimex.Tests
                 sources.Insert(1, job.Source("名前", "値"));
             }
             job.Feed(writer, sources.ToArray());
+            var reader = Edit(job.Add<McCsvReaderDialog>(), ("HasHeader", hasHeader.ToString()), ("ColumnLength", "2"));
+            job.Feed(reader, job.Source(path));
+            var probes = ProbeAll(job, reader);
             job.Run();
             Assert.Equal(expected, File.ReadAllText(path, Encoding.UTF8));
+            Assert.Equal(new object[] { "a", "b,\"c\"" }, probes[hasHeader ? 1 : 0].Values);
         }
 
         [Fact]

@@ -33,13 +33,13 @@ namespace Brarimex.Tests
         }
 
         [Fact]
-        public void StoreSharedByTwoOwnersSurvivesTheFirstReleaseAndGoesWithTheSecond()
+        public void AStoreRegisteredAgainTakesThePlaceOfTheOldOneAndGoesWithItsLastOwner()
         {
             var manager = new TsDataManager();
             var wire = Guid.NewGuid();
+            manager.AddDataStore(new TsDataStore(new TsDataStoreGuid(wire), List("old")), "producer");
             var store = new TsDataStore(new TsDataStoreGuid(wire), List(1, 2));
-            manager.AddDataStore(store, "producer");
-            manager.AddDataStore(new TsDataStore(new TsDataStoreGuid(wire), List(9)), "consumer");
+            manager.AddDataStore(store, "consumer");
 
             manager.RemoveDataStore(new TsDataStoreGuid(wire), "producer");
             Assert.Same(store, manager.GetDataStore(new TsDataStoreGuid(wire)));

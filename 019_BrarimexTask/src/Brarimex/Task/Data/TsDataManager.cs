@@ -25,16 +25,17 @@ namespace Brarimex.Task.Data
         }
 
         /// <summary>
-        /// Registers the store for the owner. When a store is already registered under its key,
-        /// that store is kept and only the owner is added.
+        /// Registers the store for the owner. A new store takes the place of one registered under
+        /// its key before (such as one that a task of an earlier run did not release), so each run
+        /// writes into the stores it creates; its owners stay.
         /// </summary>
         public void AddDataStore(TsDataStore dataStore, string definitionPath)
         {
-            if (!this.mDataStoreList.ContainsKey(dataStore.Guid)) {
-                this.mDataStoreList.Add(dataStore.Guid, dataStore);
+            if (!this.mOwnerList.ContainsKey(dataStore.Guid)) {
                 this.mOwnerList.Add(dataStore.Guid, new List<string>());
-                this.mDataTypeList[dataStore.Guid] = dataStore.DataList.Type;
             }
+            this.mDataStoreList[dataStore.Guid] = dataStore;
+            this.mDataTypeList[dataStore.Guid] = dataStore.DataList.Type;
             this.mOwnerList[dataStore.Guid].Add(definitionPath);
         }
 
