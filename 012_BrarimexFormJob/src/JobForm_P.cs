@@ -190,19 +190,6 @@ namespace Brarimex.Form.Job
 		}
 
 		/// <summary>
-		/// Returns an error message when another component already stands at the new path, that is
-		/// a sibling has the new name, or null. An unchanged name is accepted.
-		/// </summary>
-		private string CheckNodePath(string oldPath, string newPath)
-		{
-			if (newPath != oldPath && ComponentManager.ComponentCollection.FindByDefinitionPath(newPath) != null)
-			{
-				return "同じ名前が既に使用されています。";
-			}
-			return null;
-		}
-
-		/// <summary>
 		/// Only subsystem nodes are removed here. Root nodes are not removed by this path.
 		/// </summary>
 		private void RemoveComponent(DsComponentImpl com)
@@ -281,7 +268,7 @@ namespace Brarimex.Form.Job
 		{
 			cancel = false;
 
-			string error = CheckNodeName(newName) ?? CheckNodePath(oldPath, newPath);
+			string error = CheckNodeName(newName);
 			if (error != null)
 			{
 				MessageBoxUtils.ShowOkErrorMessage(error, "ノードの編集");
@@ -297,7 +284,7 @@ namespace Brarimex.Form.Job
 		{
 			cancel = false;
 
-			string error = CheckNodeName(newName) ?? CheckNodePath(oldPath, newPath);
+			string error = CheckNodeName(newName);
 			if (error != null)
 			{
 				MessageBoxUtils.ShowOkErrorMessage(error, "ノードの編集");

@@ -1,5 +1,5 @@
-// Stand-in for the Krypton Toolkit control of the same name: a thin subclass of the Windows Forms control,
-// with only the members the Brarimex code uses.
+// Stand-in for the Values object of the Krypton Toolkit's labels and buttons: a plain class, not a control,
+// that hands its Text on to the Windows Forms control owning it; only the members the Brarimex code uses.
 using System.Windows.Forms;
 
 namespace ComponentFactory.Krypton.Toolkit

@@ -1,5 +1,5 @@
-// Stand-in for the Krypton Toolkit control of the same name: a thin subclass of the Windows Forms control,
-// with only the members the Brarimex code uses.
+// Stand-in for the Krypton Toolkit's palette content of a label (its StateCommon): plain classes, not controls,
+// that hand the short text font on to the Windows Forms control owning them; only the members the Brarimex code uses.
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -1,7 +1,6 @@
 // Stand-in for Spring.NET's XmlApplicationContext, with only the members the editor calls.
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Xml.Linq;
 
@@ -12,7 +11,6 @@ namespace Spring.Context.Support
     /// <code>
     /// &lt;objects&gt;
     ///   &lt;object id="a" type="Full.Type.Name, AssemblyName"&gt;
-    ///     &lt;property name="Count" value="3"/&gt;
     ///     &lt;property name="Other" ref="b"/&gt;
     ///   &lt;/object&gt;
     /// &lt;/objects&gt;
@@ -56,20 +54,14 @@ namespace Spring.Context.Support
         }
 
         /// <summary>
-        /// Sets one property: ref names another object of the container, value is a text converted
-        /// to the property's type.
+        /// Sets one property to the object of the container that ref names.
         /// </summary>
         private void InjectProperty(object target, XElement property)
         {
             var name = (string)property.Attribute("name");
             var info = target.GetType().GetProperty(name);
             var reference = (string)property.Attribute("ref");
-            if (reference != null) {
-                info.SetValue(target, this.mObjects[reference], null);
-            } else {
-                var text = (string)property.Attribute("value");
-                info.SetValue(target, TypeDescriptor.GetConverter(info.PropertyType).ConvertFromInvariantString(text), null);
-            }
+            info.SetValue(target, this.mObjects[reference], null);
         }
     }
 }

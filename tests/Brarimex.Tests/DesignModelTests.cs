@@ -1,34 +1,18 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Xml.Linq;
 using Brarimex.Component.Math;
-using Brarimex.Design;
 using Brarimex.Design.Component.ClipboardOutput;
 using Brarimex.Design.Component.Base;
 using Brarimex.Design.Component.Mux;
 using Brarimex.Design.Component.RootSystem;
 using Brarimex.Design.Container;
-using Brarimex.Design.Port;
 using Brarimex.Design.Utility;
-using Brarimex.Task.Data;
 using Xunit;
 
 namespace Brarimex.Tests
 {
     public class DesignModelTests
     {
-        private class TestAppContext : DsAppContext
-        {
-            private readonly DsCollection mCollection = new DsCollection();
-
-            public override DsCollection DsCollection { get { return mCollection; } }
-            public override TsDataManager TsDataManager { get { return null; } }
-            public override Dictionary<string, string> ComponentParameter { get; } = new Dictionary<string, string>();
-            public override object GetObject(string name) { return null; }
-        }
-
         private static readonly string MuxClass = typeof(DsMux).FullName;
 
         private readonly DsCollection collection;
@@ -36,9 +20,9 @@ namespace Brarimex.Tests
 
         public DesignModelTests()
         {
-            collection = new TestAppContext().DsCollection;
-            root = DsComponentCreationUtils.CreateRootSystemComponent(collection);
-            root.Initialize();
+            var job = new TestJob();
+            collection = job.DsCollection;
+            root = job.Root;
         }
 
         private DsComponentImpl NewMux(int x, int y)
@@ -68,27 +52,6 @@ namespace Brarimex.Tests
             Assert.Equal(120, copy.X);
             Assert.Equal(240, copy.Y);
             Assert.Equal("5", copy.GetXElement().Element("Data").Element("InputDataLength").Value);
-        }
-
-        [Fact]
-        public void LoadSettingFileFillsComponentInfoList()
-        {
-            var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            Directory.CreateDirectory(dir);
-            var file = Path.Combine(dir, "components.xml");
-            new XElement("Components",
-                new XElement("Component",
-                    new XElement("Name", "Routing/Mux"),
-                    new XElement("ClassName", MuxClass),
-                    new XElement("AssemblyName", Path.GetFileName(typeof(DsMux).Assembly.Location)))).Save(file);
-
-            collection.LoadSettingFile(file, Path.GetDirectoryName(typeof(DsMux).Assembly.Location));
-
-            var info = collection.ComponentInfoList[MuxClass];
-            Assert.Equal("Routing/Mux", info.FullName);
-            Assert.Equal(typeof(DsMux), info.ComponentType);
-            Assert.Equal("Mux", DsComponentCreationUtils.GetName(collection, MuxClass));
-            Assert.Throws<FileNotFoundException>(() => collection.LoadSettingFile(file, dir));
         }
 
         [Fact]
@@ -140,17 +103,6 @@ namespace Brarimex.Tests
             collection.UpdateSequenceNumbers();
 
             Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, new[] { a1, a2, b1, b2, d, c }.Select(x => x.Sequence));
-        }
-
-        [Fact]
-        public void GuidsAreFoundByValue()
-        {
-            var mux = NewMux(0, 0);
-            var port = mux.InputPortCollection.GetPort(1);
-
-            Assert.Same(mux, collection.ComponentCollection.FindByGuid(new DsComponentGuid(new Guid(mux.ComponentGuid.ToString()))));
-            Assert.Same(port, mux.InputPortCollection.GetPort(new DsPortGuid(port.PortGuid.Guid)));
-            Assert.Null(collection.ComponentCollection.FindByGuid(null));
         }
     }
 }

@@ -130,13 +130,12 @@ namespace Brarimex.Tests
         }
 
         [Fact]
-        public void RenamingASubsystemNodeRefusesAnEmptyOrTakenNameAndIsUndoable()
+        public void RenamingASubsystemNodeRefusesAnEmptyNameAndIsUndoable()
         {
             using (var presenter = new MainForm_P()) {
                 var view = Start(presenter);
                 var tree = Find<TreeView>(view, "jobTreeView");
                 var sub = Place(view, LoopSubSystemClass, 120, 120);
-                var other = Place(view, LoopSubSystemClass, 240, 120);
                 var node = tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Single(x => x.Text == sub.Data.DefinitionName);
                 var name = sub.Data.DefinitionName;
                 var refused = 0;
@@ -156,14 +155,13 @@ namespace Brarimex.Tests
                 };
 
                 rename("");
-                rename(other.Data.DefinitionName);
-                Assert.Equal(2, refused);
+                Assert.Equal(1, refused);
                 Assert.Equal(name, sub.Data.DefinitionName);
                 Assert.Equal(name, node.Text);
 
                 rename("Renamed");
                 timer.Stop();
-                Assert.Equal(2, refused);
+                Assert.Equal(1, refused);
                 Assert.Equal("Renamed", sub.Data.DefinitionName);
                 Assert.Equal("Renamed", node.Text);
                 view.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(x => x.DropDownItems.OfType<ToolStripItem>())

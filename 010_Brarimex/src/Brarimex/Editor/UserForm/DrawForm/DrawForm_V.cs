@@ -24,7 +24,6 @@ namespace Brarimex.Editor.UserForm.DrawForm
         private const int SheetSize = 2400;
 
         private readonly DsScene scene = new DsScene();
-        private readonly string title;
 
         private Point mousePoint;
         private MouseButtons mouseButton;
@@ -33,8 +32,6 @@ namespace Brarimex.Editor.UserForm.DrawForm
         /// Where on the sheet the last context menu was opened.
         /// </summary>
         private Point menuPoint;
-
-        private bool isReadOnly;
 
         private EventHandler form_Load;
         private Action mouseDown;
@@ -46,7 +43,6 @@ namespace Brarimex.Editor.UserForm.DrawForm
         private Action resize;
         private Action mouseLeave;
         private KeyEventHandler form_KeyDown;
-        private Action<string> titleChanged;
         private Action<int, int> renameMenuItem_Click;
         private Action deleteMenuItem_Click;
         private Action pasteMenuItem_Click;
@@ -55,7 +51,6 @@ namespace Brarimex.Editor.UserForm.DrawForm
         public DrawForm_V()
         {
             this.InitializeComponent();
-            this.title = this.Text;
             this.State = this.DefaultState;
             this.glControl.Scene = this.scene;
             this.glControl.BeforePaint = () => {
@@ -83,13 +78,8 @@ namespace Brarimex.Editor.UserForm.DrawForm
             this.hScrollBar.ValueChanged += (sender, e) => this.glControl.Invalidate();
             this.vScrollBar.ValueChanged += (sender, e) => this.glControl.Invalidate();
             this.KeyDown += (sender, e) => {
-                if (!this.isReadOnly && this.form_KeyDown != null) {
+                if (this.form_KeyDown != null) {
                     this.form_KeyDown(sender, e);
-                }
-            };
-            this.TextChanged += (sender, e) => {
-                if (this.titleChanged != null) {
-                    this.titleChanged(this.Text);
                 }
             };
             this.componentRenameMenuItem.Click += (sender, e) => {
@@ -135,13 +125,7 @@ namespace Brarimex.Editor.UserForm.DrawForm
             set { this.statusLabel.Text = value; }
         }
 
-        /// <summary>
-        /// An unsaved canvas shows a mark after its title.
-        /// </summary>
-        public bool IsModified
-        {
-            set { this.Text = value ? this.title + " *" : this.title; }
-        }
+        public bool IsModified { get; set; }
 
         public int CanvasWidth
         {
@@ -173,13 +157,7 @@ namespace Brarimex.Editor.UserForm.DrawForm
             }
         }
 
-        /// <summary>
-        /// A read-only canvas hands no mouse or key input on.
-        /// </summary>
-        public bool IsReadOnly
-        {
-            set { this.isReadOnly = value; }
-        }
+        public bool IsReadOnly { get; set; }
 
         public Action Form_Load
         {
@@ -238,10 +216,7 @@ namespace Brarimex.Editor.UserForm.DrawForm
             set { this.form_KeyDown = value; }
         }
 
-        public Action<string> TitleChanged
-        {
-            set { this.titleChanged = value; }
-        }
+        public Action<string> TitleChanged { get; set; }
 
         /// <summary>
         /// Where the last mouse event happened, on the sheet.
@@ -381,9 +356,6 @@ namespace Brarimex.Editor.UserForm.DrawForm
 
         private void OnCanvasMouse(MouseEventArgs e, Action action)
         {
-            if (this.isReadOnly) {
-                return;
-            }
             // The canvas takes the keys (Delete, Escape) once it is clicked.
             this.glControl.Focus();
             this.mousePoint = new Point(e.X + this.hScrollBar.Value, e.Y + this.vScrollBar.Value);
@@ -396,7 +368,7 @@ namespace Brarimex.Editor.UserForm.DrawForm
         /// </summary>
         private void GlControl_DragEnter(object sender, DragEventArgs e)
         {
-            e.Effect = !this.isReadOnly && e.Data.GetDataPresent(typeof(ComponentCreationCommand)) ? DragDropEffects.Copy : DragDropEffects.None;
+            e.Effect = e.Data.GetDataPresent(typeof(ComponentCreationCommand)) ? DragDropEffects.Copy : DragDropEffects.None;
         }
 
         private void GlControl_DragDrop(object sender, DragEventArgs e)
