@@ -2,11 +2,10 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ___codefort;
-using Brarimex.Design.Component.Base;
 using Brarimex.Editor.UserForm.DrawForm;
 using Brarimex.Editor.UserForm.MainForm;
-using Brarimex.EditorDev.Operation;
 using Xunit;
+using static Brarimex.Tests.StartedEditor;
 
 namespace Brarimex.Tests
 {
@@ -20,40 +19,17 @@ namespace Brarimex.Tests
         private const string RandomClass = "Brarimex.Component.Math.DsRandom";
         private const string ClipboardOutputClass = "Brarimex.Design.Component.ClipboardOutput.DsClipboardOutput";
 
-        private static EditorContext Context
-        {
-            get { return EditorContext.GetDevContext(); }
-        }
-
-        private static OperationUndoStack UndoStack
-        {
-            get { return (OperationUndoStack)Context.GetObject("OperationUndoStack"); }
-        }
-
         /// <summary>
         /// Starts the editor and returns the canvas its main window docks.
         /// </summary>
         private static DrawForm_V Start(MainForm_P presenter)
         {
-            var view = new MainForm_V();
-            presenter.View = view;
-            view.Show();
-            return Find(view);
+            return Find(StartedEditor.Start(presenter));
         }
 
         private static DrawForm_V Find(Control control)
         {
             return control as DrawForm_V ?? control.Controls.Cast<Control>().Select(Find).FirstOrDefault(x => x != null);
-        }
-
-        private static DsComponentImpl Place(string className, int x, int y)
-        {
-            var componentManager = Context.ComponentManager;
-            var com = componentManager.CreateComponent(className, x, y, componentManager.GetComponentName(className),
-                Context.CanvasManager.ActiveSystemComponent);
-            componentManager.AddComponentAndPushUndoStack(com);
-            UndoStack.Flush();
-            return com;
         }
 
         /// <summary>

@@ -1,10 +1,9 @@
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Brarimex.Design.Component.Base;
 using Brarimex.Editor.UserForm.MainForm;
-using Brarimex.EditorDev.Operation;
 using Xunit;
+using static Brarimex.Tests.StartedEditor;
 
 // Windows Forms under Mono draws text through libgdiplus, which crashes when windows of two test
 // classes are drawn on two threads at once; and the editor's contexts are process-wide. So the test
@@ -21,41 +20,6 @@ namespace Brarimex.Tests
         private const string RandomClass = "Brarimex.Component.Math.DsRandom";
         private const string ClipboardOutputClass = "Brarimex.Design.Component.ClipboardOutput.DsClipboardOutput";
 
-        private static EditorContext Context
-        {
-            get { return EditorContext.GetDevContext(); }
-        }
-
-        /// <summary>
-        /// Shows the main window, whose loading starts the editor.
-        /// </summary>
-        private static MainForm_V Start(MainForm_P presenter)
-        {
-            var view = new MainForm_V();
-            presenter.View = view;
-            view.Show();
-            return view;
-        }
-
-        private static ToolStripItem MenuItem(MainForm_V view, string name)
-        {
-            var menus = view.MainMenuStrip.Items.OfType<ToolStripMenuItem>().ToList();
-            return menus.Concat(menus.SelectMany(x => x.DropDownItems.Cast<ToolStripItem>())).Single(x => x.Name == name);
-        }
-
-        /// <summary>
-        /// Places a component in the job on show, as one step of undo (as the canvas does).
-        /// </summary>
-        private static DsComponentImpl Place(string className, int x, int y)
-        {
-            var componentManager = Context.ComponentManager;
-            var com = componentManager.CreateComponent(className, x, y, componentManager.GetComponentName(className),
-                Context.CanvasManager.ActiveSystemComponent);
-            componentManager.AddComponentAndPushUndoStack(com);
-            ((OperationUndoStack)Context.GetObject("OperationUndoStack")).Flush();
-            return com;
-        }
-
         /// <summary>
         /// A random source wired to a clipboard output, by a data and a sequence connection.
         /// </summary>
@@ -69,7 +33,7 @@ namespace Brarimex.Tests
             var seqConnectionManager = Context.SeqConnectionManager;
             seqConnectionManager.AddSeqConnectionAndPushUndoStack(
                 seqConnectionManager.Connect(output.Data.ToPortCollection.GetPort(0), random.Data.FromPortCollection.GetPort(0)));
-            ((OperationUndoStack)Context.GetObject("OperationUndoStack")).Flush();
+            UndoStack.Flush();
         }
 
         /// <summary>
@@ -92,11 +56,11 @@ namespace Brarimex.Tests
             using (var presenter = new MainForm_P()) {
                 var view = Start(presenter);
                 PlaceTwoConnectedComponents();
-                Assert.True(MenuItem(view, "fileSaveMenuItem").Enabled);
+                Assert.True(Item(view, "fileSaveMenuItem").Enabled);
 
                 Assert.True(presenter.SaveProject(filePath));
 
-                Assert.False(MenuItem(view, "fileSaveMenuItem").Enabled);
+                Assert.False(Item(view, "fileSaveMenuItem").Enabled);
                 Assert.StartsWith(Path.GetFileName(filePath) + " - ", view.Text);
                 saved = Design();
                 view.Close();
@@ -123,16 +87,16 @@ namespace Brarimex.Tests
             using (var presenter = new MainForm_P()) {
                 var view = Start(presenter);
                 PlaceTwoConnectedComponents();
-                MenuItem(view, "editUndoMenuItem").PerformClick();
+                Item(view, "editUndoMenuItem").PerformClick();
 
-                MenuItem(view, "fileNewProjectMenuItem").PerformClick();
+                Item(view, "fileNewProjectMenuItem").PerformClick();
 
                 var job = Context.ComponentManager.ComponentCollection.Single();
                 Assert.True(job.IsRootSystem);
                 Assert.Same(job, Context.CanvasManager.ActiveSystemComponent);
                 Assert.Empty(Context.DataConnectionManager.DataConnectionCollection);
-                Assert.False(MenuItem(view, "editUndoMenuItem").Enabled);
-                Assert.False(MenuItem(view, "editRedoMenuItem").Enabled);
+                Assert.False(Item(view, "editUndoMenuItem").Enabled);
+                Assert.False(Item(view, "editRedoMenuItem").Enabled);
             }
         }
 
@@ -141,8 +105,8 @@ namespace Brarimex.Tests
         {
             using (var presenter = new MainForm_P()) {
                 var view = Start(presenter);
-                var undo = MenuItem(view, "editUndoMenuItem");
-                var redo = MenuItem(view, "editRedoMenuItem");
+                var undo = Item(view, "editUndoMenuItem");
+                var redo = Item(view, "editRedoMenuItem");
                 var guid = Place(RandomClass, 96, 96).ComponentGuid;
                 Assert.True(undo.Enabled);
                 Assert.False(redo.Enabled);
@@ -172,9 +136,9 @@ namespace Brarimex.Tests
                 originals.ForEach(x => Context.CanvasManager.ActiveComponentCollection.Add(x));
                 Context.CanvasManager.ActiveDataConnectionCollection.Add(Context.DataConnectionManager.DataConnectionCollection.Single());
 
-                MenuItem(view, "editCopyMenuItem").PerformClick();
-                MenuItem(view, "editMenuItem").PerformClick();
-                MenuItem(view, "editPasteMenuItem").PerformClick();
+                Item(view, "editCopyMenuItem").PerformClick();
+                Item(view, "editMenuItem").PerformClick();
+                Item(view, "editPasteMenuItem").PerformClick();
 
                 var copies = Context.ComponentManager.ComponentCollection.Where(x => !x.IsRootSystem).Except(originals).ToList();
                 Assert.Equal(2, copies.Count);
@@ -206,12 +170,12 @@ namespace Brarimex.Tests
                 };
                 timer.Start();
 
-                MenuItem(view, "fileExitMenuItem").PerformClick();
+                Item(view, "fileExitMenuItem").PerformClick();
                 Assert.Equal(1, asked);
                 Assert.False(closed);
 
                 answer = DialogResult.No;
-                MenuItem(view, "fileExitMenuItem").PerformClick();
+                Item(view, "fileExitMenuItem").PerformClick();
                 timer.Stop();
                 Assert.Equal(2, asked);
                 Assert.True(closed);

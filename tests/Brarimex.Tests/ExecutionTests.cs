@@ -11,6 +11,7 @@ using Brarimex.Design.Component.Base;
 using Brarimex.Editor.UserForm.MainForm;
 using Brarimex.EditorDev.Manager;
 using Xunit;
+using static Brarimex.Tests.StartedEditor;
 
 namespace Brarimex.Tests
 {
@@ -27,29 +28,11 @@ namespace Brarimex.Tests
         private const string IntegerToStringClass = "Brarimex.Component.Cast.DsIntegerToString";
         private const string ClipboardOutputClass = "Brarimex.Design.Component.ClipboardOutput.DsClipboardOutput";
 
-        private static EditorContext Context
-        {
-            get { return EditorContext.GetDevContext(); }
-        }
-
         private static MainForm_V Start(MainForm_P presenter)
         {
-            var view = new MainForm_V();
-            presenter.View = view;
-            view.Show();
+            var view = StartedEditor.Start(presenter);
             Clipboard.Clear();
             return view;
-        }
-
-        /// <summary>
-        /// A menu item or tool bar button, by name.
-        /// </summary>
-        private static ToolStripItem Item(MainForm_V view, string name)
-        {
-            var strips = view.Controls.OfType<ToolStrip>().ToList();
-            return strips.SelectMany(x => x.Items.Cast<ToolStripItem>())
-                .Concat(view.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(x => x.DropDownItems.Cast<ToolStripItem>()))
-                .Single(x => x.Name == name);
         }
 
         /// <summary>

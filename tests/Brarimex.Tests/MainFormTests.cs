@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Brarimex.Editor.UserForm.MainForm;
 using Xunit;
+using static Brarimex.Tests.StartedEditor;
 
 namespace Brarimex.Tests
 {
@@ -11,26 +12,12 @@ namespace Brarimex.Tests
     /// </summary>
     public class MainFormTests
     {
-        private static MainForm_V OpenMainWindow(MainForm_P presenter)
-        {
-            var view = new MainForm_V();
-            presenter.View = view;
-            view.Show();
-            return view;
-        }
-
-        private static ToolStripItem MenuItem(MainForm_V view, string name)
-        {
-            return view.MainMenuStrip.Items.OfType<ToolStripMenuItem>()
-                .SelectMany(x => x.DropDownItems.Cast<ToolStripItem>()).Single(x => x.Name == name);
-        }
-
         [Fact]
         public void MainWindowOpensWithItsMenus()
         {
             using (var presenter = new MainForm_P())
             {
-                var view = OpenMainWindow(presenter);
+                var view = Start(presenter);
 
                 Assert.True(view.Visible);
                 var menus = view.MainMenuStrip.Items.Cast<ToolStripItem>().Select(x => x.Text);
@@ -43,7 +30,7 @@ namespace Brarimex.Tests
         {
             using (var presenter = new MainForm_P())
             {
-                var view = OpenMainWindow(presenter);
+                var view = Start(presenter);
                 string[] shownTexts = null;
                 var timer = new Timer { Interval = 100 };
                 timer.Tick += (sender, e) => {
@@ -58,7 +45,7 @@ namespace Brarimex.Tests
                 timer.Start();
 
                 // Returns when the about box closes.
-                MenuItem(view, "helpVersionMenuItem").PerformClick();
+                Item(view, "helpVersionMenuItem").PerformClick();
 
                 var version = FileVersionInfo.GetVersionInfo(typeof(LicenseForm).Assembly.Location).ProductVersion;
                 Assert.False(string.IsNullOrEmpty(version));
@@ -71,11 +58,11 @@ namespace Brarimex.Tests
         {
             using (var presenter = new MainForm_P())
             {
-                var view = OpenMainWindow(presenter);
+                var view = Start(presenter);
                 var closed = false;
                 view.FormClosed += (sender, e) => { closed = true; };
 
-                MenuItem(view, "fileExitMenuItem").PerformClick();
+                Item(view, "fileExitMenuItem").PerformClick();
 
                 Assert.True(closed);
             }

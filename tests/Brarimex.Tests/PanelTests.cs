@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using Brarimex.Design.Component.Base;
 using Brarimex.Editor.UserForm.MainForm;
 using Brarimex.EditorDev.Command;
-using Brarimex.EditorDev.Operation;
 using Xunit;
+using static Brarimex.Tests.StartedEditor;
 
 namespace Brarimex.Tests
 {
@@ -20,23 +20,11 @@ namespace Brarimex.Tests
         private const string AddClass = "Brarimex.Component.Math.DsAdd";
         private const string LoopSubSystemClass = "Brarimex.Design.Component.LoopSubSystem.DsLoopSubSystem";
 
-        private static EditorContext Context
-        {
-            get { return EditorContext.GetDevContext(); }
-        }
-
         private static MainForm_V Start(MainForm_P presenter)
         {
-            var view = new MainForm_V();
-            presenter.View = view;
-            view.Show();
+            var view = StartedEditor.Start(presenter);
             Application.DoEvents();
             return view;
-        }
-
-        private static T Find<T>(Control view, string name) where T : Control
-        {
-            return (T)view.Controls.Find(name, true).Single();
         }
 
         /// <summary>
@@ -53,14 +41,14 @@ namespace Brarimex.Tests
         /// </summary>
         private static DsComponentImpl Place(MainForm_V view, string className, int x, int y)
         {
-            var library = Find<TreeView>(view, "componentTreeView").FindForm();
+            var library = TestJob.Find<TreeView>(view, "componentTreeView").FindForm();
             var create = (Func<string, ComponentCreationCommand>)library.GetType().GetProperty("CreateComponentCreationCommand").GetValue(library);
             var command = create(className);
             var parent = Context.CanvasManager.ActiveSystemComponent;
             var com = command.Create(new Point(x, y), command.GetName(), parent);
             Assert.Null(command.CanCreate(parent, com));
             Context.ComponentManager.AddComponentAndPushUndoStack(com);
-            ((OperationUndoStack)Context.GetObject("OperationUndoStack")).Flush();
+            UndoStack.Flush();
             return com;
         }
 
@@ -68,7 +56,7 @@ namespace Brarimex.Tests
         public void LibraryListsEveryRegisteredComponentUnderItsCategory()
         {
             using (var presenter = new MainForm_P()) {
-                var tree = Find<TreeView>(Start(presenter), "componentTreeView");
+                var tree = TestJob.Find<TreeView>(Start(presenter), "componentTreeView");
 
                 var listed = tree.Nodes.Cast<TreeNode>().SelectMany(c => c.Nodes.Cast<TreeNode>().Select(n => c.Text + "/" + n.Text + "=" + n.Tag));
                 var registered = Context.PluginManager.ComponentInfoList.Values.Select(x => x.FullName + "=" + x.ClassName);
@@ -82,7 +70,7 @@ namespace Brarimex.Tests
         {
             using (var presenter = new MainForm_P()) {
                 var view = Start(presenter);
-                var tree = Find<TreeView>(view, "jobTreeView");
+                var tree = TestJob.Find<TreeView>(view, "jobTreeView");
                 var job = Context.CanvasManager.ActiveSystemComponent;
 
                 var com = Place(view, AddClass, 120, 240);
@@ -91,7 +79,7 @@ namespace Brarimex.Tests
 
                 Assert.Equal(new[] { 120, 240 }, new[] { com.X, com.Y });
                 Assert.Same(job.Data, com.Data.ParentComponent);
-                Assert.Equal(new[] { "Add" }, Find<ListBox>(view, "componentListBox").Items.Cast<string>());
+                Assert.Equal(new[] { "Add" }, TestJob.Find<ListBox>(view, "componentListBox").Items.Cast<string>());
             }
         }
 
@@ -100,7 +88,7 @@ namespace Brarimex.Tests
         {
             using (var presenter = new MainForm_P()) {
                 var view = Start(presenter);
-                var tree = Find<TreeView>(view, "jobTreeView");
+                var tree = TestJob.Find<TreeView>(view, "jobTreeView");
                 var sub = Place(view, LoopSubSystemClass, 120, 120);
 
                 tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Single(x => x.Text == sub.Data.DefinitionName);
@@ -115,8 +103,8 @@ namespace Brarimex.Tests
         {
             using (var presenter = new MainForm_P()) {
                 var view = Start(presenter);
-                var tree = Find<TreeView>(view, "jobTreeView");
-                var list = Find<ListBox>(view, "componentListBox");
+                var tree = TestJob.Find<TreeView>(view, "jobTreeView");
+                var list = TestJob.Find<ListBox>(view, "componentListBox");
                 Place(view, AddClass, 600, 480);
                 tree.SelectedNode = tree.Nodes[0].Nodes[0];
                 tree.ContextMenuStrip.Items[0].PerformClick();
@@ -124,8 +112,8 @@ namespace Brarimex.Tests
                 list.SelectedItem = "Add";
                 Raise(list, "OnDoubleClick", EventArgs.Empty);
 
-                Assert.Equal(600, Find<HScrollBar>(view, "hScrollBar").Value);
-                Assert.Equal(480, Find<VScrollBar>(view, "vScrollBar").Value);
+                Assert.Equal(600, TestJob.Find<HScrollBar>(view, "hScrollBar").Value);
+                Assert.Equal(480, TestJob.Find<VScrollBar>(view, "vScrollBar").Value);
             }
         }
 
@@ -134,7 +122,7 @@ namespace Brarimex.Tests
         {
             using (var presenter = new MainForm_P()) {
                 var view = Start(presenter);
-                var tree = Find<TreeView>(view, "jobTreeView");
+                var tree = TestJob.Find<TreeView>(view, "jobTreeView");
                 var sub = Place(view, LoopSubSystemClass, 120, 120);
                 var node = tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Single(x => x.Text == sub.Data.DefinitionName);
                 var name = sub.Data.DefinitionName;
