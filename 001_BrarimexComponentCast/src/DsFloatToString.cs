@@ -31,7 +31,7 @@ using System.Xml.Linq;
         }
 
         public override Brarimex.Core.Message.BaseMessage DoubleClick() {
-            DsSimpleEditForm_P form = new DsSimpleEditForm_P(this);
+            using DsSimpleEditForm_P form = new DsSimpleEditForm_P(this);
             form.Show(FormSize.Small, TypeName, "実数を文字列に変換します。");
             return null;
         }

@@ -31,7 +31,7 @@ using System.Xml.Linq;
         }
 
         public override Brarimex.Core.Message.BaseMessage DoubleClick() {
-            DsSimpleEditForm_P form = new DsSimpleEditForm_P(this);
+            using DsSimpleEditForm_P form = new DsSimpleEditForm_P(this);
             form.Show(FormSize.Small, TypeName, "文字列を整数に変換します。");
             return null;
         }

@@ -123,8 +123,8 @@ namespace Brarimex.Component.Constant
         /// </summary>
         public override IEnumerable<XElement> DataToXElement()
         {
-            // XElement saves the float in invariant form, for example 1.5 and never "1,5".
-            // StringToValue, however, parses with the current culture.
+            // XElement saves the float in invariant form, for example 1.5 and never "1,5", which
+            // StringToValue reads back the same on every machine.
             return new List<XElement>
             {
                 new XElement(Property.Value, Value)
@@ -139,9 +139,9 @@ namespace Brarimex.Component.Constant
         internal static float StringToValue(string s)
         {
             float result;
-            // float.TryParse uses the current culture and accepts forms such as "1e3", which gives
+            // Parsed in the invariant culture that DataToXElement writes; forms such as "1e3" give
             // 1000.
-            if (!float.TryParse(s, out result))
+            if (!float.TryParse(s, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result))
             {
                 return 0f;
             }
@@ -178,7 +178,7 @@ namespace Brarimex.Component.Constant
         protected virtual FormResult ShowDialog()
         {
             // The presenter is bound to the form before the form is shown.
-            var presenter = new StFloat_P(this);
+            using var presenter = new StFloat_P(this);
             using (var form = new StFloat_V())
             {
                 presenter.View = form;

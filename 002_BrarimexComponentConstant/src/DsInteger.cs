@@ -179,8 +179,8 @@ namespace Brarimex.Component.Constant
         /// <returns>結果</returns>
         protected virtual FormResult ShowDialog()
         {
-            // The presenter is created before the form and bound to it. It is not disposed here.
-            var presenter = new StInteger_P(this);
+            // The presenter is created before the form and bound to it.
+            using var presenter = new StInteger_P(this);
             using (var form = new StInteger_V())
             {
                 presenter.View = form;

@@ -100,7 +100,7 @@ namespace Brarimex.Component.Constant
 
         protected virtual FormResult ShowDialog()
         {
-            var p = new StString_P(this);
+            using var p = new StString_P(this);
             using var v = new StString_V();
 
             p.View = v;

@@ -76,8 +76,8 @@ namespace Brarimex.Component.FileSystem {
 		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuidList, TsDataStoreGuid outputDataStoreGuidList) {
 			// Output keeps input order and count, one folder name per path.
 			Func<List<string>, List<string>> func = x => {
-				// Null is replaced by an empty string; the result for a root such as C:\ is null.
-				return x.Select(y => Path.GetDirectoryName(y ?? "")).ToList();
+				// A null, empty or blank path has no directory and gives null, as a root such as C:\ does.
+				return x.Select(y => string.IsNullOrWhiteSpace(y) ? null : Path.GetDirectoryName(y)).ToList();
 			};
 			return new TsFuncTask_1_1__N_N<string, string>(this.DefinitionPath, inputDataStoreGuidList, outputDataStoreGuidList, func);
 		}

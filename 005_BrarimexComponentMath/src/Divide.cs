@@ -41,7 +41,7 @@ namespace Brarimex.Component.Math
         {
             // The dialog only shows the description; it changes no settings, so no update message
             // is returned.
-            var form = new DsSimpleEditForm_P(this);
+            using var form = new DsSimpleEditForm_P(this);
             form.Show(FormSize.Small, TypeName, Feature);
             return null;
         }

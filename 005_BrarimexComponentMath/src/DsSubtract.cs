@@ -36,7 +36,7 @@ namespace Brarimex.Component.Math
         {
             // Opens a small, non-persisting dialog showing the type name and the feature text;
             // returns null, so no message is sent.
-            DsSimpleEditForm_P editForm = new DsSimpleEditForm_P(this);
+            using DsSimpleEditForm_P editForm = new DsSimpleEditForm_P(this);
             editForm.Show(FormSize.Small, this.TypeName, Feature);
             return null;
         }

@@ -68,7 +68,7 @@ namespace Brarimex.Component.Math
 
         public override BaseMessage DoubleClick()
         {
-            var form = new DsSimpleEditForm_P(this);
+            using var form = new DsSimpleEditForm_P(this);
             form.Show(FormSize.Small, TypeName, Description);
             return null;
         }

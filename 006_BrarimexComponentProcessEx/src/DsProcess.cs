@@ -35,7 +35,7 @@ namespace Brarimex.Component.ProcessEx
         {
             // Runs the program with no shell and no window, and blocks the task until it exits;
             // the exit code becomes the output value.
-            Process process = new Process();
+            using Process process = new Process();
             process.StartInfo.UseShellExecute = false;
             process.StartInfo.CreateNoWindow = true;
             // With UseShellExecute off, FileName must name an executable; a document path or a

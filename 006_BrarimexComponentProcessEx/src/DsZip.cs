@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Brarimex.Core;
 using Brarimex.Core.ExceptionEx;
@@ -127,14 +128,15 @@ namespace Brarimex.Component.ProcessEx
         Func<string, string, int> zipFunc =
         (string target, string zip) =>
         {
-            Process process = new Process();
+            using Process process = new Process();
             process.StartInfo.UseShellExecute = false;
             process.StartInfo.CreateNoWindow = true;
             process.StartInfo.FileName = zipFilePath;
-            // The paths are wrapped in quotes but not escaped; for target C:\a and zip C:\o.zip
-            // the arguments are: -r "C:\o.zip" "C:\a". The zip file comes first, and -r asks for
-            // folders to be added recursively.
-            process.StartInfo.Arguments = "-r \"" + zip + "\" \"" + target + "\"";
+            // The paths are wrapped in quotes, and the backslashes that end one are doubled so that
+            // they do not escape its closing quote; for target C:\a\ and zip C:\o.zip the arguments
+            // are: -r "C:\o.zip" "C:\a\\". The zip file comes first, and -r asks for folders to be
+            // added recursively.
+            process.StartInfo.Arguments = "-r \"" + Regex.Replace(zip, @"\\+$", "$0$0") + "\" \"" + Regex.Replace(target, @"\\+$", "$0$0") + "\"";
             process.Start();
             process.WaitForExit();
             return process.ExitCode;

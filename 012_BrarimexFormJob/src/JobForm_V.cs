@@ -219,7 +219,7 @@ namespace Brarimex.Form.Job
 			// The guid must be present, or the indexer throws.
 			var targetNode = nodeList[guid];
 			jobTreeView.Nodes.Remove(targetNode);
-			nodeList.Remove(guid);
+			RemoveNodeEntries(targetNode);
 		}
 
 		public void RemoveComponentNode(DsComponentGuid guid)
@@ -227,7 +227,22 @@ namespace Brarimex.Form.Job
 			var targetNode = nodeList[guid];
 			var parentNode = targetNode.Parent;
 			parentNode.Nodes.Remove(targetNode);
-			nodeList.Remove(guid);
+			RemoveNodeEntries(targetNode);
+		}
+
+		/// <summary>
+		/// Drops the entries of a removed node and of every node under it.
+		/// </summary>
+		private void RemoveNodeEntries(TreeNode node)
+		{
+			foreach (TreeNode child in node.Nodes)
+			{
+				RemoveNodeEntries(child);
+			}
+			foreach (var key in nodeList.Where(x => x.Value == node).Select(x => x.Key).ToList())
+			{
+				nodeList.Remove(key);
+			}
 		}
 
 		/// <summary>

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Resources;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Brarimex.Component.Cast;
@@ -110,6 +112,20 @@ namespace Brarimex.Tests
             this.job.Executer().Execute();
 
             Assert.Equal(expected, probe.Values);
+        }
+
+        [Fact]
+        public void AFloatLoadsAsItWasSavedWhereTheDecimalSeparatorIsAComma()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try {
+                var probe = this.job.Probe(this.job.Add(typeof(DsFloat), Value("1.5")));
+                this.job.Executer().Execute();
+                Assert.Equal(new object[] { 1.5f }, probe.Values);
+            } finally {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Theory]

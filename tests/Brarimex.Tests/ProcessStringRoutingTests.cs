@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Brarimex.Component.ProcessEx;
@@ -78,6 +79,13 @@ namespace Brarimex.Tests
             Wire(job.Source(folder), 0, zip, 0);
             Wire(job.Source(zipFile), 0, zip, 1);
             var exitCodes = job.Probe(zip);
+            // A folder given with a backslash at its end (here, on Linux, part of its name).
+            var trailing = Path.Combine(pluginDir, "empty\\");
+            Assert.Equal(0, mkdir(trailing, 493));
+            var trailingZip = Add<DsZip>(job.Root);
+            Wire(job.Source(trailing), 0, trailingZip, 0);
+            Wire(job.Source(Path.Combine(pluginDir, "empty.zip")), 0, trailingZip, 1);
+            var trailingExitCodes = job.Probe(trailingZip);
 
             ProcessExForm_P.Initialize(pluginDir);
             var unset = Assert.Throws<ConfigurationException>(() => job.Run());
@@ -95,7 +103,11 @@ namespace Brarimex.Tests
 
             Assert.Equal(new object[] { 0 }, exitCodes.Values);
             Assert.Equal((byte)'P', File.ReadAllBytes(zipFile)[0]);
+            Assert.Equal(new object[] { 0 }, trailingExitCodes.Values);
         }
+
+        [DllImport("libc")]
+        private static extern int mkdir(string path, int mode);
 
         private object[] RunSubString(string flags, string[] data, params int[][] positions)
         {
@@ -218,6 +230,20 @@ namespace Brarimex.Tests
             job = new TestJob();
             Assert.Null(RunSubSystem(true, out passes, new[] { "x", "y" }));
             Assert.Empty(passes);
+        }
+
+        [Fact]
+        public void RenumberingAnOutputInItsDialogMovesItsPortOfTheSystemThere()
+        {
+            var system = Add<DsLoopSubSystem>(job.Root);
+            var first = Add<DsOutput>(system);
+            var second = Add<DsOutput>(system);
+            var ports = system.OutputPortCollection.ToList();
+
+            TestJob.EditInDialog(first, form => TestJob.Find<NumericUpDown>(form, "numberUpDown").Value = 2);
+
+            Assert.Equal(new[] { 2, 1 }, new[] { first.PortNumber, second.PortNumber });
+            Assert.Equal(new[] { ports[1], ports[0] }, system.OutputPortCollection);
         }
 
         [Fact]

@@ -44,6 +44,21 @@ namespace Brarimex.Tests
         }
 
         [Fact]
+        public void FlowEventFromNoSubStateEntersItsNextState()
+        {
+            var log = new List<string>();
+            var root = new Root();
+            var a = new Recorder(root, "A", log);
+            root.RegisterFlowEvent(null, 1, a);
+            root.InitializeState();
+
+            root.RaiseEvent(1);
+
+            Assert.Equal(new[] { "Entry A" }, log);
+            Assert.Same(a, root.CurrentState);
+        }
+
+        [Fact]
         public void EventChainForwardsToTheCurrentSubState()
         {
             var log = new List<string>();

@@ -75,7 +75,8 @@ namespace Brarimex.StateChart
 
             //状態遷移する場合
             if (nextState != null) {
-                this.mCurrentState.PreExit();
+                // A flow event registered from no sub-state has no current state to exit.
+                this.mCurrentState?.PreExit();
                 if (actions != null) {
                     foreach (Action action in actions) {
                         action();
