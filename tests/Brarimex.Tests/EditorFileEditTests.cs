@@ -1,6 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Brarimex.Design.Component.Base;
 using Brarimex.Editor.UserForm.MainForm;
 using Xunit;
 using static Brarimex.Tests.StartedEditor;
@@ -123,6 +125,55 @@ namespace Brarimex.Tests
                 Assert.Same(Context.CanvasManager.ActiveSystemComponent.Data, com.Data.ParentComponent);
                 Assert.True(undo.Enabled);
                 Assert.False(redo.Enabled);
+            }
+        }
+
+        /// <summary>
+        /// Two inputs (or outputs) of a subsystem, the first one's port of the subsystem wired; deleting
+        /// it drops that wire and numbers the other on; after undo the restored one stands last among
+        /// the subsystem's children, and deleting the other leaves its number.
+        /// </summary>
+        [Theory]
+        [InlineData("Brarimex.Design.Component.Input.DsInput")]
+        [InlineData("Brarimex.Design.Component.Output.DsOutput")]
+        public void DeletingAnInputOrOutputDropsTheWireOfItsPortAndNumbersTheOthersOn(string className)
+        {
+            using (var presenter = new MainForm_P()) {
+                var view = Start(presenter);
+                var manager = Context.ComponentManager;
+                var system = Place("Brarimex.Design.Component.LoopSubSystem.DsLoopSubSystem", 96, 96);
+                Func<DsComponentImpl> inside = () => {
+                    var com = manager.CreateComponent(className, 0, 0, manager.GetComponentName(className), system);
+                    manager.AddComponentAndPushUndoStack(com);
+                    UndoStack.Flush();
+                    return com;
+                };
+                Func<DsComponentImpl, int> number = com => (int)com.GetType().GetProperty("PortNumber").GetValue(com);
+                var first = inside();
+                var second = inside();
+                var isInput = system.InputPortCollection.Count == 2;
+                var other = Place(isInput ? RandomClass : ClipboardOutputClass, 300, 96);
+                var connections = Context.DataConnectionManager;
+                connections.AddDataConnectionAndPushUndoStack(isInput
+                    ? connections.Connect(other.OutputPortCollection.GetPort(0), system.InputPortCollection.GetPort(0))
+                    : connections.Connect(system.OutputPortCollection.GetPort(0), other.InputPortCollection.GetPort(0)));
+                UndoStack.Flush();
+
+                manager.RemoveComponentAndPushUndoStack(first);
+                UndoStack.Flush();
+
+                Assert.Equal(1, number(second));
+                Assert.Empty(connections.DataConnectionCollection);
+                Assert.Null(isInput ? (object)other.OutputPortCollection.GetPort(0).DataConnection : other.InputPortCollection.GetPort(0).DataConnection);
+
+                Item(view, "editUndoMenuItem").PerformClick();
+                var restored = manager.ComponentCollection.FindByGuid(first.ComponentGuid);
+                Assert.Equal(new[] { 2, 1 }, new[] { number(second), number(restored) });
+                Assert.Single(connections.DataConnectionCollection);
+
+                manager.RemoveComponentAndPushUndoStack(second);
+
+                Assert.Equal(1, number(restored));
             }
         }
 

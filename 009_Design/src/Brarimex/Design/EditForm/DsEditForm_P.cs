@@ -153,6 +153,8 @@ namespace Brarimex.Design.EditForm
             catch(System.Exception e)
             {
                 logger.Error(e.Message, e);
+                // Edits that could not be saved are not reported as OK.
+                View.Result = FormResult.Cancel;
             }
             finally
             {

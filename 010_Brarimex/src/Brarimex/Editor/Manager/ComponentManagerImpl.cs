@@ -178,7 +178,7 @@ namespace Brarimex.Editor.Manager
         {
             var com = input.Data.ParentComponent;
             var list = com.ChildComponentDataList.Where(x => x.Component is DsInput).Select(x => x.Component as DsInput);
-            var list2 = list.Where(x => x.PortNumber >= input.PortNumber);
+            var list2 = list.Where(x => x.PortNumber >= input.PortNumber).ToList();
             foreach (var comm in list2) {
                 var oldElem = comm.GetXElement();
                 comm.PortNumber -= 1;
@@ -196,7 +196,7 @@ namespace Brarimex.Editor.Manager
         {
             var com = output.Data.ParentComponent;
             var list = com.ChildComponentDataList.Where(x => x.Component is DsOutput).Select(x => x.Component as DsOutput);
-            var list2 = list.Where(x => x.PortNumber >= output.PortNumber);
+            var list2 = list.Where(x => x.PortNumber >= output.PortNumber).ToList();
             foreach (var comm in list2) {
                 var oldElem = comm.GetXElement();
                 comm.PortNumber -= 1;
@@ -208,8 +208,8 @@ namespace Brarimex.Editor.Manager
             }
 		}
         /// <summary>
-        /// Pushes a removal for the data connection on the parent's port that matches this input.
-        /// If that port has no connection, nothing is pushed.
+        /// Removes the data connection on the parent's port that matches this input and pushes its
+        /// removal. If that port has no connection, nothing is pushed.
         /// </summary>
         private void RemoveDsInput(DsInput input)
         {
@@ -217,6 +217,7 @@ namespace Brarimex.Editor.Manager
             if (port.DataConnection != null) {
                 var op = new RemoveDataConnectionOperation(DataConnectionManager,
                     ComponentCollection, DataConnectionManager.DataConnectionCollection, port.DataConnection);
+                DataConnectionManager.RemoveDataConnection(port.DataConnection);
                 OperationUndoStack.Push(op);
             }
         }
@@ -226,6 +227,7 @@ namespace Brarimex.Editor.Manager
             if (port.DataConnection != null) {
                 var op = new RemoveDataConnectionOperation(DataConnectionManager,
                     ComponentCollection, DataConnectionManager.DataConnectionCollection, port.DataConnection);
+                DataConnectionManager.RemoveDataConnection(port.DataConnection);
                 OperationUndoStack.Push(op);
             }
         }

@@ -17,7 +17,7 @@ namespace Brarimex.Editor.Manager
 
 		public IEnumerable<string> ExecutionLogList
 		{
-			get { return listExecLog; }
+			get { lock (this) { return listExecLog.ToArray(); } }
 		}
 
 

@@ -115,7 +115,7 @@ namespace Brarimex.Design.Component.Mux
                 // ポートを追加
                 for (int i = 0; i < after - before; i++)
                 {
-                    messageList.Add(this.AddInputPort("in"));
+                    messageList.Add(this.AddInputPort("in" + (before + i)));
                 }
             }
             else if (after < before)

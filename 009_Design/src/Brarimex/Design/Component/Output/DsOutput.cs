@@ -133,8 +133,9 @@ namespace Brarimex.Design.Component.Output
             // into this node.
             var org = PortNumber;
             var element = GetXElement();
+            var oldPorts = GetSortedOutputs().ToDictionary(x => x, x => x.GetParentOutputPort());
 
-            var editor = new DsOutput_P(this);
+            using var editor = new DsOutput_P(this);
             var view = new StOutput_V();
             editor.View = view;
             view.ShowDialog();
@@ -175,16 +176,16 @@ namespace Brarimex.Design.Component.Output
 
             // This runs last, after every node holds its final number, so the sort sees the new
             // order.
-            retMsg.Add(ChangeParentOrders(Data.ParentComponent, GetSortedOutputs(), oldPCom));
+            retMsg.Add(ChangeParentOrders(Data.ParentComponent, GetSortedOutputs(), oldPorts, oldPCom));
 
             return retMsg;
         }
 
         /// <summary>
         /// Reorders the parent's output ports to follow the outputs' port numbers; the list is
-        /// sorted in place.
+        /// sorted in place. oldPorts holds each output's port as it was found by its old number.
         /// </summary>
-        private static BaseMessage ChangeParentOrders(DsComponentData pcd, List<DsOutput> outputList, XElement oldElement)
+        private static BaseMessage ChangeParentOrders(DsComponentData pcd, List<DsOutput> outputList, Dictionary<DsOutput, Port.Output.DsOutputPort> oldPorts, XElement oldElement)
         {
             outputList.Sort((dsOutput1, dsOutput2) =>
             {
@@ -196,9 +197,9 @@ namespace Brarimex.Design.Component.Output
 
             var orders = new List<Port.Output.DsOutputPortGuid>();
 
-            // GetParentOutputPort is read after renumbering but before SortOutputPort, so each
-            // port is looked up at its old index.
-            outputList.ForEach(dsOutput => orders.Add(dsOutput.GetParentOutputPort().OutputPortGuid));
+            // The ports were taken before renumbering: GetParentOutputPort would now find each
+            // output's port by its new number, which is the order already there.
+            outputList.ForEach(dsOutput => orders.Add(oldPorts[dsOutput].OutputPortGuid));
 
             pcd.SortOutputPort(orders);
 

@@ -156,13 +156,14 @@ namespace Brarimex.Design.Port.From
 
         #region SiblingLink
         /// <summary>
-        /// Replaces any earlier connection without telling that connection. Assigning before the
+        /// Replaces any earlier connection, which lets this port go first. Assigning before the
         /// callback ends the mutual recursion.
         /// </summary>
         public bool AddSiblingLink(DsSeqConnection seqCon)
         {
             if (SeqConnection != seqCon)
             {
+                SeqConnection?.RemoveSiblingLink(this);
                 SeqConnection = seqCon;
                 seqCon.AddSiblingLink(this);
                 return true;

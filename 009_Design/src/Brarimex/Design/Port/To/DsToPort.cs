@@ -114,10 +114,11 @@ namespace Brarimex.Design.Port.To {
 		
 		/// <summary>
 		/// Setting the field first makes the connection's return call a no-op; only one sequence
-		/// connection is held at a time.
+		/// connection is held at a time, and an earlier one lets this port go first.
 		/// </summary>
 		public bool AddSiblingLink(DsSeqConnection seqCon) {
 			if (SeqConnection != seqCon) {
+				SeqConnection?.RemoveSiblingLink(this);
 				SeqConnection = seqCon;
 				seqCon.AddSiblingLink(this);
 				
