@@ -130,8 +130,8 @@ namespace Brarimex.Tests
 
         /// <summary>
         /// Two inputs (or outputs) of a subsystem, the first one's port of the subsystem wired; deleting
-        /// it drops that wire and numbers the other on; after undo the restored one stands last among
-        /// the subsystem's children, and deleting the other leaves its number.
+        /// it drops that wire and numbers the other on; after undo the restored one and its port stand
+        /// last, and deleting the other leaves its number and its wire.
         /// </summary>
         [Theory]
         [InlineData("Brarimex.Design.Component.Input.DsInput")]
@@ -174,6 +174,7 @@ namespace Brarimex.Tests
                 manager.RemoveComponentAndPushUndoStack(second);
 
                 Assert.Equal(1, number(restored));
+                Assert.Single(connections.DataConnectionCollection);
             }
         }
 

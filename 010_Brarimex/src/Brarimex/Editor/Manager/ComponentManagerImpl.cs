@@ -208,13 +208,15 @@ namespace Brarimex.Editor.Manager
             }
 		}
         /// <summary>
-        /// Removes the data connection on the parent's port that matches this input and pushes its
-        /// removal. If that port has no connection, nothing is pushed.
+        /// Removes the data connection on the parent's port that goes away with this input and pushes
+        /// its removal. That port is found by name, as the parent's RemoveChildLink finds it: after an
+        /// undone delete the ports no longer stand in the order of their numbers. If that port has no
+        /// connection, nothing is pushed.
         /// </summary>
         private void RemoveDsInput(DsInput input)
         {
-            var port = input.GetParentInputPort();
-            if (port.DataConnection != null) {
+            var port = input.Data.ParentComponent.InputPortCollection.FindByDefinitionName(input.Data.DefinitionName);
+            if (port != null && port.DataConnection != null) {
                 var op = new RemoveDataConnectionOperation(DataConnectionManager,
                     ComponentCollection, DataConnectionManager.DataConnectionCollection, port.DataConnection);
                 DataConnectionManager.RemoveDataConnection(port.DataConnection);
@@ -223,8 +225,8 @@ namespace Brarimex.Editor.Manager
         }
         private void RemoveDsOutput(DsOutput output)
         {
-            var port = output.GetParentOutputPort();
-            if (port.DataConnection != null) {
+            var port = output.Data.ParentComponent.OutputPortCollection.FindByDefinitionName(output.Data.DefinitionName);
+            if (port != null && port.DataConnection != null) {
                 var op = new RemoveDataConnectionOperation(DataConnectionManager,
                     ComponentCollection, DataConnectionManager.DataConnectionCollection, port.DataConnection);
                 DataConnectionManager.RemoveDataConnection(port.DataConnection);
