@@ -148,6 +148,9 @@ namespace Brarimex.Tests
                 Assert.Equal(name, node.Text);
 
                 rename("Renamed");
+                // An edit ended without a change renames nothing and refuses nothing.
+                node.BeginEdit();
+                node.EndEdit(false);
                 timer.Stop();
                 Assert.Equal(1, refused);
                 Assert.Equal("Renamed", sub.Data.DefinitionName);
