@@ -20,9 +20,9 @@ namespace Brarimex.EditorDev.Manager
 
 		IEnumerable<DsComponentImpl> TopDstComponentList { get; }
 
-		void AddComponentElement1(XElement e);
+		void AddTopComponentElement(XElement e);
 
-		void AddComponentElement2(XElement e);
+		void AddChildComponentElement(XElement e);
 
 		void AddDataConnectionElement(XElement e);
 

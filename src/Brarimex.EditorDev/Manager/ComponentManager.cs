@@ -9,7 +9,7 @@ namespace Brarimex.EditorDev.Manager
 {
 	public delegate void DsRootSystemEventHandler(DsRootSystem rootSystem);
 
-	public delegate void DsComponentEventHandler(DsComponentImpl componnet);
+	public delegate void DsComponentEventHandler(DsComponentImpl component);
 
 	public delegate void DefinitionPathUpdated(string oldPath, string newPath);
 

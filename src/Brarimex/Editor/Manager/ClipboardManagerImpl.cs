@@ -60,7 +60,7 @@ namespace Brarimex.Editor.Manager
 				if (!rootSrcComponentList.Contains(component)) {
 					rootSrcComponentList.Add(component);
 				}
-				AddComponentElement1(component.GetXElement());
+				AddTopComponentElement(component.GetXElement());
 				ExecuteRecur(component);
 			}
 			foreach (var dataConnection in CanvasManager.ActiveDataConnectionCollection.Where(
@@ -112,7 +112,7 @@ namespace Brarimex.Editor.Manager
 			return collection;
 		}
 
-		public void AddComponentElement1(XElement e)
+		public void AddTopComponentElement(XElement e)
 		{
 			if (BeforeAdded != null)
 				BeforeAdded(e);
@@ -124,7 +124,7 @@ namespace Brarimex.Editor.Manager
 				AfterAdded(e);
 		}
 
-		public void AddComponentElement2(XElement e)
+		public void AddChildComponentElement(XElement e)
 		{
 			if (BeforeAdded != null)
 				BeforeAdded(e);
@@ -186,7 +186,7 @@ namespace Brarimex.Editor.Manager
 				foreach (var seqConnection in child.ChildSeqConnectionList) {
 					AddSeqConnectionElement(seqConnection.GetXElement());
 				}
-				AddComponentElement2(child.Component.GetXElement());
+				AddChildComponentElement(child.Component.GetXElement());
 				ExecuteRecur(child.Component);
 			}
 		}
