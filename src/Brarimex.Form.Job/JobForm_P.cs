@@ -93,13 +93,13 @@ namespace Brarimex.Form.Job
 		{
 			AddComponent(rootSystem);
 		}
-		internal void ComponentManager_ComponentAdded(DsComponentImpl parentCom)
+		internal void ComponentManager_ComponentAdded(DsComponentImpl com)
 		{
-			AddComponent(parentCom);
+			AddComponent(com);
 		}
-		internal void ComponentManager_ComponentRemoved(DsComponentImpl parentCom)
+		internal void ComponentManager_ComponentRemoved(DsComponentImpl com)
 		{
-			RemoveComponent(parentCom);
+			RemoveComponent(com);
 		}
 		internal void ComponentManager_ComponentNameUpdated(string oldPath, string newPath)
 		{
@@ -158,7 +158,7 @@ namespace Brarimex.Form.Job
 			View.JobTreeView_AfterJobNameEdit = JobTreeView_JobNameEdit;
 			View.JobTreeView_AfterComponentNameEdit = JobTreeView_ComponentNameEdit;
 			View.JobTreeView_AfterComponentSelect = JobTreeView_ComponentSelect;
-			View.ComponentListUpdateEventaHandler = UpdateComponentList;
+			View.ComponentListUpdateEventHandler = UpdateComponentList;
 			View.ComponentListBox_DoubleClick = ComponentListBox_DoubleClick;
 
 			ComponentManager.Cleared += ComponentManager_Cleared;
@@ -209,8 +209,8 @@ namespace Brarimex.Form.Job
 				View.Initialize();
 
 				// The snapshot from ToList keeps later additions from affecting this enumeration.
-				IEnumerable<DsRootSystem> rootSystem = ComponentManager.ComponentCollection.FindRootSystemList();
-				rootSystem.ToList().ForEach(x => AddComponent(x));
+				IEnumerable<DsRootSystem> rootSystemList = ComponentManager.ComponentCollection.FindRootSystemList();
+				rootSystemList.ToList().ForEach(x => AddComponent(x));
 			}
 			catch (System.Exception ex)
 			{

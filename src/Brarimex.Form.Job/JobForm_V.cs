@@ -106,7 +106,7 @@ namespace Brarimex.Form.Job
 			set { afterComponentSelectEventHandler = value; }
 		}
 
-		public Action<string> ComponentListUpdateEventaHandler
+		public Action<string> ComponentListUpdateEventHandler
 		{
 			private get;
 			set;
@@ -461,7 +461,7 @@ namespace Brarimex.Form.Job
 
 		private void JobTreeViewUpdateMenuItem_Click(object sender, EventArgs e)
 		{
-			if (ComponentListUpdateEventaHandler != null)
+			if (ComponentListUpdateEventHandler != null)
 			{
 				var selectedComponentNode = jobTreeView.SelectedNode;
 				if (selectedComponentNode == null)
@@ -473,7 +473,7 @@ namespace Brarimex.Form.Job
 				{
 					return;
 				}
-				ComponentListUpdateEventaHandler.Invoke(path);
+				ComponentListUpdateEventHandler.Invoke(path);
 			}
 		}
 		#endregion

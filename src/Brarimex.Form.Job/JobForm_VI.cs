@@ -74,7 +74,7 @@ namespace Brarimex.Form.Job
         /// <summary>
         /// コンポーネントリストを更新する処理を格納するデリゲートです。
         /// </summary>
-        System.Action<string> ComponentListUpdateEventaHandler { set; }
+        System.Action<string> ComponentListUpdateEventHandler { set; }
 
         /// <summary>
         /// コンポーネントリストをダブルクリックした際に発生するイベントへのアクセサ
