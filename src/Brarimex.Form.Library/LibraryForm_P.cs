@@ -105,9 +105,9 @@ namespace Brarimex.Form.Library
                 {
                     if (!categoryList.ContainsKey(items[0]))
                     {
-                        List<Tuple<string, string>> tuple = new List<Tuple<string, string>>();
-                        tuple.Add(new Tuple<string, string>(items[1], info.ClassName));
-                        categoryList.Add(items[0], tuple);
+                        List<Tuple<string, string>> componentList = new List<Tuple<string, string>>();
+                        componentList.Add(new Tuple<string, string>(items[1], info.ClassName));
+                        categoryList.Add(items[0], componentList);
                     }
                     else
                     {
