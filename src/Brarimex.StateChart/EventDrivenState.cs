@@ -121,9 +121,9 @@ namespace Brarimex.StateChart
             this.mFlowEventList.Add(new ConstantFlowEvent<EventDrivenState>(prevState, eventId, nextState));
         }
 
-        public void RegisterFlowEvent(EventDrivenState prevState, Int32 i_iEventId, FlowEvent<EventDrivenState> flowEvent)
+        public void RegisterFlowEvent(EventDrivenState prevState, Int32 eventId, FlowEvent<EventDrivenState> flowEvent)
         {
-            this.mFlowEventList.Add(new FunctionFlowEvent<EventDrivenState>(prevState, i_iEventId, flowEvent));
+            this.mFlowEventList.Add(new FunctionFlowEvent<EventDrivenState>(prevState, eventId, flowEvent));
         }
 
         public void RegisterEventChain(EventDrivenState currentState, Int32 eventId, Int32 chainEventId)
