@@ -45,15 +45,15 @@ namespace Brarimex.Component.Constant
         {
             // The old XML is captured before the dialog, because Save in the presenter changes
             // Value in place.
-            var e = GetXElement();
-            var s = ShowDialog();
+            var oldXElement = GetXElement();
+            var result = ShowDialog();
             // Any result other than OK leaves the component unchanged and sends no update message.
-            if (!(s==Window.Core.FormResult.OK))
+            if (!(result==FormResult.OK))
             {
                 return null;
             }
             InitializeTypeImage(CastUtils.ToString(Value));
-            return new UpdateComponentMessage(e,GetXElement());
+            return new UpdateComponentMessage(oldXElement,GetXElement());
         }
 
         public override void SetParameter(IDictionary<string, string> paramList)

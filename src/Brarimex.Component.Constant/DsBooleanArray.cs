@@ -41,14 +41,14 @@ namespace Brarimex.Component.Constant
 
         public override Core.Message.BaseMessage DoubleClick()
         {
-            var e = GetXElement();
-            var s = ShowDialog();
-            if (!(s==Window.Core.FormResult.OK))
+            var oldXElement = GetXElement();
+            var result = ShowDialog();
+            if (!(result==FormResult.OK))
             {
                 return null;
             }
             InitializeTypeImage(BooleanArrayUtils.ToString(Value));
-            return new UpdateComponentMessage(e,GetXElement());
+            return new UpdateComponentMessage(oldXElement,GetXElement());
         }
 
         public override IEnumerable<XElement> DataToXElement()
