@@ -60,7 +60,7 @@ namespace Brarimex.Component.Constant
         {
             foreach (var e in paramList)
             {
-                if (e.Key=="Value")
+                if (e.Key==Property.Value)
                 {
                     // Only the "Value" key is read; other keys in the list are ignored.
                     Value=CastUtils.ToBoolean(paramList[Property.Value],x => default(bool));
