@@ -193,14 +193,13 @@ namespace Brarimex.Component.Constant
         /// <param name="outputDataStoreGuid">出力先データストア</param>
         protected override TsTask GetTask(TsDataStoreGuid outputDataStoreGuid)
         {
-            var definitionPath = DefinitionPath;
             // The value is read when the task runs, so edits made after the task is built are
             // still picked up.
             var get = new Func<float>(() =>
             {
                 return Value;
             });
-            return new TsFuncTask_0_1____1<float>(definitionPath, outputDataStoreGuid, get);
+            return new TsFuncTask_0_1____1<float>(DefinitionPath, outputDataStoreGuid, get);
         }
 
         #endregion

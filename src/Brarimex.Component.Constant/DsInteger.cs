@@ -195,14 +195,13 @@ namespace Brarimex.Component.Constant
         /// <param name="outputDataStoreGuid">出力先データストア</param>
         protected override TsTask GetTask(TsDataStoreGuid outputDataStoreGuid)
         {
-            var definitionPath = DefinitionPath;
             // The lambda reads Value when the task runs, not when it is built, so later edits
             // reach tasks that are already built.
             var get = new Func<int>(() =>
             {
                 return Value;
             });
-            return new TsFuncTask_0_1____1<int>(definitionPath, outputDataStoreGuid, get);
+            return new TsFuncTask_0_1____1<int>(DefinitionPath, outputDataStoreGuid, get);
         }
 
         #endregion

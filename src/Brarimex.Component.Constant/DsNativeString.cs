@@ -162,13 +162,12 @@ namespace Brarimex.Component.Constant
         /// <param name="outputDataStoreGuid">出力先データストア</param>
         protected override TsTask GetTask(TsDataStoreGuid outputDataStoreGuid)
         {
-            var definitionPath = DefinitionPath;
             // The text is read when the task runs, so later edits are included.
             var get = new Func<string>(() =>
             {
                 return Value;
             });
-            return new TsFuncTask_0_1____1<string>(definitionPath, outputDataStoreGuid, get);
+            return new TsFuncTask_0_1____1<string>(DefinitionPath, outputDataStoreGuid, get);
         }
 
         #endregion
