@@ -185,10 +185,10 @@ namespace Brarimex.Component.Csv {
                 // Removes from the highest index downwards. For example, going from 4 to 2 columns
                 // removes ports 3 and then 2 (4 and 3 after a header port), so earlier indexes do
                 // not shift.
-                var n = oldColumnLength - 1 + indexOffset;
+                var index = oldColumnLength - 1 + indexOffset;
                 for (int i = 0; i < oldColumnLength - newColumnLength; i++) {
-                    messageList.Add(RemoveOutputPort(n));
-                    n--;
+                    messageList.Add(RemoveOutputPort(index));
+                    index--;
                 }
             }
             return messageList;
@@ -205,11 +205,11 @@ namespace Brarimex.Component.Csv {
         }
         
         protected virtual FormResult ShowDialog() {
-            var form = new StCsvReader_P(this);
+            var presenter = new StCsvReader_P(this);
             // The presenter is assigned to the view before ShowDialog so that the view can drive
             // Load and Save. Only the view is disposed.
             using (var view = new StCsvReader_V()) {
-                form.View = view;
+                presenter.View = view;
                 view.ShowDialog();
                 return view.Result;
             }
@@ -222,8 +222,8 @@ namespace Brarimex.Component.Csv {
         /// </summary>
         private const char Comment = default(char);
         
-        protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuid, IEnumerable<TsDataStoreGuid> outputDataStoreGuidListList) {
-            return new TsCsvReader(DefinitionPath, inputDataStoreGuid, outputDataStoreGuidListList, this.Encoding, this.HasHeader, this.Delimiter, this.Quote, Escape, Comment);
+        protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuid, IEnumerable<TsDataStoreGuid> outputDataStoreGuidList) {
+            return new TsCsvReader(DefinitionPath, inputDataStoreGuid, outputDataStoreGuidList, this.Encoding, this.HasHeader, this.Delimiter, this.Quote, Escape, Comment);
         }
     }
     

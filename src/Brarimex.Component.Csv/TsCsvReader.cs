@@ -103,8 +103,8 @@ namespace Brarimex.Component.Csv
           }
 
           var dataHeaderList = csv.GetFieldHeaders();
-          var length2 = length < dataHeaderList.Length ? length : dataHeaderList.Length;
-          for (var i = 0; i < length2; i++) {
+          var headerLength = length < dataHeaderList.Length ? length : dataHeaderList.Length;
+          for (var i = 0; i < headerLength; i++) {
             headerList[i] = dataHeaderList[i];
           }
           
