@@ -85,27 +85,27 @@ namespace Brarimex.Component.Csv
 
       foreach (var element in data)
       {
-        if (element.Name == "Encoding")
+        if (element.Name == Property.Encoding)
         {
           Encoding = CsvUtils.StringToEncoding(element.Value);
           continue;
         }
-        if (element.Name == "HasHeader")
+        if (element.Name == Property.HasHeader)
         {
           HasHeader = CsvUtils.StringToBoolean(element.Value);
           continue;
         }
-        if (element.Name == "Delimiter")
+        if (element.Name == Property.Delimiter)
         {
           Delimiter = CsvUtils.StringToDelimiter(element.Value);
           continue;
         }
-        if (element.Name == "Quote")
+        if (element.Name == Property.Quote)
         {
           Quote = CsvUtils.StringToQuote(element.Value);
           continue;
         }
-        if (element.Name == "ColumnLength")
+        if (element.Name == Property.ColumnLength)
         {
           ColumnLength = CsvUtils.StringToColumnLength(element.Value);
         } 
@@ -164,29 +164,29 @@ namespace Brarimex.Component.Csv
     {
       foreach (var param in paramList)
       {
-        if (param.Key == "Encoding")
+        if (param.Key == Property.Encoding)
         {
-          Encoding = CsvUtils.StringToEncoding(paramList["Encoding"]);
+          Encoding = CsvUtils.StringToEncoding(paramList[Property.Encoding]);
           continue;
         }
-        if (param.Key == "HasHeader")
+        if (param.Key == Property.HasHeader)
         {
-          HasHeader = CsvUtils.StringToBoolean(paramList["HasHeader"]);
+          HasHeader = CsvUtils.StringToBoolean(paramList[Property.HasHeader]);
           continue;
         }
-        if (param.Key == "Delimiter")
+        if (param.Key == Property.Delimiter)
         {
-          Delimiter = CsvUtils.StringToDelimiter(paramList["Delimiter"]);
+          Delimiter = CsvUtils.StringToDelimiter(paramList[Property.Delimiter]);
           continue;
         }
-        if (param.Key == "Quote")
+        if (param.Key == Property.Quote)
         {
-          Quote = CsvUtils.StringToQuote(paramList["Quote"]);
+          Quote = CsvUtils.StringToQuote(paramList[Property.Quote]);
           continue;
         }
-        if (param.Key == "ColumnLength")
+        if (param.Key == Property.ColumnLength)
         {
-          ColumnLength = CsvUtils.StringToInt32(paramList["ColumnLength"]);
+          ColumnLength = CsvUtils.StringToInt32(paramList[Property.ColumnLength]);
         }
       }
     }
@@ -198,11 +198,11 @@ namespace Brarimex.Component.Csv
     public override IEnumerable<XElement> DataToXElement()
     {
       return new List<XElement>() {
-        new XElement("Encoding", Encoding.CodePage),
-        new XElement("HasHeader", HasHeader),
-        new XElement("Delimiter", new XAttribute(XNamespace.Xml + "space", "preserve"), Delimiter),
-        new XElement("Quote", Quote),
-        new XElement("ColumnLength", ColumnLength),
+        new XElement(Property.Encoding, Encoding.CodePage),
+        new XElement(Property.HasHeader, HasHeader),
+        new XElement(Property.Delimiter, new XAttribute(XNamespace.Xml + "space", "preserve"), Delimiter),
+        new XElement(Property.Quote, Quote),
+        new XElement(Property.ColumnLength, ColumnLength),
       };
     }
     #endregion

@@ -203,8 +203,8 @@ namespace Brarimex.Component.Csv
 			this.encodingTable = CsvUtils.CreateEncodingTable();
 			this.encodingComboBox.DataSource = this.encodingTable;
 			// These names must match column names in the table from CsvUtils.
-			this.encodingComboBox.DisplayMember = "Name";
-			this.encodingComboBox.ValueMember = "Encoding";
+			this.encodingComboBox.DisplayMember = CsvUtils.EncodingTable.Name;
+			this.encodingComboBox.ValueMember = CsvUtils.EncodingTable.Encoding;
 		}
 
 		// 区切り文字コンボボックスを初期化します
@@ -212,8 +212,8 @@ namespace Brarimex.Component.Csv
 		{
 			this.delimiterTable = CsvUtils.CreateDelimiterTable();
 			this.delimiterComboBox.DataSource = this.delimiterTable;
-			this.delimiterComboBox.DisplayMember = "Name";
-			this.delimiterComboBox.ValueMember = "Delimiter";
+			this.delimiterComboBox.DisplayMember = CsvUtils.DelimiterTable.Name;
+			this.delimiterComboBox.ValueMember = CsvUtils.DelimiterTable.Delimiter;
 		}
 
 		// 囲み文字コンボボックスを初期化します
@@ -221,8 +221,8 @@ namespace Brarimex.Component.Csv
 		{
 			this.quoteTable = CsvUtils.CreateQuoteTable();
 			this.quoteComboBox.DataSource = this.quoteTable;
-			this.quoteComboBox.DisplayMember = "Name";
-			this.quoteComboBox.ValueMember = "Quote";
+			this.quoteComboBox.DisplayMember = CsvUtils.QuoteTable.Name;
+			this.quoteComboBox.ValueMember = CsvUtils.QuoteTable.Quote;
 		}
 
 		// ヘッダチェックボタンのテキストを更新します
