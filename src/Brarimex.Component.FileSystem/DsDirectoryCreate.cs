@@ -72,8 +72,8 @@ namespace Brarimex.Component.FileSystem {
 		/// <summary>
 		/// タスクを取得します。
 		/// </summary>
-		/// <param name="inputDataStoreGuidList">入力データストアGUIDのリスト</param>
-		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuidList) {
+		/// <param name="inputDataStoreGuid">入力データストアGUID</param>
+		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuid) {
 			// Every path is checked before anything is created, one at a time in list order, so a
 			// relative path stops the task at that item while the earlier folders stay created.
 			Action<List<string>> func = x => {
@@ -92,7 +92,7 @@ namespace Brarimex.Component.FileSystem {
 			};
 			// This task takes input only; the action returns nothing, so the component has no
 			// output data store.
-			return new TsFuncTask_1_0__N__<string>(this.DefinitionPath, inputDataStoreGuidList, func);
+			return new TsFuncTask_1_0__N__<string>(this.DefinitionPath, inputDataStoreGuid, func);
 		}
 	}
 }

@@ -72,9 +72,9 @@ namespace Brarimex.Component.FileSystem {
 		/// <summary>
 		/// タスクを取得します。
 		/// </summary>
-		/// <param name="inputDataStoreGuidList">入力データストアGUIDのリスト</param>
-		/// <param name="outputDataStoreGuidList">出力データストアGUIDのリスト</param>
-		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuidList, TsDataStoreGuid outputDataStoreGuidList) {
+		/// <param name="inputDataStoreGuid">入力データストアGUID</param>
+		/// <param name="outputDataStoreGuid">出力データストアGUID</param>
+		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuid, TsDataStoreGuid outputDataStoreGuid) {
 			// All paths are validated first, so one relative path throws before any result is
 			// produced; an empty list gives an empty result.
 			Func<List<string>, List<bool>> func = x => {
@@ -88,7 +88,7 @@ namespace Brarimex.Component.FileSystem {
 				return x.Select(y => Directory.Exists(y)).ToList();
 			};
 			// N inputs map to N outputs through the same list shape.
-			return new TsFuncTask_1_1__N_N<string, bool>(this.DefinitionPath, inputDataStoreGuidList, outputDataStoreGuidList, func);
+			return new TsFuncTask_1_1__N_N<string, bool>(this.DefinitionPath, inputDataStoreGuid, outputDataStoreGuid, func);
 		}
 	}
 }

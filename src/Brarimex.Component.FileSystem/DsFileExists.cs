@@ -72,9 +72,9 @@ namespace Brarimex.Component.FileSystem {
 		/// <summary>
 		/// タスクを取得します。
 		/// </summary>
-		/// <param name="inputDataStoreGuidList">入力データストアGUIDのリスト</param>
-		/// <param name="outputDataStoreGuidList">出力データストアGUIDのリスト</param>
-		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuidList, TsDataStoreGuid outputDataStoreGuidList) {
+		/// <param name="inputDataStoreGuid">入力データストアGUID</param>
+		/// <param name="outputDataStoreGuid">出力データストアGUID</param>
+		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuid, TsDataStoreGuid outputDataStoreGuid) {
 			// Validation runs over the whole list before checking, so a relative path anywhere
 			// fails the task without partial output.
 			Func<List<string>, List<bool>> func = x => {
@@ -88,7 +88,7 @@ namespace Brarimex.Component.FileSystem {
 				return x.Select(y => File.Exists(y)).ToList();
 			};
 			// Each input path yields exactly one bool at the same index.
-			return new TsFuncTask_1_1__N_N<string, bool>(this.DefinitionPath, inputDataStoreGuidList, outputDataStoreGuidList, func);
+			return new TsFuncTask_1_1__N_N<string, bool>(this.DefinitionPath, inputDataStoreGuid, outputDataStoreGuid, func);
 		}
 	}
 }

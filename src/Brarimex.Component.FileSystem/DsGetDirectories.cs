@@ -135,9 +135,9 @@ namespace Brarimex.Component.FileSystem {
 		protected virtual FormResult ShowDialog() {
 			// The presenter and view are both disposed after the dialog closes; the view is
 			// attached before showing so Load can fill it.
-			using (var model = new StGetDirectories_P(this)) {
+			using (var presenter = new StGetDirectories_P(this)) {
 				using (var view = new StGetDirectories_V()) {
-					model.View = view;
+					presenter.View = view;
 					view.ShowDialog();
 					return view.Result;
 				}
@@ -147,12 +147,12 @@ namespace Brarimex.Component.FileSystem {
 		/// <summary>
 		/// タスクを取得します。
 		/// </summary>
-		/// <param name="inputDataStoreGuidList">入力データストアGUIDのリスト</param>
-		/// <param name="outputDataStoreGuidList">出力データストアGUIDのリスト</param>
-		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuidList, TsDataStoreGuid outputDataStoreGuidList) {
+		/// <param name="inputDataStoreGuid">入力データストアGUID</param>
+		/// <param name="outputDataStoreGuid">出力データストアGUID</param>
+		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuid, TsDataStoreGuid outputDataStoreGuid) {
 			// The flag is copied into the task when it is built, so later edits affect only tasks
 			// built afterward.
-			return new TsGetDirectories(this.DefinitionPath, inputDataStoreGuidList, outputDataStoreGuidList, this.IncludingSubDirectory);
+			return new TsGetDirectories(this.DefinitionPath, inputDataStoreGuid, outputDataStoreGuid, this.IncludingSubDirectory);
 		}
 	}
 }

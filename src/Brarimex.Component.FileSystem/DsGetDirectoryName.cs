@@ -71,15 +71,15 @@ namespace Brarimex.Component.FileSystem {
 		/// <summary>
 		/// タスクを取得します。
 		/// </summary>
-		/// <param name="inputDataStoreGuidList">入力データストアGUIDのリスト</param>
-		/// <param name="outputDataStoreGuidList">出力データストアGUIDのリスト</param>
-		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuidList, TsDataStoreGuid outputDataStoreGuidList) {
+		/// <param name="inputDataStoreGuid">入力データストアGUID</param>
+		/// <param name="outputDataStoreGuid">出力データストアGUID</param>
+		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuid, TsDataStoreGuid outputDataStoreGuid) {
 			// Output keeps input order and count, one folder name per path.
 			Func<List<string>, List<string>> func = x => {
 				// A null, empty or blank path has no directory and gives null, as a root such as C:\ does.
 				return x.Select(y => string.IsNullOrWhiteSpace(y) ? null : Path.GetDirectoryName(y)).ToList();
 			};
-			return new TsFuncTask_1_1__N_N<string, string>(this.DefinitionPath, inputDataStoreGuidList, outputDataStoreGuidList, func);
+			return new TsFuncTask_1_1__N_N<string, string>(this.DefinitionPath, inputDataStoreGuid, outputDataStoreGuid, func);
 		}
 	}
 }

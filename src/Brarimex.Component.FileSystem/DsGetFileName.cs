@@ -71,16 +71,16 @@ namespace Brarimex.Component.FileSystem {
 		/// <summary>
 		/// タスクを取得します。
 		/// </summary>
-		/// <param name="inputDataStoreGuidList">入力データストアGUIDのリスト</param>
-		/// <param name="outputDataStoreGuidList">出力データストアGUIDのリスト</param>
-		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuidList, TsDataStoreGuid outputDataStoreGuidList) {
+		/// <param name="inputDataStoreGuid">入力データストアGUID</param>
+		/// <param name="outputDataStoreGuid">出力データストアGUID</param>
+		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuid, TsDataStoreGuid outputDataStoreGuid) {
 			// Output has one file name per input path, in order.
 			Func<List<string>, List<string>> func = x => {
 				// Null becomes an empty string; a path ending in a separator gives an empty file
 				// name.
 				return x.Select(y => Path.GetFileName(y ?? "")).ToList();
 			};
-			return new TsFuncTask_1_1__N_N<string, string>(this.DefinitionPath, inputDataStoreGuidList, outputDataStoreGuidList, func);
+			return new TsFuncTask_1_1__N_N<string, string>(this.DefinitionPath, inputDataStoreGuid, outputDataStoreGuid, func);
 		}
 	}
 }

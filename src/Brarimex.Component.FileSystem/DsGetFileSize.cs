@@ -50,7 +50,7 @@ namespace Brarimex.Component.FileSystem
 
 		protected override void Initialize_1_1() { }
 
-		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuidList, TsDataStoreGuid outputDataStoreGuidList)
+		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuid, TsDataStoreGuid outputDataStoreGuid)
 		{
 			// Every path is checked before any size is read, so a single bad path fails the whole
 			// list and no partial output is produced.
@@ -75,7 +75,7 @@ namespace Brarimex.Component.FileSystem
 			                                        		// of wrapping.
 			                                        		return x.Select(y => Convert.ToInt32(new FileInfo(y).Length)).ToList();
 			                                        	};
-			return new TsFuncTask_1_1__N_N<string, int>(this.DefinitionPath, inputDataStoreGuidList, outputDataStoreGuidList, process);
+			return new TsFuncTask_1_1__N_N<string, int>(this.DefinitionPath, inputDataStoreGuid, outputDataStoreGuid, process);
 		}
 	}
 }

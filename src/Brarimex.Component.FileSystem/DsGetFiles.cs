@@ -126,11 +126,11 @@ namespace Brarimex.Component.FileSystem
 			}
 		}
 
-		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuidList, TsDataStoreGuid outputDataStoreGuidList)
+		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuid, TsDataStoreGuid outputDataStoreGuid)
 		{
 			// The flag is passed by value, so a later change to the component does not affect a
 			// task already created.
-			return new TsGetFiles(this.DefinitionPath, inputDataStoreGuidList, outputDataStoreGuidList, IncludingSubDirectory);
+			return new TsGetFiles(this.DefinitionPath, inputDataStoreGuid, outputDataStoreGuid, IncludingSubDirectory);
 		}
 	}
 }

@@ -50,8 +50,8 @@ namespace Brarimex.Component.FileSystem
 
 		protected override void Initialize_2_1() { }
 
-		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuidList0,
-										  TsDataStoreGuid inputDataStoreGuidList1, TsDataStoreGuid outputDataStoreGuidList)
+		protected override TsTask GetTask(TsDataStoreGuid inputDataStoreGuid0,
+										  TsDataStoreGuid inputDataStoreGuid1, TsDataStoreGuid outputDataStoreGuid)
 		{
 			Func<List<string>, List<string>, List<string>> process = (p0, p1) =>
 				{
@@ -65,8 +65,8 @@ namespace Brarimex.Component.FileSystem
 					// with "D:\x.txt" gives "D:\x.txt".
 					return p0.Zip(p1, Tuple.Create).Select(x => Path.Combine(x.Item1, x.Item2)).ToList();
 				};
-			return new TsFuncTask_2_1__NN_N<string, string, string>(this.DefinitionPath, inputDataStoreGuidList0,
-																	inputDataStoreGuidList1, outputDataStoreGuidList, process);
+			return new TsFuncTask_2_1__NN_N<string, string, string>(this.DefinitionPath, inputDataStoreGuid0,
+																	inputDataStoreGuid1, outputDataStoreGuid, process);
 		}
 	}
 }

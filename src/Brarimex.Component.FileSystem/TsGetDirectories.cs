@@ -43,12 +43,12 @@ namespace Brarimex.Component.FileSystem {
                 throw new TsCancelException(this.DefinitionPath);
             }
             var result = new List<string>();
-            var files = Directory.GetDirectories(directoryPath);
+            var directories = Directory.GetDirectories(directoryPath);
             // Results are depth-first per level: all direct children first, then each child's
             // subtree, e.g. C:\a, C:\b, C:\a\x, C:\b\y.
-            result.AddRange(files);
+            result.AddRange(directories);
             if (this.includingSubDirectory) {
-                foreach (var directory in files) {
+                foreach (var directory in directories) {
                     result.AddRange(this.GetDirectories(directory));
                 }
             }
