@@ -94,7 +94,7 @@ namespace Brarimex.Component.FileSystem {
 			foreach (var param in paramList) {
 				// The key must match the XML tag name in Property so that parameters and saved
 				// data set the same flag.
-				if (param.Key == "IncludingSubDirectory") {
+				if (param.Key == Property.IncludingSubDirectory) {
 					this.IncludingSubDirectory = CastUtils.ToBoolean(param.Value, x => false);
 				}
 			}
