@@ -6,7 +6,6 @@ using Brarimex.Design.Port.Output;
 using Brarimex.Design.Port.To;
 using Brarimex.EditorDev.Manager;
 using Brarimex.StateChart;
-using ___codefort;
 
 /// <summary>
 /// What a left or right press does to what it hits on the canvas, shared by the press events of the

@@ -5,7 +5,6 @@ using Brarimex.Design.Port.Output;
 using Brarimex.Design.Port.To;
 using Brarimex.EditorDev.Manager;
 using Brarimex.StateChart;
-using ___codefort;
 
 /// <summary>
 /// クリックされた位置にあるものに応じて状態を遷移するフロー（イベント）です。

@@ -4,7 +4,6 @@ using Brarimex.Design.Port.Input;
 using Brarimex.Design.Port.Output;
 using Brarimex.Design.Port.To;
 using Brarimex.StateChart;
-using ___codefort;
 
 internal partial class ConnectPortFlowEvent
 {

@@ -1,7 +1,6 @@
 using Brarimex.EditorDev.Manager;
 using Brarimex.EditorDev.Operation;
 using Brarimex.StateChart;
-using ___codefort;
 
 /// <summary>
 /// 選択中のポートに応じて接続の状態に遷移するフロー（イベント）です。

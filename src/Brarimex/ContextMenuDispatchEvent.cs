@@ -2,7 +2,6 @@ using Brarimex.Design.Component.Base;
 using Brarimex.Design.Connection;
 using Brarimex.EditorDev.Manager;
 using Brarimex.StateChart;
-using ___codefort;
 
 /// <summary>
 /// 右クリックされた位置にあるものに応じて状態を遷移し、

@@ -17,49 +17,47 @@ using Brarimex.Window.BaseForm;
 using Brarimex.Window.Core;
 using Brarimex.Window.Interface.Form;
 using Brarimex.Window.Util;
-namespace ___codefort {
-    internal partial class DefinitionNamePresenter : BaseForm_P<ISettingsDialog> {
-        private string initialName;
-        private DsComponentImpl TargetComponent { get; set; }
-        private string EditedName { get; set; }
-        private FormResult Result { get; set; }
-        public DefinitionNamePresenter(Brarimex.Design.Component.Base.DsComponentImpl com) {
-            this.TargetComponent = com;
-            initialName = com.Data.DefinitionName;
+internal partial class DefinitionNamePresenter : BaseForm_P<ISettingsDialog> {
+    private string initialName;
+    private DsComponentImpl TargetComponent { get; set; }
+    private string EditedName { get; set; }
+    private FormResult Result { get; set; }
+    public DefinitionNamePresenter(Brarimex.Design.Component.Base.DsComponentImpl com) {
+        this.TargetComponent = com;
+        initialName = com.Data.DefinitionName;
+    }
+    public string DefinitionName {
+        get {
+            return EditedName;
         }
-        public string DefinitionName {
-            get {
-                return EditedName;
-            }
-            private set {
-                EditedName = value;
-            }
+        private set {
+            EditedName = value;
         }
-        protected override void OnViewSet() {
-            base.View.Form_Load = new System.Action(Form_Load);
-            base.View.OkButton_Click = new System.Action(OkButton_Click);
-            base.View.CancelButton_Click = new System.Action(CancelButton_Click);
-            base.View.ApplyButton_Click = new System.Action(NameTextBox_TextChanged);
-            View.Initialize();
+    }
+    protected override void OnViewSet() {
+        base.View.Form_Load = new System.Action(Form_Load);
+        base.View.OkButton_Click = new System.Action(OkButton_Click);
+        base.View.CancelButton_Click = new System.Action(CancelButton_Click);
+        base.View.ApplyButton_Click = new System.Action(NameTextBox_TextChanged);
+        View.Initialize();
+    }
+    private void Form_Load() {
+        base.View.SettingName = initialName;
+        base.View.ErrorMessage = StringDecoder.Decode("");
+    }
+    private void OkButton_Click() {
+        DefinitionName = View.SettingName;
+        View.ApplyChanges();
+    }
+    private void CancelButton_Click() {
+        View.ShowValidationErrors();
+    }
+    private sealed class DefinitionNameMatcher {
+        public string targetName;
+        public DefinitionNameMatcher() {
         }
-        private void Form_Load() {
-            base.View.SettingName = initialName;
-            base.View.ErrorMessage = StringDecoder.Decode("");
-        }
-        private void OkButton_Click() {
-            DefinitionName = View.SettingName;
-            View.ApplyChanges();
-        }
-        private void CancelButton_Click() {
-            View.ShowValidationErrors();
-        }
-        private sealed class DefinitionNameMatcher {
-            public string targetName;
-            public DefinitionNameMatcher() {
-            }
-            public bool Matches(DsComponentData x) {
-                return x.DefinitionName == targetName;
-            }
+        public bool Matches(DsComponentData x) {
+            return x.DefinitionName == targetName;
         }
     }
 }

@@ -11,7 +11,6 @@ using Brarimex.EditorDev.Manager;
 using Brarimex.EditorDev.Operation;
 using Brarimex.StateChart;
 using Brarimex.Window.Core;
-using ___codefort;
 
 /// <summary>
 /// 選択中のコンポーネントと接続を削除するフロー（イベント）です。

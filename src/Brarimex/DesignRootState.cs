@@ -14,121 +14,119 @@ using Brarimex.Execution.Message;
 using Brarimex.StateChart;
 using Brarimex.Utility.Language;
 using Brarimex.Utility.Log;
-namespace ___codefort {
-    internal partial class DesignRootState : RootState {
+internal partial class DesignRootState : RootState {
 #region Enums
-        public enum EventId {
-            Delete = 1,
-            LeftClick,
-            Drag,
-            Move,
-            RightClick,
-            Release,
-            Cancel,
-        }
+    public enum EventId {
+        Delete = 1,
+        LeftClick,
+        Drag,
+        Move,
+        RightClick,
+        Release,
+        Cancel,
+    }
 #endregion
 #region Fields
-        private static readonly new Logger Logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private PointPosition position;
-        private Brarimex.EditorDev.Manager.CanvasManager CanvasManager { get; set; }
-        private Brarimex.EditorDev.Manager.ComponentManager ComponentManager { get; set; }
-        private Brarimex.EditorDev.Operation.OperationUndoStack OperationUndoStack { get; set; }
-        private IdleState2 initialState;
-        private MoveComponentsState moveComponentsState;
-        private ComponentPasteState componentPasteState;
-        private MoveComponentState moveComponentState;
-        private SnapToGridState snapToGridState;
-        private PlaceholderState placeholderState;
-        private SelectionState selectionState;
-        private IdleState idleState;
-        private SelectAreaState selectAreaState;
-        private Brarimex.Editor.UserForm.DrawForm.DrawForm_PI drawForm;
-        private Brarimex.EditorDev.Manager.DataConnectionManager dataConnectionManager;
-        private Brarimex.EditorDev.Manager.SeqConnectionManager seqConnectionManager;
+    private static readonly new Logger Logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+    private PointPosition position;
+    private Brarimex.EditorDev.Manager.CanvasManager CanvasManager { get; set; }
+    private Brarimex.EditorDev.Manager.ComponentManager ComponentManager { get; set; }
+    private Brarimex.EditorDev.Operation.OperationUndoStack OperationUndoStack { get; set; }
+    private IdleState2 initialState;
+    private MoveComponentsState moveComponentsState;
+    private ComponentPasteState componentPasteState;
+    private MoveComponentState moveComponentState;
+    private SnapToGridState snapToGridState;
+    private PlaceholderState placeholderState;
+    private SelectionState selectionState;
+    private IdleState idleState;
+    private SelectAreaState selectAreaState;
+    private Brarimex.Editor.UserForm.DrawForm.DrawForm_PI drawForm;
+    private Brarimex.EditorDev.Manager.DataConnectionManager dataConnectionManager;
+    private Brarimex.EditorDev.Manager.SeqConnectionManager seqConnectionManager;
 #endregion
 #region Constructors
-        public DesignRootState(Brarimex.Editor.UserForm.DrawForm.DrawForm_PI drawForm_PI, PointPosition pos, Brarimex.EditorDev.Manager.ComponentManager componentManager, Brarimex.EditorDev.Manager.DataConnectionManager dataConManager, Brarimex.EditorDev.Manager.SeqConnectionManager seqConManager, Brarimex.EditorDev.Manager.CanvasManager canvasManager, Brarimex.EditorDev.Operation.OperationUndoStack operationUndoStack) {
-            this.DrawForm = drawForm_PI;
-            this.position = pos;
-            this.ComponentManager = componentManager;
-            this.DataConnectionManager = dataConManager;
-            this.SeqConnectionManager = seqConManager;
-            this.CanvasManager = canvasManager;
-            this.OperationUndoStack = operationUndoStack;
-            this.InitialState = new IdleState2(this);
-            this.Selection = new SelectionState(this, pos, canvasManager);
-            this.Placeholder = new PlaceholderState(this);
-            this.MoveComponents = new MoveComponentsState(this, this.position, EditorContext.GetDevContext(), OperationUndoStack);
-            this.ComponentPaste = new ComponentPasteState(this, this.position, EditorContext.GetDevContext(), OperationUndoStack);
-            this.MoveComponent = new MoveComponentState(this, pos, EditorContext.GetDevContext(), OperationUndoStack);
-            this.SnapToGrid = new SnapToGridState(this, pos, CanvasManager);
-            this.Idle = new IdleState(this);
-            this.SelectArea = new SelectAreaState(this, pos, CanvasManager);
-            this.DefaultState = this.InitialState;
-            
-            System.Action<DesignRootState.EventId, FlowEvent<EventDrivenState>> registerSelection;
-            Action<EventId, FlowEvent<EventDrivenState>> selectionAction = RegisterSelectionEvent;
-            
-            
-            registerSelection = selectionAction;
-            registerSelection(EventId.LeftClick, new CanvasClickEvent(this, CanvasManager));
-            registerSelection(EventId.RightClick, new CanvasRightClickEvent(this, CanvasManager));
+    public DesignRootState(Brarimex.Editor.UserForm.DrawForm.DrawForm_PI drawForm_PI, PointPosition pos, Brarimex.EditorDev.Manager.ComponentManager componentManager, Brarimex.EditorDev.Manager.DataConnectionManager dataConManager, Brarimex.EditorDev.Manager.SeqConnectionManager seqConManager, Brarimex.EditorDev.Manager.CanvasManager canvasManager, Brarimex.EditorDev.Operation.OperationUndoStack operationUndoStack) {
+        this.DrawForm = drawForm_PI;
+        this.position = pos;
+        this.ComponentManager = componentManager;
+        this.DataConnectionManager = dataConManager;
+        this.SeqConnectionManager = seqConManager;
+        this.CanvasManager = canvasManager;
+        this.OperationUndoStack = operationUndoStack;
+        this.InitialState = new IdleState2(this);
+        this.Selection = new SelectionState(this, pos, canvasManager);
+        this.Placeholder = new PlaceholderState(this);
+        this.MoveComponents = new MoveComponentsState(this, this.position, EditorContext.GetDevContext(), OperationUndoStack);
+        this.ComponentPaste = new ComponentPasteState(this, this.position, EditorContext.GetDevContext(), OperationUndoStack);
+        this.MoveComponent = new MoveComponentState(this, pos, EditorContext.GetDevContext(), OperationUndoStack);
+        this.SnapToGrid = new SnapToGridState(this, pos, CanvasManager);
+        this.Idle = new IdleState(this);
+        this.SelectArea = new SelectAreaState(this, pos, CanvasManager);
+        this.DefaultState = this.InitialState;
+        
+        System.Action<DesignRootState.EventId, FlowEvent<EventDrivenState>> registerSelection;
+        Action<EventId, FlowEvent<EventDrivenState>> selectionAction = RegisterSelectionEvent;
+        
+        
+        registerSelection = selectionAction;
+        registerSelection(EventId.LeftClick, new CanvasClickEvent(this, CanvasManager));
+        registerSelection(EventId.RightClick, new CanvasRightClickEvent(this, CanvasManager));
 
-            RegisterEventChain(Selection, 5, 1);
-            RegisterEventChain(Selection, 4, 1);
-            Action<EventId, FlowEvent<EventDrivenState>> registerIdle;
-            Action<EventId, FlowEvent<EventDrivenState>> idleAction = RegisterIdleEvent;
-            
-            
-            registerIdle = idleAction;
-            registerIdle(EventId.LeftClick, new ClickDispatchEvent(this, CanvasManager));
-            registerIdle(EventId.RightClick, new ContextMenuDispatchEvent(this, CanvasManager));
-            registerIdle(EventId.Delete, new DeleteSelectionEvent(this, CanvasManager, ComponentManager, DataConnectionManager, SeqConnectionManager, OperationUndoStack));
+        RegisterEventChain(Selection, 5, 1);
+        RegisterEventChain(Selection, 4, 1);
+        Action<EventId, FlowEvent<EventDrivenState>> registerIdle;
+        Action<EventId, FlowEvent<EventDrivenState>> idleAction = RegisterIdleEvent;
+        
+        
+        registerIdle = idleAction;
+        registerIdle(EventId.LeftClick, new ClickDispatchEvent(this, CanvasManager));
+        registerIdle(EventId.RightClick, new ContextMenuDispatchEvent(this, CanvasManager));
+        registerIdle(EventId.Delete, new DeleteSelectionEvent(this, CanvasManager, ComponentManager, DataConnectionManager, SeqConnectionManager, OperationUndoStack));
 
-            Action<EventId, FlowEvent<EventDrivenState>> registerSelectArea;
-            Action<EventId, FlowEvent<EventDrivenState>> selectAreaAction = RegisterSelectAreaEvent;
-            
-            
-            registerSelectArea = selectAreaAction;
-            registerSelectArea(EventId.LeftClick, new CanvasClickEvent(this, CanvasManager));
-            registerSelectArea(EventId.RightClick, new CanvasRightClickEvent(this, CanvasManager));
+        Action<EventId, FlowEvent<EventDrivenState>> registerSelectArea;
+        Action<EventId, FlowEvent<EventDrivenState>> selectAreaAction = RegisterSelectAreaEvent;
+        
+        
+        registerSelectArea = selectAreaAction;
+        registerSelectArea(EventId.LeftClick, new CanvasClickEvent(this, CanvasManager));
+        registerSelectArea(EventId.RightClick, new CanvasRightClickEvent(this, CanvasManager));
 
-            RegisterEventChain(SelectArea, 4, 1);
-            RegisterFlowEvent(MoveComponents, 3, Selection);
-            RegisterFlowEvent(MoveComponent, 3, Selection);
-            RegisterFlowEvent(SelectArea, 3, new SelectAreaFinishEvent(this, CanvasManager));
-            RegisterFlowEvent(ComponentPaste, 6, Selection);
-            RegisterFlowEvent(SnapToGrid, 3, new ConnectPortFlowEvent(this, ComponentManager, DataConnectionManager, SeqConnectionManager, CanvasManager, OperationUndoStack));
-            RegisterEventChain(MoveComponents, 4, MoveComponentsState.MoveEventId);
-            RegisterEventChain(MoveComponent, 4, MoveComponentState.MoveEventId);
-            RegisterEventChain(ComponentPaste, 4, ComponentPasteState.PasteEventId);
-            RegisterEventChain(SnapToGrid, 4, SnapToGridState.PressEventId);
-        }
+        RegisterEventChain(SelectArea, 4, 1);
+        RegisterFlowEvent(MoveComponents, 3, Selection);
+        RegisterFlowEvent(MoveComponent, 3, Selection);
+        RegisterFlowEvent(SelectArea, 3, new SelectAreaFinishEvent(this, CanvasManager));
+        RegisterFlowEvent(ComponentPaste, 6, Selection);
+        RegisterFlowEvent(SnapToGrid, 3, new ConnectPortFlowEvent(this, ComponentManager, DataConnectionManager, SeqConnectionManager, CanvasManager, OperationUndoStack));
+        RegisterEventChain(MoveComponents, 4, MoveComponentsState.MoveEventId);
+        RegisterEventChain(MoveComponent, 4, MoveComponentState.MoveEventId);
+        RegisterEventChain(ComponentPaste, 4, ComponentPasteState.PasteEventId);
+        RegisterEventChain(SnapToGrid, 4, SnapToGridState.PressEventId);
+    }
 #endregion
 #region Properties/Indexers
-        public override string Name {
-            get {
-                return StringDecoder.Decode("{M^HVQXlK^KZ");
-            }
+    public override string Name {
+        get {
+            return StringDecoder.Decode("{M^HVQXlK^KZ");
         }
+    }
 #endregion
 #region Methods
-        public override void Entry() {
-            try {
-                Logger.BeginMethod(MethodInfo.GetCurrentMethod());
-            }
-            finally {
-                Logger.EndMethod(MethodInfo.GetCurrentMethod());
-            }
+    public override void Entry() {
+        try {
+            Logger.BeginMethod(MethodInfo.GetCurrentMethod());
         }
-        public override void Exit() {
-            try {
-                Logger.BeginMethod(MethodInfo.GetCurrentMethod());
-            }
-            finally {
-                Logger.EndMethod(MethodInfo.GetCurrentMethod());
-            }
+        finally {
+            Logger.EndMethod(MethodInfo.GetCurrentMethod());
         }
-#endregion
     }
+    public override void Exit() {
+        try {
+            Logger.BeginMethod(MethodInfo.GetCurrentMethod());
+        }
+        finally {
+            Logger.EndMethod(MethodInfo.GetCurrentMethod());
+        }
+    }
+#endregion
 }

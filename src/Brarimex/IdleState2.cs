@@ -1,35 +1,33 @@
 using System.Reflection;
 using Brarimex.StateChart;
 using Brarimex.Utility.Log;
-namespace ___codefort {
-    internal class IdleState2 : EventDrivenState {
-        public enum EventId {
-            RightClick = 1,
+internal class IdleState2 : EventDrivenState {
+    public enum EventId {
+        RightClick = 1,
+    }
+    private static readonly Logger Logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+    public IdleState2(EventDrivenState parentState)
+        : base(parentState) {
+    }
+    public override string Name {
+        get {
+            return StringDecoder.Decode("");
         }
-        private static readonly Logger Logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        public IdleState2(EventDrivenState parentState)
-            : base(parentState) {
+    }
+    public override void Entry() {
+        try {
+            Logger.BeginMethod(MethodBase.GetCurrentMethod());
         }
-        public override string Name {
-            get {
-                return StringDecoder.Decode("");
-            }
+        finally {
+            Logger.EndMethod(MethodBase.GetCurrentMethod());
         }
-        public override void Entry() {
-            try {
-                Logger.BeginMethod(MethodBase.GetCurrentMethod());
-            }
-            finally {
-                Logger.EndMethod(MethodBase.GetCurrentMethod());
-            }
+    }
+    public override void Exit() {
+        try {
+            Logger.BeginMethod(MethodBase.GetCurrentMethod());
         }
-        public override void Exit() {
-            try {
-                Logger.BeginMethod(MethodBase.GetCurrentMethod());
-            }
-            finally {
-                Logger.EndMethod(MethodBase.GetCurrentMethod());
-            }
+        finally {
+            Logger.EndMethod(MethodBase.GetCurrentMethod());
         }
     }
 }

@@ -10,7 +10,6 @@ using Brarimex.EditorDev.Operation;
 using Brarimex.StateChart;
 using Brarimex.Utility.Log;
 using Brarimex.Window.Core;
-using ___codefort;
 
 /// <summary>
 /// 選択中のコンポーネントを移動する状態です。

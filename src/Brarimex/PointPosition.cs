@@ -1,6 +1,4 @@
-namespace ___codefort {
-    public partial class PointPosition {
-        private int x;
-        private int y;
-    }
+public partial class PointPosition {
+    private int x;
+    private int y;
 }

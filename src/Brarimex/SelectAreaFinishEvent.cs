@@ -4,7 +4,6 @@ using Brarimex.Design.Component.Base;
 using Brarimex.Design.Connection;
 using Brarimex.EditorDev.Manager;
 using Brarimex.StateChart;
-using ___codefort;
 
 /// <summary>
 /// 選択エリア内のコンポーネントと接続を選択するフロー（イベント）です。

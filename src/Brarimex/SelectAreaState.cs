@@ -2,7 +2,6 @@ using System.Reflection;
 using Brarimex.EditorDev.Manager;
 using Brarimex.StateChart;
 using Brarimex.Utility.Log;
-using ___codefort;
 
 /// <summary>
 /// 選択エリアを指定している状態です。

@@ -1,7 +1,6 @@
 using System.Linq;
 using Brarimex.Design.GraphicsEx;
 using Brarimex.EditorDev.Manager;
-using ___codefort;
 
 /// <summary>
 /// A state that drags the selection from BasePosition: MoveComponentsState moves it and

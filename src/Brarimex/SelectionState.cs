@@ -10,44 +10,42 @@ using Brarimex.StateChart;
 using Brarimex.Utility.Language;
 using Brarimex.Utility.Log;
 using Brarimex.Window.Core;
-namespace ___codefort {
-    internal partial class SelectionState : EventDrivenState {
-        public enum EventId {
-            Start = 1,
-            Finish,
-        }
-        private Brarimex.EditorDev.Manager.CanvasManager CanvasManager { get; set; }
-        private PointPosition ComponentPos { get; set; }
-        private static readonly Logger Logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        public SelectionState(EventDrivenState parentState, PointPosition pos, CanvasManager canvasManager)
-            : base(parentState) {
-            this.CanvasManager = canvasManager;
-            this.ComponentPos = pos;
-            RegisterFunctionEvent((int)EventId.Start, Drag);
-            RegisterFunctionEvent((int)EventId.Finish, RangeSelect);
-        }
-        public override string Name {
-            get {
-                return StringDecoder.Decode("lZSZ\\KZ[lK^KZ");
-            }
-        }
-#region Methods
-        public override void Entry() {
-            try {
-                Logger.BeginMethod(MethodInfo.GetCurrentMethod());
-            }
-            finally {
-                Logger.EndMethod(MethodInfo.GetCurrentMethod());
-            }
-        }
-        public override void Exit() {
-            try {
-                Logger.BeginMethod(MethodInfo.GetCurrentMethod());
-            }
-            finally {
-                Logger.EndMethod(MethodInfo.GetCurrentMethod());
-            }
-        }
-#endregion
+internal partial class SelectionState : EventDrivenState {
+    public enum EventId {
+        Start = 1,
+        Finish,
     }
+    private Brarimex.EditorDev.Manager.CanvasManager CanvasManager { get; set; }
+    private PointPosition ComponentPos { get; set; }
+    private static readonly Logger Logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+    public SelectionState(EventDrivenState parentState, PointPosition pos, CanvasManager canvasManager)
+        : base(parentState) {
+        this.CanvasManager = canvasManager;
+        this.ComponentPos = pos;
+        RegisterFunctionEvent((int)EventId.Start, Drag);
+        RegisterFunctionEvent((int)EventId.Finish, RangeSelect);
+    }
+    public override string Name {
+        get {
+            return StringDecoder.Decode("lZSZ\\KZ[lK^KZ");
+        }
+    }
+#region Methods
+    public override void Entry() {
+        try {
+            Logger.BeginMethod(MethodInfo.GetCurrentMethod());
+        }
+        finally {
+            Logger.EndMethod(MethodInfo.GetCurrentMethod());
+        }
+    }
+    public override void Exit() {
+        try {
+            Logger.BeginMethod(MethodInfo.GetCurrentMethod());
+        }
+        finally {
+            Logger.EndMethod(MethodInfo.GetCurrentMethod());
+        }
+    }
+#endregion
 }

@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using ___codefort;
 using Brarimex.Editor.UserForm.DrawForm;
 using Brarimex.Editor.UserForm.MainForm;
 using Xunit;

@@ -13,7 +13,6 @@ using Brarimex.Design.Port.Output;
 using Brarimex.Design.Utility;
 namespace Brarimex.Editor.Manager
 {
-	using ___codefort;
 	public class DataConnectionManagerImpl : DataConnectionManager
 	{
 		private Action gy;

@@ -7,7 +7,6 @@ using Brarimex.EditorDev.Manager;
 using Brarimex.Utility.Xml;
 namespace Brarimex.Editor.Manager
 {
-	using ___codefort;
 	public class FileManagerImpl : FileManager
 	{
 		private Action<XElement> hc;

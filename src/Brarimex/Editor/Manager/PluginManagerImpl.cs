@@ -17,7 +17,6 @@ using Brarimex.Window.ChildForm;
 using Brarimex.Window.ParentForm;
 namespace Brarimex.Editor.Manager
 {
-	using ___codefort;
 	public class PluginManagerImpl : PluginManager
 	{
 		private sealed class PluginLoadContext

@@ -6,7 +6,6 @@ using Brarimex.Design.Component.Base;
 using Brarimex.Design.Project;
 namespace Brarimex.Editor.Manager
 {
-	using ___codefort;
 	public class ProjectManagerImpl : ProjectManager
 	{
 		public DsProject Project

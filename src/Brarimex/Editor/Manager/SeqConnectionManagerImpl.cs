@@ -14,7 +14,6 @@ using Brarimex.Design.Port.To;
 using Brarimex.Design.Utility;
 namespace Brarimex.Editor.Manager
 {
-	using ___codefort;
 	public class SeqConnectionManagerImpl : SeqConnectionManager
 	{
 		private Action<DsSeqConnection> hw;

@@ -14,7 +14,6 @@ using Brarimex.Window.ChildForm;
 using Brarimex.Window.Core;
 using Brarimex.Window.ParentForm;
 using Brarimex.Window.Utility;
-using ___codefort;
 
 namespace Brarimex.Editor.UserForm.DrawForm
 {
