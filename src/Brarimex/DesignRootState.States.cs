@@ -36,7 +36,7 @@ internal partial class DesignRootState {
     /// <summary>
     /// The default state: nothing is selected and no gesture is in progress.
     /// </summary>
-    public IdleState2 InitialState {
+    public DesignInitialState InitialState {
         get {
             return this.initialState;
         }

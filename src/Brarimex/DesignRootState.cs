@@ -32,7 +32,7 @@ internal partial class DesignRootState : RootState {
     private Brarimex.EditorDev.Manager.CanvasManager CanvasManager { get; set; }
     private Brarimex.EditorDev.Manager.ComponentManager ComponentManager { get; set; }
     private Brarimex.EditorDev.Operation.OperationUndoStack OperationUndoStack { get; set; }
-    private IdleState2 initialState;
+    private DesignInitialState initialState;
     private MoveComponentsState moveComponentsState;
     private ComponentPasteState componentPasteState;
     private MoveComponentState moveComponentState;
@@ -54,7 +54,7 @@ internal partial class DesignRootState : RootState {
         this.SeqConnectionManager = seqConManager;
         this.CanvasManager = canvasManager;
         this.OperationUndoStack = operationUndoStack;
-        this.InitialState = new IdleState2(this);
+        this.InitialState = new DesignInitialState(this);
         this.Selection = new SelectionState(this, pos, canvasManager);
         this.Placeholder = new PlaceholderState(this);
         this.MoveComponents = new MoveComponentsState(this, this.position, EditorContext.GetDevContext(), OperationUndoStack);

@@ -1,12 +1,12 @@
 using System.Reflection;
 using Brarimex.StateChart;
 using Brarimex.Utility.Log;
-internal class IdleState2 : EventDrivenState {
+internal class DesignInitialState : EventDrivenState {
     public enum EventId {
         RightClick = 1,
     }
     private static readonly Logger Logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-    public IdleState2(EventDrivenState parentState)
+    public DesignInitialState(EventDrivenState parentState)
         : base(parentState) {
     }
     public override string Name {
