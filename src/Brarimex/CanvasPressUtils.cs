@@ -34,8 +34,8 @@ internal static class CanvasPressUtils
       ClearSelection(canvasManager);
       canvasManager.ActiveComponentCollection.Add(component);
     }
-    if (canvasManager.ActiveComponentCollection.Count() == 1 && MoveComponentState.IsOnSizeGrip(component, x, y)) {
-      return rootState.MoveComponent;
+    if (canvasManager.ActiveComponentCollection.Count() == 1 && ResizeComponentState.IsOnSizeGrip(component, x, y)) {
+      return rootState.ResizeComponent;
     }
     rootState.MoveComponents.BasePosition = new DsPoint(x, y);
     return rootState.MoveComponents;

@@ -96,12 +96,12 @@ internal partial class DesignRootState {
     /// <summary>
     /// Resizing the one selected component.
     /// </summary>
-    public MoveComponentState MoveComponent {
+    public ResizeComponentState ResizeComponent {
         get {
-            return this.moveComponentState;
+            return this.resizeComponentState;
         }
         private set {
-            this.moveComponentState = value;
+            this.resizeComponentState = value;
         }
     }
     /// <summary>

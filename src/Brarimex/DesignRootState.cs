@@ -35,7 +35,7 @@ internal partial class DesignRootState : RootState {
     private DesignInitialState initialState;
     private MoveComponentsState moveComponentsState;
     private ComponentPasteState componentPasteState;
-    private MoveComponentState moveComponentState;
+    private ResizeComponentState resizeComponentState;
     private SnapToGridState snapToGridState;
     private PlaceholderState placeholderState;
     private SelectionState selectionState;
@@ -59,7 +59,7 @@ internal partial class DesignRootState : RootState {
         this.Placeholder = new PlaceholderState(this);
         this.MoveComponents = new MoveComponentsState(this, this.position, EditorContext.GetDevContext(), OperationUndoStack);
         this.ComponentPaste = new ComponentPasteState(this, this.position, EditorContext.GetDevContext(), OperationUndoStack);
-        this.MoveComponent = new MoveComponentState(this, pos, EditorContext.GetDevContext(), OperationUndoStack);
+        this.ResizeComponent = new ResizeComponentState(this, pos, EditorContext.GetDevContext(), OperationUndoStack);
         this.SnapToGrid = new SnapToGridState(this, pos, CanvasManager);
         this.Idle = new IdleState(this);
         this.SelectArea = new SelectAreaState(this, pos, CanvasManager);
@@ -94,12 +94,12 @@ internal partial class DesignRootState : RootState {
 
         RegisterEventChain(SelectArea, 4, 1);
         RegisterFlowEvent(MoveComponents, 3, Selection);
-        RegisterFlowEvent(MoveComponent, 3, Selection);
+        RegisterFlowEvent(ResizeComponent, 3, Selection);
         RegisterFlowEvent(SelectArea, 3, new SelectAreaFinishEvent(this, CanvasManager));
         RegisterFlowEvent(ComponentPaste, 6, Selection);
         RegisterFlowEvent(SnapToGrid, 3, new ConnectPortFlowEvent(this, ComponentManager, DataConnectionManager, SeqConnectionManager, CanvasManager, OperationUndoStack));
         RegisterEventChain(MoveComponents, 4, MoveComponentsState.MoveEventId);
-        RegisterEventChain(MoveComponent, 4, MoveComponentState.MoveEventId);
+        RegisterEventChain(ResizeComponent, 4, ResizeComponentState.MoveEventId);
         RegisterEventChain(ComponentPaste, 4, ComponentPasteState.PasteEventId);
         RegisterEventChain(SnapToGrid, 4, SnapToGridState.PressEventId);
     }

@@ -16,7 +16,7 @@ internal partial class SelectionState {
         if (component == null || !CanvasManager.ActiveComponentCollection.Contains(component)) {
             CanvasManager.CurrentCursor = CursorType.Default;
         }
-        else if (CanvasManager.ActiveComponentCollection.Count() == 1 && MoveComponentState.IsOnSizeGrip(component, x, y)) {
+        else if (CanvasManager.ActiveComponentCollection.Count() == 1 && ResizeComponentState.IsOnSizeGrip(component, x, y)) {
             CanvasManager.CurrentCursor = CursorType.Size;
         }
         else {

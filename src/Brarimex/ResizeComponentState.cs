@@ -12,7 +12,7 @@ using Brarimex.Utility.Language;
 using Brarimex.Utility.Log;
 using Brarimex.Window.Core;
 using Brarimex.Window.Base;
-internal partial class MoveComponentState : EventDrivenState {
+internal partial class ResizeComponentState : EventDrivenState {
     public static readonly int MoveEventId = 1;
     private Brarimex.EditorDev.Manager.CanvasManager CanvasManager { get; set; }
     private Brarimex.EditorDev.Manager.ComponentManager ComponentManager { get; set; }
@@ -30,7 +30,7 @@ internal partial class MoveComponentState : EventDrivenState {
     private System.Xml.Linq.XElement OldComponentXml { get; set; }
     private bool IsComponentMoved { get; set; }
     private static readonly new Logger Logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-    public MoveComponentState(EventDrivenState parentState, PointPosition pos, Brarimex.EditorDev.DevContext devContext, Brarimex.EditorDev.Operation.OperationUndoStack operationUndoStack)
+    public ResizeComponentState(EventDrivenState parentState, PointPosition pos, Brarimex.EditorDev.DevContext devContext, Brarimex.EditorDev.Operation.OperationUndoStack operationUndoStack)
         : base(parentState) {
         this.CanvasManager = devContext.CanvasManager;
         this.ComponentManager = devContext.ComponentManager;

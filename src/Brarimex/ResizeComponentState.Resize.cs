@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Linq;
 using Brarimex.Design.Component.Base;
-internal partial class MoveComponentState {
+internal partial class ResizeComponentState {
     /// <summary>
     /// Whether (x, y) on the component lies in its bottom-right grid cell, where a drag resizes
     /// it.
