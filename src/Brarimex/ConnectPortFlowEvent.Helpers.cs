@@ -12,7 +12,7 @@ internal partial class ConnectPortFlowEvent
   /// input port of the component there, as one undo step. Nothing is joined where no input
   /// port is found or where either port is wired already.
   /// </summary>
-  private EventDrivenState CreateDataConnectingState(int x, int y)
+  private EventDrivenState FinishDataConnection(int x, int y)
   {
     DsOutputPort outputPort = this.canvasManager.ActiveOutputPort;
     outputPort.IsEditing = false;
@@ -32,7 +32,7 @@ internal partial class ConnectPortFlowEvent
   /// Ends the wire drawn from the active To port: it joins the From port at (x, y), or the From
   /// port of the component there, as one undo step.
   /// </summary>
-  private EventDrivenState CreateSeqConnectingState(int x, int y)
+  private EventDrivenState FinishSeqConnection(int x, int y)
   {
     DsToPort toPort = this.canvasManager.ActiveToPort;
     toPort.IsEditing = false;

@@ -54,9 +54,9 @@ internal partial class ConnectPortFlowEvent : FlowEvent<EventDrivenState>
       EventDrivenState nextState = null;
       // An active output port wins over an active To port; with neither set, NextState is null.
       if (this.canvasManager.ActiveOutputPort != null) {
-        nextState = this.CreateDataConnectingState(this.parentState.Position.X, this.parentState.Position.Y);
+        nextState = this.FinishDataConnection(this.parentState.Position.X, this.parentState.Position.Y);
       } else if (this.canvasManager.ActiveToPort != null) {
-        nextState = this.CreateSeqConnectingState(this.parentState.Position.X, this.parentState.Position.Y);
+        nextState = this.FinishSeqConnection(this.parentState.Position.X, this.parentState.Position.Y);
       }
       // This getter redraws on every read, even when it returns null, so each read of NextState
       // repaints the canvas.

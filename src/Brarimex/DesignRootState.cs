@@ -19,10 +19,10 @@ internal partial class DesignRootState : RootState {
     public enum EventId {
         Delete = 1,
         LeftClick,
-        Drag,
+        LeftRelease,
         Move,
         RightClick,
-        Release,
+        RightRelease,
         Cancel,
     }
 #endregion

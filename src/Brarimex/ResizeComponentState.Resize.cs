@@ -14,8 +14,8 @@ internal partial class ResizeComponentState {
     /// least one grid cell large and inside the sheet.
     /// </summary>
     private void MouseMove() {
-        int width = OldComponentWidth + ComponentPos.X - CurrentX;
-        int height = OldComponentHeight + ComponentPos.Y - CurrentY;
+        int width = OldComponentWidth + MouseLocation.X - StartX;
+        int height = OldComponentHeight + MouseLocation.Y - StartY;
         width = Math.Min(Math.Max(width - width % 12, 12), 2388 - OldComponentX);
         height = Math.Min(Math.Max(height - height % 12, 12), 2388 - OldComponentY);
         if (width != CurrentComponent.Width || height != CurrentComponent.Height) {

@@ -19,9 +19,9 @@ internal partial class ResizeComponentState : EventDrivenState {
     private Brarimex.EditorDev.Manager.DataConnectionManager DataConnectionManager { get; set; }
     private Brarimex.EditorDev.Manager.SeqConnectionManager SeqConnectionManager { get; set; }
     private Brarimex.EditorDev.Operation.OperationUndoStack OperationUndoStack { get; set; }
-    private PointPosition ComponentPos { get; set; }
-    private int CurrentX { get; set; }
-    private int CurrentY { get; set; }
+    private PointPosition MouseLocation { get; set; }
+    private int StartX { get; set; }
+    private int StartY { get; set; }
     private int OldComponentX { get; set; }
     private int OldComponentY { get; set; }
     private int OldComponentWidth { get; set; }
@@ -37,7 +37,7 @@ internal partial class ResizeComponentState : EventDrivenState {
         this.DataConnectionManager = devContext.DataConnectionManager;
         this.SeqConnectionManager = devContext.SeqConnectionManager;
         this.OperationUndoStack = operationUndoStack;
-        this.ComponentPos = pos;
+        this.MouseLocation = pos;
         RegisterFunctionEvent(MoveEventId, MouseMove);
     }
     public override string Name {
@@ -50,8 +50,8 @@ internal partial class ResizeComponentState : EventDrivenState {
             Logger.BeginMethod(MethodInfo.GetCurrentMethod());
             CurrentComponent = CanvasManager.ActiveComponentCollection.First();
             CanvasManager.CurrentCursor = CursorType.Size;
-            CurrentX = ComponentPos.X;
-            CurrentY = ComponentPos.Y;
+            StartX = MouseLocation.X;
+            StartY = MouseLocation.Y;
 
             // 前の値を保存する
             OldComponentX = CurrentComponent.X;

@@ -16,13 +16,13 @@ internal partial class SelectionState : EventDrivenState {
         Finish,
     }
     private Brarimex.EditorDev.Manager.CanvasManager CanvasManager { get; set; }
-    private PointPosition ComponentPos { get; set; }
+    private PointPosition MouseLocation { get; set; }
     private static readonly Logger Logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
     public SelectionState(EventDrivenState parentState, PointPosition pos, CanvasManager canvasManager)
         : base(parentState) {
         this.CanvasManager = canvasManager;
-        this.ComponentPos = pos;
-        RegisterFunctionEvent((int)EventId.Start, Drag);
+        this.MouseLocation = pos;
+        RegisterFunctionEvent((int)EventId.Start, UpdateCursor);
         RegisterFunctionEvent((int)EventId.Finish, RangeSelect);
     }
     public override string Name {

@@ -9,9 +9,9 @@ internal partial class SelectionState {
     /// bottom-right corner of a lone selected component, moving elsewhere on a selected
     /// component, and the default cursor anywhere else.
     /// </summary>
-    private void Drag() {
-        int x = ComponentPos.X;
-        int y = ComponentPos.Y;
+    private void UpdateCursor() {
+        int x = MouseLocation.X;
+        int y = MouseLocation.Y;
         DsComponentImpl component = CanvasManager.FindTopComponent(x, y);
         if (component == null || !CanvasManager.ActiveComponentCollection.Contains(component)) {
             CanvasManager.CurrentCursor = CursorType.Default;
