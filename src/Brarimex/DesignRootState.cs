@@ -73,8 +73,8 @@ internal partial class DesignRootState : RootState {
         registerSelection(EventId.LeftClick, new CanvasClickEvent(this, CanvasManager));
         registerSelection(EventId.RightClick, new CanvasRightClickEvent(this, CanvasManager));
 
-        RegisterEventChain(Selection, 5, 1);
-        RegisterEventChain(Selection, 4, 1);
+        RegisterEventChain(Selection, (int)EventId.RightClick, (int)SelectionState.EventId.Start);
+        RegisterEventChain(Selection, (int)EventId.Move, (int)SelectionState.EventId.Start);
         Action<EventId, FlowEvent<EventDrivenState>> registerIdle;
         Action<EventId, FlowEvent<EventDrivenState>> idleAction = RegisterIdleEvent;
         
@@ -92,16 +92,16 @@ internal partial class DesignRootState : RootState {
         registerSelectArea(EventId.LeftClick, new CanvasClickEvent(this, CanvasManager));
         registerSelectArea(EventId.RightClick, new CanvasRightClickEvent(this, CanvasManager));
 
-        RegisterEventChain(SelectArea, 4, 1);
-        RegisterFlowEvent(MoveComponents, 3, Selection);
-        RegisterFlowEvent(ResizeComponent, 3, Selection);
-        RegisterFlowEvent(SelectArea, 3, new SelectAreaFinishEvent(this, CanvasManager));
-        RegisterFlowEvent(ComponentPaste, 6, Selection);
-        RegisterFlowEvent(SnapToGrid, 3, new ConnectPortFlowEvent(this, ComponentManager, DataConnectionManager, SeqConnectionManager, CanvasManager, OperationUndoStack));
-        RegisterEventChain(MoveComponents, 4, MoveComponentsState.MoveEventId);
-        RegisterEventChain(ResizeComponent, 4, ResizeComponentState.MoveEventId);
-        RegisterEventChain(ComponentPaste, 4, ComponentPasteState.PasteEventId);
-        RegisterEventChain(SnapToGrid, 4, SnapToGridState.PressEventId);
+        RegisterEventChain(SelectArea, (int)EventId.Move, (int)SelectAreaState.EventId.Begin);
+        RegisterFlowEvent(MoveComponents, (int)EventId.LeftRelease, Selection);
+        RegisterFlowEvent(ResizeComponent, (int)EventId.LeftRelease, Selection);
+        RegisterFlowEvent(SelectArea, (int)EventId.LeftRelease, new SelectAreaFinishEvent(this, CanvasManager));
+        RegisterFlowEvent(ComponentPaste, (int)EventId.RightRelease, Selection);
+        RegisterFlowEvent(SnapToGrid, (int)EventId.LeftRelease, new ConnectPortFlowEvent(this, ComponentManager, DataConnectionManager, SeqConnectionManager, CanvasManager, OperationUndoStack));
+        RegisterEventChain(MoveComponents, (int)EventId.Move, MoveComponentsState.MoveEventId);
+        RegisterEventChain(ResizeComponent, (int)EventId.Move, ResizeComponentState.MoveEventId);
+        RegisterEventChain(ComponentPaste, (int)EventId.Move, ComponentPasteState.PasteEventId);
+        RegisterEventChain(SnapToGrid, (int)EventId.Move, SnapToGridState.PressEventId);
     }
 #endregion
 #region Properties/Indexers

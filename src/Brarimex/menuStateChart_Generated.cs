@@ -19,12 +19,12 @@ internal class ExecutionStateChart : RootState
         runningState = new RunningState(this, executionManager);
         stopRequestState = new StopRequestState(this, executionManager);
         StopExecutionEvent stopEvent = new StopExecutionEvent(this, executionManager);
-        this.RegisterFlowEvent(initialState, 1, runningState);
-        this.RegisterFlowEvent(runningState, 3, stopRequestState);
-        this.RegisterFlowEvent(stopRequestState, 2, stopEvent);
-        this.RegisterFlowEvent(runningState, 2, stopEvent);
-        this.RegisterFlowEvent(runningState, 4, stopEvent);
-        this.RegisterFlowEvent(stopRequestState, 4, stopEvent);
+        this.RegisterFlowEvent(initialState, Start, runningState);
+        this.RegisterFlowEvent(runningState, StopRequest, stopRequestState);
+        this.RegisterFlowEvent(stopRequestState, Stop, stopEvent);
+        this.RegisterFlowEvent(runningState, Stop, stopEvent);
+        this.RegisterFlowEvent(runningState, Abort, stopEvent);
+        this.RegisterFlowEvent(stopRequestState, Abort, stopEvent);
         this.DefaultState = initialState;
     }
 
