@@ -20,6 +20,5 @@ internal static class ComponentOperationHelper
 	{
 		var com = comCollection.FindByGuid(guid);
 		manager.RemoveComponent(com);
-		com = comCollection.FindByGuid(guid);
 	}
 }

@@ -11,8 +11,7 @@ internal class DesignAppContext : global::Brarimex.Design.DsAppContext
     {
         get
         {
-            var dsCollection = applicationContext.GetObject(StringDecoder.Decode("{L|PSSZ\\KVPQ")) as global::Brarimex.Design.Container.DsCollection;
-            return dsCollection;
+            return applicationContext.GetObject(StringDecoder.Decode("{L|PSSZ\\KVPQ")) as global::Brarimex.Design.Container.DsCollection;
         }
     }
 
@@ -20,8 +19,7 @@ internal class DesignAppContext : global::Brarimex.Design.DsAppContext
     {
         get
         {
-            var dataManager = applicationContext.GetObject(StringDecoder.Decode("")) as global::Brarimex.Task.Data.TsDataManager;
-            return dataManager;
+            return applicationContext.GetObject(StringDecoder.Decode("")) as global::Brarimex.Task.Data.TsDataManager;
         }
     }
 

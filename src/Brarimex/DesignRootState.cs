@@ -65,32 +65,17 @@ internal partial class DesignRootState : RootState {
         this.SelectArea = new SelectAreaState(this, pos, CanvasManager);
         this.DefaultState = this.InitialState;
         
-        System.Action<DesignRootState.EventId, FlowEvent<EventDrivenState>> registerSelection;
-        Action<EventId, FlowEvent<EventDrivenState>> selectionAction = RegisterSelectionEvent;
-        
-        
-        registerSelection = selectionAction;
-        registerSelection(EventId.LeftClick, new CanvasClickEvent(this, CanvasManager));
-        registerSelection(EventId.RightClick, new CanvasRightClickEvent(this, CanvasManager));
+        RegisterSelectionEvent(EventId.LeftClick, new CanvasClickEvent(this, CanvasManager));
+        RegisterSelectionEvent(EventId.RightClick, new CanvasRightClickEvent(this, CanvasManager));
 
         RegisterEventChain(Selection, (int)EventId.RightClick, (int)SelectionState.EventId.Start);
         RegisterEventChain(Selection, (int)EventId.Move, (int)SelectionState.EventId.Start);
-        Action<EventId, FlowEvent<EventDrivenState>> registerIdle;
-        Action<EventId, FlowEvent<EventDrivenState>> idleAction = RegisterIdleEvent;
-        
-        
-        registerIdle = idleAction;
-        registerIdle(EventId.LeftClick, new ClickDispatchEvent(this, CanvasManager));
-        registerIdle(EventId.RightClick, new ContextMenuDispatchEvent(this, CanvasManager));
-        registerIdle(EventId.Delete, new DeleteSelectionEvent(this, CanvasManager, ComponentManager, DataConnectionManager, SeqConnectionManager, OperationUndoStack));
+        RegisterIdleEvent(EventId.LeftClick, new ClickDispatchEvent(this, CanvasManager));
+        RegisterIdleEvent(EventId.RightClick, new ContextMenuDispatchEvent(this, CanvasManager));
+        RegisterIdleEvent(EventId.Delete, new DeleteSelectionEvent(this, CanvasManager, ComponentManager, DataConnectionManager, SeqConnectionManager, OperationUndoStack));
 
-        Action<EventId, FlowEvent<EventDrivenState>> registerSelectArea;
-        Action<EventId, FlowEvent<EventDrivenState>> selectAreaAction = RegisterSelectAreaEvent;
-        
-        
-        registerSelectArea = selectAreaAction;
-        registerSelectArea(EventId.LeftClick, new CanvasClickEvent(this, CanvasManager));
-        registerSelectArea(EventId.RightClick, new CanvasRightClickEvent(this, CanvasManager));
+        RegisterSelectAreaEvent(EventId.LeftClick, new CanvasClickEvent(this, CanvasManager));
+        RegisterSelectAreaEvent(EventId.RightClick, new CanvasRightClickEvent(this, CanvasManager));
 
         RegisterEventChain(SelectArea, (int)EventId.Move, (int)SelectAreaState.EventId.Begin);
         RegisterFlowEvent(MoveComponents, (int)EventId.LeftRelease, Selection);

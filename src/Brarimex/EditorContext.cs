@@ -6,8 +6,7 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 	{
 		get
 		{
-			var dsCollection = applicationContext.GetObject(StringDecoder.Decode("{L|PSSZ\\KVPQ")) as global::Brarimex.Design.Container.DsCollection;
-			return dsCollection;
+			return applicationContext.GetObject(StringDecoder.Decode("{L|PSSZ\\KVPQ")) as global::Brarimex.Design.Container.DsCollection;
 		}
 	}
 
@@ -15,8 +14,7 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 	{
 		get
 		{
-			var dsComponentFactory = applicationContext.GetObject(StringDecoder.Decode("{L|PROPQZQKy^\\KPMF")) as global::Brarimex.Design.Component.DsComponentFactory;
-			return dsComponentFactory;
+			return applicationContext.GetObject(StringDecoder.Decode("{L|PROPQZQKy^\\KPMF")) as global::Brarimex.Design.Component.DsComponentFactory;
 		}
 	}
 
@@ -24,8 +22,7 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 	{
 		get
 		{
-			var fileManager = applicationContext.GetObject(StringDecoder.Decode("yVSZr^Q^XZM")) as global::Brarimex.EditorDev.Manager.FileManager;
-			return fileManager;
+			return applicationContext.GetObject(StringDecoder.Decode("yVSZr^Q^XZM")) as global::Brarimex.EditorDev.Manager.FileManager;
 		}
 	}
 
@@ -33,8 +30,7 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 	{
 		get
 		{
-			var clipboardManager = applicationContext.GetObject(StringDecoder.Decode("|SVO]P^M[r^Q^XZM")) as global::Brarimex.EditorDev.Manager.ClipboardManager;
-			return clipboardManager;
+			return applicationContext.GetObject(StringDecoder.Decode("|SVO]P^M[r^Q^XZM")) as global::Brarimex.EditorDev.Manager.ClipboardManager;
 		}
 	}
 
@@ -42,8 +38,7 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 	{
 		get
 		{
-			var componentManager = applicationContext.GetObject(StringDecoder.Decode("|PROPQZQKr^Q^XZM")) as global::Brarimex.EditorDev.Manager.ComponentManager;
-			return componentManager;
+			return applicationContext.GetObject(StringDecoder.Decode("|PROPQZQKr^Q^XZM")) as global::Brarimex.EditorDev.Manager.ComponentManager;
 		}
 	}
 
@@ -51,8 +46,7 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 	{
 		get
 		{
-			var dataConnectionManager = applicationContext.GetObject(StringDecoder.Decode("{^K^|PQQZ\\KVPQr^Q^XZM")) as global::Brarimex.EditorDev.Manager.DataConnectionManager;
-			return dataConnectionManager;
+			return applicationContext.GetObject(StringDecoder.Decode("{^K^|PQQZ\\KVPQr^Q^XZM")) as global::Brarimex.EditorDev.Manager.DataConnectionManager;
 		}
 	}
 
@@ -60,8 +54,7 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 	{
 		get
 		{
-			var pluginManager = applicationContext.GetObject(StringDecoder.Decode("oSJXVQr^Q^XZM")) as global::Brarimex.EditorDev.Manager.PluginManager;
-			return pluginManager;
+			return applicationContext.GetObject(StringDecoder.Decode("oSJXVQr^Q^XZM")) as global::Brarimex.EditorDev.Manager.PluginManager;
 		}
 	}
 
@@ -69,8 +62,7 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 	{
 		get
 		{
-			var seqConnectionManager = applicationContext.GetObject(StringDecoder.Decode("lZN|PQQZ\\KVPQr^Q^XZM")) as global::Brarimex.EditorDev.Manager.SeqConnectionManager;
-			return seqConnectionManager;
+			return applicationContext.GetObject(StringDecoder.Decode("lZN|PQQZ\\KVPQr^Q^XZM")) as global::Brarimex.EditorDev.Manager.SeqConnectionManager;
 		}
 	}
 
@@ -78,8 +70,7 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 	{
 		get
 		{
-			var executionManager = applicationContext.GetObject(StringDecoder.Decode("zGZ\\JKVPQr^Q^XZM")) as global::Brarimex.EditorDev.Manager.ExecutionManager;
-			return executionManager;
+			return applicationContext.GetObject(StringDecoder.Decode("zGZ\\JKVPQr^Q^XZM")) as global::Brarimex.EditorDev.Manager.ExecutionManager;
 		}
 	}
 
@@ -87,8 +78,7 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 	{
 		get
 		{
-			var canvasManager = applicationContext.GetObject(StringDecoder.Decode("|^QI^Lr^Q^XZM")) as global::Brarimex.EditorDev.Manager.CanvasManager;
-			return canvasManager;
+			return applicationContext.GetObject(StringDecoder.Decode("|^QI^Lr^Q^XZM")) as global::Brarimex.EditorDev.Manager.CanvasManager;
 		}
 	}
 
@@ -96,8 +86,7 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 	{
 		get
 		{
-			var projectManager = applicationContext.GetObject(StringDecoder.Decode("oMPUZ\\Kr^Q^XZM")) as global::Brarimex.EditorDev.Manager.ProjectManager;
-			return projectManager;
+			return applicationContext.GetObject(StringDecoder.Decode("oMPUZ\\Kr^Q^XZM")) as global::Brarimex.EditorDev.Manager.ProjectManager;
 		}
 	}
 
@@ -105,8 +94,7 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 	{
 		get
 		{
-			var eventLogManager = applicationContext.GetObject(StringDecoder.Decode("")) as global::Brarimex.EditorDev.Manager.EventLogManager;
-			return eventLogManager;
+			return applicationContext.GetObject(StringDecoder.Decode("")) as global::Brarimex.EditorDev.Manager.EventLogManager;
 		}
 	}
 
@@ -114,8 +102,7 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 	{
 		get
 		{
-			var executionLogManager = applicationContext.GetObject(StringDecoder.Decode("zGZ\\JKVPQsPXr^Q^XZM")) as global::Brarimex.EditorDev.Manager.ExecutionLogManager;
-			return executionLogManager;
+			return applicationContext.GetObject(StringDecoder.Decode("zGZ\\JKVPQsPXr^Q^XZM")) as global::Brarimex.EditorDev.Manager.ExecutionLogManager;
 		}
 	}
 
@@ -123,8 +110,7 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 	{
 		get
 		{
-			var tsDataManager = applicationContext.GetObject(StringDecoder.Decode("")) as global::Brarimex.Task.Data.TsDataManager;
-			return tsDataManager;
+			return applicationContext.GetObject(StringDecoder.Decode("")) as global::Brarimex.Task.Data.TsDataManager;
 		}
 	}
 
@@ -132,8 +118,7 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 	{
 		get
 		{
-			var undoStack = applicationContext.GetObject(StringDecoder.Decode("")) as global::Brarimex.EditorDev.Operation.OperationUndoStack;
-			return undoStack;
+			return applicationContext.GetObject(StringDecoder.Decode("")) as global::Brarimex.EditorDev.Operation.OperationUndoStack;
 		}
 	}
 
@@ -141,8 +126,7 @@ internal class EditorContext : global::Brarimex.EditorDev.DevContext
 	{
 		get
 		{
-			var redoStack = applicationContext.GetObject(StringDecoder.Decode("")) as global::Brarimex.EditorDev.Operation.OperationRedoStack;
-			return redoStack;
+			return applicationContext.GetObject(StringDecoder.Decode("")) as global::Brarimex.EditorDev.Operation.OperationRedoStack;
 		}
 	}
 
