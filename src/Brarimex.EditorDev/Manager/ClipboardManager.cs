@@ -22,7 +22,7 @@ namespace Brarimex.EditorDev.Manager
 
 		void AddTopComponentElement(XElement e);
 
-		void AddChildComponentElement(XElement e);
+		void AddBodyComponentElement(XElement e);
 
 		void AddDataConnectionElement(XElement e);
 

@@ -26,8 +26,8 @@ namespace Brarimex.Editor.Manager
 		public string SrcParentGuid { get; set; }
 		public string DstParentGuid { get; set; }
 
-		private List<XElement> componentList1 = new List<XElement>();
-		private List<XElement> componentList2 = new List<XElement>();
+		private List<XElement> topComponentList = new List<XElement>();
+		private List<XElement> bodyComponentList = new List<XElement>();
 		private List<XElement> dataConnectionList = new List<XElement>();
 		private List<XElement> seqConnectionList = new List<XElement>();
 
@@ -61,7 +61,7 @@ namespace Brarimex.Editor.Manager
 					rootSrcComponentList.Add(component);
 				}
 				AddTopComponentElement(component.GetXElement());
-				ExecuteRecur(component);
+				AddBodyElements(component);
 			}
 			foreach (var dataConnection in CanvasManager.ActiveDataConnectionCollection.Where(
 				x => x.InputPort != null && x.OutputPort != null)) {
@@ -116,22 +116,22 @@ namespace Brarimex.Editor.Manager
 		{
 			if (BeforeAdded != null)
 				BeforeAdded(e);
-			if (componentList1.Contains(e)) {
+			if (topComponentList.Contains(e)) {
 				return;
 			}
-			componentList1.Add(e);
+			topComponentList.Add(e);
 			if (AfterAdded != null)
 				AfterAdded(e);
 		}
 
-		public void AddChildComponentElement(XElement e)
+		public void AddBodyComponentElement(XElement e)
 		{
 			if (BeforeAdded != null)
 				BeforeAdded(e);
-			if (componentList2.Contains(e)) {
+			if (bodyComponentList.Contains(e)) {
 				return;
 			}
-			componentList2.Add(e);
+			bodyComponentList.Add(e);
 			if (AfterAdded != null)
 				AfterAdded(e);
 		}
@@ -163,21 +163,21 @@ namespace Brarimex.Editor.Manager
 		public void Clear()
 		{
 			if (BeforeCleared != null)
-				componentList1.ForEach(x => BeforeCleared(x));
+				topComponentList.ForEach(x => BeforeCleared(x));
 			if (BeforeCleared != null)
-				componentList2.ForEach(x => BeforeCleared(x));
-			componentList1.Clear();
-			componentList2.Clear();
+				bodyComponentList.ForEach(x => BeforeCleared(x));
+			topComponentList.Clear();
+			bodyComponentList.Clear();
 			dataConnectionList.Clear();
 			seqConnectionList.Clear();
 		}
 
 		public bool Any()
 		{
-			return componentList1.Any() || componentList2.Any();
+			return topComponentList.Any() || bodyComponentList.Any();
 		}
 
-		void ExecuteRecur(DsComponentImpl parentCom)
+		void AddBodyElements(DsComponentImpl parentCom)
 		{
 			foreach (var child in parentCom.Data.ChildComponentDataList) {
 				foreach (var dataConnection in child.ChildDataConnectionList) {
@@ -186,15 +186,15 @@ namespace Brarimex.Editor.Manager
 				foreach (var seqConnection in child.ChildSeqConnectionList) {
 					AddSeqConnectionElement(seqConnection.GetXElement());
 				}
-				AddChildComponentElement(child.Component.GetXElement());
-				ExecuteRecur(child.Component);
+				AddBodyComponentElement(child.Component.GetXElement());
+				AddBodyElements(child.Component);
 			}
 		}
 
 		DsCollection Paste(DsCollection collection, int offset)
 		{
 			DsCollection retCollection;
-			if (componentList1 == null || !componentList1.Any()) {
+			if (topComponentList == null || !topComponentList.Any()) {
 				return new DsCollection();
 			}
 
@@ -209,8 +209,8 @@ namespace Brarimex.Editor.Manager
 			Func<XElement, DsComponentImpl> toDsComponentImpl =
 				x => DsComponentCreationUtils.CreateComponent(collection, x);
 
-			topDstComponentList = DsComponentCopyUtils.CopyComponent(componentList1, guidDic, toDsComponentImpl, newOffset).ToList();
-			var bodyDstComponentList = DsComponentCopyUtils.CopyComponent(componentList2, guidDic, toDsComponentImpl, 0).ToList();
+			topDstComponentList = DsComponentCopyUtils.CopyComponent(topComponentList, guidDic, toDsComponentImpl, newOffset).ToList();
+			var bodyDstComponentList = DsComponentCopyUtils.CopyComponent(bodyComponentList, guidDic, toDsComponentImpl, 0).ToList();
 
 			var copiedDstComponentList = new List<DsComponentImpl>();
 			copiedDstComponentList.AddRange(topDstComponentList);

@@ -122,21 +122,21 @@ namespace Brarimex.Editor.Manager
         public void UpdateComponentName(string oldPath, string newPath)
         {
             // The new path needs at least as many segments as the old one. For "A/B/C" to "A/X/C",
-            // j is 1, oldP is "A/B", and the component there is renamed to "X". If no segment
-            // differs, j stays 0.
-            var sl1 = oldPath.Split('/'); var sl2 = newPath.Split('/');
-            var j = 0;
-            for (var i = 0; i < sl1.Length; i++) {
-                if (sl1[i] != sl2[i]) { j = i; break; }
+            // diffIndex is 1, oldComponentPath is "A/B", and the component there is renamed to "X".
+            // If no segment differs, diffIndex stays 0.
+            var oldSegments = oldPath.Split('/'); var newSegments = newPath.Split('/');
+            var diffIndex = 0;
+            for (var i = 0; i < oldSegments.Length; i++) {
+                if (oldSegments[i] != newSegments[i]) { diffIndex = i; break; }
             }
-            var oldP = "";
-            var newP = "";
-            for (var i = 0; i < j; i++) { oldP += sl1[i]; oldP += '/'; newP += sl2[i]; newP += '/'; }
-            oldP += sl1[j];
-            newP += sl2[j];
-            var com = DsCollection.ComponentCollection.FindByDefinitionPath(oldP);
+            var oldComponentPath = "";
+            var newComponentPath = "";
+            for (var i = 0; i < diffIndex; i++) { oldComponentPath += oldSegments[i]; oldComponentPath += '/'; newComponentPath += newSegments[i]; newComponentPath += '/'; }
+            oldComponentPath += oldSegments[diffIndex];
+            newComponentPath += newSegments[diffIndex];
+            var com = DsCollection.ComponentCollection.FindByDefinitionPath(oldComponentPath);
             if (com != null) {
-                com.Data.DefinitionName = sl2[j];
+                com.Data.DefinitionName = newSegments[diffIndex];
             }
             // The event carries the full paths, not the shortened ones.
             if (ComponentNameUpdated != null) { ComponentNameUpdated(oldPath, newPath); }
@@ -177,13 +177,13 @@ namespace Brarimex.Editor.Manager
         internal void UpdateDsInput(DsInput input)
         {
             var com = input.Data.ParentComponent;
-            var list = com.ChildComponentDataList.Where(x => x.Component is DsInput).Select(x => x.Component as DsInput);
-            var list2 = list.Where(x => x.PortNumber >= input.PortNumber).ToList();
-            foreach (var comm in list2) {
-                var oldElem = comm.GetXElement();
-                comm.PortNumber -= 1;
-                comm.UpdateTypeImage();
-                var newElem = comm.GetXElement();
+            var inputs = com.ChildComponentDataList.Where(x => x.Component is DsInput).Select(x => x.Component as DsInput);
+            var followingInputs = inputs.Where(x => x.PortNumber >= input.PortNumber).ToList();
+            foreach (var sibling in followingInputs) {
+                var oldElem = sibling.GetXElement();
+                sibling.PortNumber -= 1;
+                sibling.UpdateTypeImage();
+                var newElem = sibling.GetXElement();
                 var op = new UpdateComponentOperation(oldElem, newElem, ComponentCollection,
                     DataConnectionManager.DataConnectionCollection, SeqConnectionManager.SeqConnectionCollection);
 				OperationUndoStack.Push(op);
@@ -195,13 +195,13 @@ namespace Brarimex.Editor.Manager
         internal void UpdateDsOutput(DsOutput output)
         {
             var com = output.Data.ParentComponent;
-            var list = com.ChildComponentDataList.Where(x => x.Component is DsOutput).Select(x => x.Component as DsOutput);
-            var list2 = list.Where(x => x.PortNumber >= output.PortNumber).ToList();
-            foreach (var comm in list2) {
-                var oldElem = comm.GetXElement();
-                comm.PortNumber -= 1;
-                comm.UpdateTypeImage();
-                var newElem = comm.GetXElement();
+            var outputs = com.ChildComponentDataList.Where(x => x.Component is DsOutput).Select(x => x.Component as DsOutput);
+            var followingOutputs = outputs.Where(x => x.PortNumber >= output.PortNumber).ToList();
+            foreach (var sibling in followingOutputs) {
+                var oldElem = sibling.GetXElement();
+                sibling.PortNumber -= 1;
+                sibling.UpdateTypeImage();
+                var newElem = sibling.GetXElement();
                 var op = new UpdateComponentOperation(oldElem, newElem, ComponentCollection,
                     DataConnectionManager.DataConnectionCollection, SeqConnectionManager.SeqConnectionCollection);
 				OperationUndoStack.Push(op);

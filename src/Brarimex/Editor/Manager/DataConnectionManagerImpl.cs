@@ -15,32 +15,32 @@ namespace Brarimex.Editor.Manager
 {
 	public class DataConnectionManagerImpl : DataConnectionManager
 	{
-		private Action gy;
-		private Action<DsDataConnection> ha;
-		private Action<DsDataConnection> hb;
+		private Action cleared;
+		private Action<DsDataConnection> dataConnectionAdded;
+		private Action<DsDataConnection> dataConnectionRemoved;
 		public event Action Cleared
 		{
 			add
 			{
-				Action action = this.gy;
+				Action action = this.cleared;
 				Action action2;
 				do
 				{
 					action2 = action;
 					Action value2 = (Action)System.Delegate.Combine(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action>(ref this.gy, value2, action2);
+					action = System.Threading.Interlocked.CompareExchange<Action>(ref this.cleared, value2, action2);
 				}
 				while (action != action2);
 			}
 			remove
 			{
-				Action action = this.gy;
+				Action action = this.cleared;
 				Action action2;
 				do
 				{
 					action2 = action;
 					Action value2 = (Action)System.Delegate.Remove(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action>(ref this.gy, value2, action2);
+					action = System.Threading.Interlocked.CompareExchange<Action>(ref this.cleared, value2, action2);
 				}
 				while (action != action2);
 			}
@@ -49,25 +49,25 @@ namespace Brarimex.Editor.Manager
 		{
 			add
 			{
-				Action<DsDataConnection> action = this.ha;
+				Action<DsDataConnection> action = this.dataConnectionAdded;
 				Action<DsDataConnection> action2;
 				do
 				{
 					action2 = action;
 					Action<DsDataConnection> value2 = (Action<DsDataConnection>)System.Delegate.Combine(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<DsDataConnection>>(ref this.ha, value2, action2);
+					action = System.Threading.Interlocked.CompareExchange<Action<DsDataConnection>>(ref this.dataConnectionAdded, value2, action2);
 				}
 				while (action != action2);
 			}
 			remove
 			{
-				Action<DsDataConnection> action = this.ha;
+				Action<DsDataConnection> action = this.dataConnectionAdded;
 				Action<DsDataConnection> action2;
 				do
 				{
 					action2 = action;
 					Action<DsDataConnection> value2 = (Action<DsDataConnection>)System.Delegate.Remove(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<DsDataConnection>>(ref this.ha, value2, action2);
+					action = System.Threading.Interlocked.CompareExchange<Action<DsDataConnection>>(ref this.dataConnectionAdded, value2, action2);
 				}
 				while (action != action2);
 			}
@@ -76,25 +76,25 @@ namespace Brarimex.Editor.Manager
 		{
 			add
 			{
-				Action<DsDataConnection> action = this.hb;
+				Action<DsDataConnection> action = this.dataConnectionRemoved;
 				Action<DsDataConnection> action2;
 				do
 				{
 					action2 = action;
 					Action<DsDataConnection> value2 = (Action<DsDataConnection>)System.Delegate.Combine(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<DsDataConnection>>(ref this.hb, value2, action2);
+					action = System.Threading.Interlocked.CompareExchange<Action<DsDataConnection>>(ref this.dataConnectionRemoved, value2, action2);
 				}
 				while (action != action2);
 			}
 			remove
 			{
-				Action<DsDataConnection> action = this.hb;
+				Action<DsDataConnection> action = this.dataConnectionRemoved;
 				Action<DsDataConnection> action2;
 				do
 				{
 					action2 = action;
 					Action<DsDataConnection> value2 = (Action<DsDataConnection>)System.Delegate.Remove(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<DsDataConnection>>(ref this.hb, value2, action2);
+					action = System.Threading.Interlocked.CompareExchange<Action<DsDataConnection>>(ref this.dataConnectionRemoved, value2, action2);
 				}
 				while (action != action2);
 			}
@@ -133,9 +133,9 @@ namespace Brarimex.Editor.Manager
 		}
 		public void AddDataConnection(DsDataConnection datCon)
 		{
-			if (this.ha != null)
+			if (this.dataConnectionAdded != null)
 			{
-				this.ha(datCon);
+				this.dataConnectionAdded(datCon);
 			}
 		}
 		public void AddDataConnectionAndPushUndoStack(DsDataConnection datCon)
@@ -146,9 +146,9 @@ namespace Brarimex.Editor.Manager
 		}
 		public void RemoveDataConnection(DsDataConnection datCon)
 		{
-			if (this.hb != null)
+			if (this.dataConnectionRemoved != null)
 			{
-				this.hb(datCon);
+				this.dataConnectionRemoved(datCon);
 			}
 			datCon.Remove();
 			this.CanvasManager.DataConnectionCollection.Remove(datCon);
@@ -170,9 +170,9 @@ namespace Brarimex.Editor.Manager
 		public void Clear()
 		{
 			this.DataConnectionCollection.Clear();
-			if (this.gy != null)
+			if (this.cleared != null)
 			{
-				this.gy();
+				this.cleared();
 			}
 		}
 		public bool ValidateProperty()

@@ -9,31 +9,31 @@ namespace Brarimex.Editor.Manager
 {
 	public class FileManagerImpl : FileManager
 	{
-		private Action<XElement> hc;
-		private Func<XElement> hd;
+		private Action<XElement> read;
+		private Func<XElement> write;
 		public event Action<XElement> Read
 		{
 			add
 			{
-				Action<XElement> action = this.hc;
+				Action<XElement> action = this.read;
 				Action<XElement> action2;
 				do
 				{
 					action2 = action;
 					Action<XElement> value2 = (Action<XElement>)System.Delegate.Combine(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<XElement>>(ref this.hc, value2, action2);
+					action = System.Threading.Interlocked.CompareExchange<Action<XElement>>(ref this.read, value2, action2);
 				}
 				while (action != action2);
 			}
 			remove
 			{
-				Action<XElement> action = this.hc;
+				Action<XElement> action = this.read;
 				Action<XElement> action2;
 				do
 				{
 					action2 = action;
 					Action<XElement> value2 = (Action<XElement>)System.Delegate.Remove(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<XElement>>(ref this.hc, value2, action2);
+					action = System.Threading.Interlocked.CompareExchange<Action<XElement>>(ref this.read, value2, action2);
 				}
 				while (action != action2);
 			}
@@ -42,55 +42,55 @@ namespace Brarimex.Editor.Manager
 		{
 			add
 			{
-				Func<XElement> func = this.hd;
+				Func<XElement> func = this.write;
 				Func<XElement> func2;
 				do
 				{
 					func2 = func;
 					Func<XElement> value2 = (Func<XElement>)System.Delegate.Combine(func2, value);
-					func = System.Threading.Interlocked.CompareExchange<Func<XElement>>(ref this.hd, value2, func2);
+					func = System.Threading.Interlocked.CompareExchange<Func<XElement>>(ref this.write, value2, func2);
 				}
 				while (func != func2);
 			}
 			remove
 			{
-				Func<XElement> func = this.hd;
+				Func<XElement> func = this.write;
 				Func<XElement> func2;
 				do
 				{
 					func2 = func;
 					Func<XElement> value2 = (Func<XElement>)System.Delegate.Remove(func2, value);
-					func = System.Threading.Interlocked.CompareExchange<Func<XElement>>(ref this.hd, value2, func2);
+					func = System.Threading.Interlocked.CompareExchange<Func<XElement>>(ref this.write, value2, func2);
 				}
 				while (func != func2);
 			}
 		}
 		public DsProject ReadProjectFile(string filePath)
 		{
-			XElement xElement = XElement.Load(filePath);
+			XElement root = XElement.Load(filePath);
 			// Element names that XML does not allow as written are kept in their XML-encoded form.
-			XElement xElement2 = xElement.Element(XmlConvert.EncodeLocalName(StringDecoder.tu("oMPUZ\\K")));
-			string elementValue = XmlUtils.GetElementValue(xElement2, StringDecoder.tu("q^RZ"));
-			XmlUtils.GetElementValue(xElement2, StringDecoder.tu("Wa"));
-			DsProject result = new DsProject(elementValue);
-			if (this.hc != null)
+			XElement projectElement = root.Element(XmlConvert.EncodeLocalName(StringDecoder.tu("oMPUZ\\K")));
+			string projectName = XmlUtils.GetElementValue(projectElement, StringDecoder.tu("q^RZ"));
+			XmlUtils.GetElementValue(projectElement, StringDecoder.tu("Wa"));
+			DsProject result = new DsProject(projectName);
+			if (this.read != null)
 			{
-				this.hc(xElement);
+				this.read(root);
 			}
 			return result;
 		}
 		public void WriteProjectFile(string filePath, DsProject project)
 		{
 			XElement content = new XElement(StringDecoder.tu("mPPK"));
-			XElement obj = new XElement(XmlConvert.EncodeLocalName(StringDecoder.tu("oMPUZ\\K")), new object[]
+			XElement projectElement = new XElement(XmlConvert.EncodeLocalName(StringDecoder.tu("oMPUZ\\K")), new object[]
 			{
 				new XElement(XmlConvert.EncodeLocalName(StringDecoder.tu("q^RZ")), project.Name),
 				new XElement(StringDecoder.tu("Wa"), project.Version)
 			});
-			content.Add(obj);
-			if (this.hd != null)
+			content.Add(projectElement);
+			if (this.write != null)
 			{
-				content.Add(this.hd());
+				content.Add(this.write());
 			}
 			XmlUtils.Save(filePath, content);
 		}

@@ -85,21 +85,21 @@ namespace Brarimex.Editor.Manager
 			loadContext.ParentForm = parentForm_PI;
 			string settingFilePath = Path.Combine(loadContext.PluginDirectoryPath, pluginFileName);
 			XElement settingElement = XElement.Load(settingFilePath);
-			foreach (XElement current in settingElement.Elements(StringDecoder.tu("yPMR")))
+			foreach (XElement formElement in settingElement.Elements(StringDecoder.tu("yPMR")))
 			{
-				string elementValue = XmlUtils.GetElementValue(current, StringDecoder.tu("kFOZq^RZ"));
-				string elementValue2 = XmlUtils.GetElementValue(current, StringDecoder.tu("~LLZR]SFq^RZ"));
-				string elementValue3 = XmlUtils.GetElementValue(current, StringDecoder.tu("q^RZ"));
-				string text = Path.Combine(loadContext.PluginDirectoryPath, elementValue2);
-				if (!File.Exists(text))
+				string typeName = XmlUtils.GetElementValue(formElement, StringDecoder.tu("kFOZq^RZ"));
+				string assemblyFileName = XmlUtils.GetElementValue(formElement, StringDecoder.tu("~LLZR]SFq^RZ"));
+				string formName = XmlUtils.GetElementValue(formElement, StringDecoder.tu("q^RZ"));
+				string assemblyPath = Path.Combine(loadContext.PluginDirectoryPath, assemblyFileName);
+				if (!File.Exists(assemblyPath))
 				{
-					throw new FileNotFoundException(StringDecoder.tu("Y 頹ҶkLxɫk^RZҶ") + text);
+					throw new FileNotFoundException(StringDecoder.tu("Y 頹ҶkLxɫk^RZҶ") + assemblyPath);
 				}
-				Assembly assembly = Assembly.LoadFile(text);
-				Type type = assembly.GetType(elementValue);
+				Assembly assembly = Assembly.LoadFile(assemblyPath);
+				Type type = assembly.GetType(typeName);
 				if (type == null)
 				{
-					throw new ClassNotFoundException(StringDecoder.tu("Y 義ƿk") + elementValue);
+					throw new ClassNotFoundException(StringDecoder.tu("Y 義ƿk") + typeName);
 				}
 				EditorContext instance = EditorContext.GetDevContext();
 				MethodInfo method = type.GetMethod(StringDecoder.tu("|MZ^KZ"));
@@ -111,33 +111,33 @@ namespace Brarimex.Editor.Manager
 				Brarimex.Window.ChildForm.ChildForm_PI childForm_PI = obj as Brarimex.Window.ChildForm.ChildForm_PI;
 				childForm_PI.PluginDirectoryPath = loadContext.PluginDirectoryPath;
 				childForm_PI.Load();
-				this.ChildFormList.Add(elementValue3, childForm_PI);
+				this.ChildFormList.Add(formName, childForm_PI);
 			}
-			foreach (XElement xElement in settingElement.Elements(StringDecoder.tu(".\\OyLKU")))
+			foreach (XElement settingsFormElement in settingElement.Elements(StringDecoder.tu(".\\OyLKU")))
 			{
 				PluginManagerImpl.PluginSettingsLauncher launcher = new PluginManagerImpl.PluginSettingsLauncher();
 				launcher.LoadContext = loadContext;
-				string elementValue4 = XmlUtils.GetElementValue(xElement, StringDecoder.tu("kFOZq^RZ"));
-				string elementValue5 = XmlUtils.GetElementValue(xElement, StringDecoder.tu("~LLZR]SFq^RZ"));
-				string elementValue6 = XmlUtils.GetElementValue(xElement, StringDecoder.tu("q^RZ"));
-				string text2 = Path.Combine(loadContext.PluginDirectoryPath, elementValue5);
-				if (!File.Exists(text2))
+				string typeName = XmlUtils.GetElementValue(settingsFormElement, StringDecoder.tu("kFOZq^RZ"));
+				string assemblyFileName = XmlUtils.GetElementValue(settingsFormElement, StringDecoder.tu("~LLZR]SFq^RZ"));
+				string settingsFormName = XmlUtils.GetElementValue(settingsFormElement, StringDecoder.tu("q^RZ"));
+				string assemblyPath = Path.Combine(loadContext.PluginDirectoryPath, assemblyFileName);
+				if (!File.Exists(assemblyPath))
 				{
-					throw new FileNotFoundException(StringDecoder.tu("Y 頹ҶkLxɫk^RZҶ") + text2);
+					throw new FileNotFoundException(StringDecoder.tu("Y 頹ҶkLxɫk^RZҶ") + assemblyPath);
 				}
-				Assembly assembly2 = Assembly.LoadFile(text2);
-				launcher.PluginType = assembly2.GetType(elementValue4);
+				Assembly assembly = Assembly.LoadFile(assemblyPath);
+				launcher.PluginType = assembly.GetType(typeName);
 				if (launcher.PluginType == null)
 				{
-					throw new ClassNotFoundException(StringDecoder.tu("Y 頹ƿk") + elementValue4);
+					throw new ClassNotFoundException(StringDecoder.tu("Y 頹ƿk") + typeName);
 				}
-				MethodInfo method2 = launcher.PluginType.GetMethod(StringDecoder.tu("vQVKV^SVEZ"));
-				method2.Invoke(null, new object[]
+				MethodInfo method = launcher.PluginType.GetMethod(StringDecoder.tu("vQVKV^SVEZ"));
+				method.Invoke(null, new object[]
 				{
 					loadContext.PluginDirectoryPath
 				});
 				Action value = new Action(launcher.ShowSettingsModal);
-				this.SettingsFormList.Add(elementValue6, value);
+				this.SettingsFormList.Add(settingsFormName, value);
 			}
 		}
 		public void UnloadForm()

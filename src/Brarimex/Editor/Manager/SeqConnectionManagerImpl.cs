@@ -16,32 +16,32 @@ namespace Brarimex.Editor.Manager
 {
 	public class SeqConnectionManagerImpl : SeqConnectionManager
 	{
-		private Action<DsSeqConnection> hw;
-		private Action<DsSeqConnection> hx;
-		private Action ic;
+		private Action<DsSeqConnection> seqConnectionAdded;
+		private Action<DsSeqConnection> seqConnectionRemoved;
+		private Action cleared;
 		public event Action<DsSeqConnection> SeqConnectionAdded
 		{
 			add
 			{
-				Action<DsSeqConnection> action = this.hw;
+				Action<DsSeqConnection> action = this.seqConnectionAdded;
 				Action<DsSeqConnection> action2;
 				do
 				{
 					action2 = action;
 					Action<DsSeqConnection> value2 = (Action<DsSeqConnection>)System.Delegate.Combine(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<DsSeqConnection>>(ref this.hw, value2, action2);
+					action = System.Threading.Interlocked.CompareExchange<Action<DsSeqConnection>>(ref this.seqConnectionAdded, value2, action2);
 				}
 				while (action != action2);
 			}
 			remove
 			{
-				Action<DsSeqConnection> action = this.hw;
+				Action<DsSeqConnection> action = this.seqConnectionAdded;
 				Action<DsSeqConnection> action2;
 				do
 				{
 					action2 = action;
 					Action<DsSeqConnection> value2 = (Action<DsSeqConnection>)System.Delegate.Remove(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<DsSeqConnection>>(ref this.hw, value2, action2);
+					action = System.Threading.Interlocked.CompareExchange<Action<DsSeqConnection>>(ref this.seqConnectionAdded, value2, action2);
 				}
 				while (action != action2);
 			}
@@ -50,25 +50,25 @@ namespace Brarimex.Editor.Manager
 		{
 			add
 			{
-				Action<DsSeqConnection> action = this.hx;
+				Action<DsSeqConnection> action = this.seqConnectionRemoved;
 				Action<DsSeqConnection> action2;
 				do
 				{
 					action2 = action;
 					Action<DsSeqConnection> value2 = (Action<DsSeqConnection>)System.Delegate.Combine(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<DsSeqConnection>>(ref this.hx, value2, action2);
+					action = System.Threading.Interlocked.CompareExchange<Action<DsSeqConnection>>(ref this.seqConnectionRemoved, value2, action2);
 				}
 				while (action != action2);
 			}
 			remove
 			{
-				Action<DsSeqConnection> action = this.hx;
+				Action<DsSeqConnection> action = this.seqConnectionRemoved;
 				Action<DsSeqConnection> action2;
 				do
 				{
 					action2 = action;
 					Action<DsSeqConnection> value2 = (Action<DsSeqConnection>)System.Delegate.Remove(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<DsSeqConnection>>(ref this.hx, value2, action2);
+					action = System.Threading.Interlocked.CompareExchange<Action<DsSeqConnection>>(ref this.seqConnectionRemoved, value2, action2);
 				}
 				while (action != action2);
 			}
@@ -77,25 +77,25 @@ namespace Brarimex.Editor.Manager
 		{
 			add
 			{
-				Action action = this.ic;
+				Action action = this.cleared;
 				Action action2;
 				do
 				{
 					action2 = action;
 					Action value2 = (Action)System.Delegate.Combine(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action>(ref this.ic, value2, action2);
+					action = System.Threading.Interlocked.CompareExchange<Action>(ref this.cleared, value2, action2);
 				}
 				while (action != action2);
 			}
 			remove
 			{
-				Action action = this.ic;
+				Action action = this.cleared;
 				Action action2;
 				do
 				{
 					action2 = action;
 					Action value2 = (Action)System.Delegate.Remove(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action>(ref this.ic, value2, action2);
+					action = System.Threading.Interlocked.CompareExchange<Action>(ref this.cleared, value2, action2);
 				}
 				while (action != action2);
 			}
@@ -129,9 +129,9 @@ namespace Brarimex.Editor.Manager
 		}
 		public void AddSeqConnection(DsSeqConnection seqCon)
 		{
-			if (this.hw != null)
+			if (this.seqConnectionAdded != null)
 			{
-				this.hw(seqCon);
+				this.seqConnectionAdded(seqCon);
 			}
 		}
 		public void AddSeqConnectionAndPushUndoStack(DsSeqConnection seqCon)
@@ -142,9 +142,9 @@ namespace Brarimex.Editor.Manager
 		}
 		public void RemoveSeqConnection(DsSeqConnection seqCon)
 		{
-			if (this.hx != null)
+			if (this.seqConnectionRemoved != null)
 			{
-				this.hx(seqCon);
+				this.seqConnectionRemoved(seqCon);
 			}
 			seqCon.Remove();
 			this.CanvasManager.SeqConnectionCollection.Remove(seqCon);
@@ -166,9 +166,9 @@ namespace Brarimex.Editor.Manager
 		public void Clear()
 		{
 			this.SeqConnectionCollection.Clear();
-			if (this.ic != null)
+			if (this.cleared != null)
 			{
-				this.ic();
+				this.cleared();
 			}
 		}
 		public bool ValidateProperty()
