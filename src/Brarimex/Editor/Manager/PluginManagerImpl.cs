@@ -32,13 +32,12 @@ namespace Brarimex.Editor.Manager
 			{
 				DsAppContext instance = DsAppContext.GetInstance();
 				MethodInfo method = this.PluginType.GetMethod(StringDecoder.tu("|MZ^KZ"));
-				object obj = method.Invoke(null, new object[]
+				BaseForm_PI baseForm_PI = method.Invoke(null, new object[]
 				{
 					this.LoadContext.ParentForm,
 					instance,
 					this.LoadContext.PluginDirectoryPath
-				});
-				BaseForm_PI baseForm_PI = obj as BaseForm_PI;
+				}) as BaseForm_PI;
 				baseForm_PI.ShowModal();
 			}
 		}
@@ -103,12 +102,11 @@ namespace Brarimex.Editor.Manager
 				}
 				EditorContext instance = EditorContext.GetDevContext();
 				MethodInfo method = type.GetMethod(StringDecoder.tu("|MZ^KZ"));
-				object obj = method.Invoke(null, new object[]
+				Brarimex.Window.ChildForm.ChildForm_PI childForm_PI = method.Invoke(null, new object[]
 				{
 					loadContext.ParentForm,
 					instance
-				});
-				Brarimex.Window.ChildForm.ChildForm_PI childForm_PI = obj as Brarimex.Window.ChildForm.ChildForm_PI;
+				}) as Brarimex.Window.ChildForm.ChildForm_PI;
 				childForm_PI.PluginDirectoryPath = loadContext.PluginDirectoryPath;
 				childForm_PI.Load();
 				this.ChildFormList.Add(formName, childForm_PI);
@@ -136,8 +134,7 @@ namespace Brarimex.Editor.Manager
 				{
 					loadContext.PluginDirectoryPath
 				});
-				Action value = new Action(launcher.ShowSettingsModal);
-				this.SettingsFormList.Add(settingsFormName, value);
+				this.SettingsFormList.Add(settingsFormName, launcher.ShowSettingsModal);
 			}
 		}
 		public void UnloadForm()
