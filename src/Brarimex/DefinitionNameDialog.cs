@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Brarimex.Utility.Language;
 using Brarimex.Window.BaseForm;
 using Brarimex.Window.Core;
-public class DefinitionNameDialog : BaseForm_V, ISettingsDialog {
+public class DefinitionNameDialog : BaseForm_V, IDefinitionNameDialog {
     private System.EventHandler form_Load;
     private System.EventHandler okButtonClick;
     private System.EventHandler cancelButtonClick;
@@ -18,12 +18,12 @@ public class DefinitionNameDialog : BaseForm_V, ISettingsDialog {
     private ComponentFactory.Krypton.Toolkit.KryptonButton kryptonButtonOk;
     public DefinitionNameDialog() {
         InitializeComponent();
-        int num = 0;
-        this.kryptonTextBoxDefinitionName.TabIndex = num++;
-        this.kryptonButtonOk.TabIndex = num++;
-        this.kryptonButtonCancel.TabIndex = num++;
+        int tabIndex = 0;
+        this.kryptonTextBoxDefinitionName.TabIndex = tabIndex++;
+        this.kryptonButtonOk.TabIndex = tabIndex++;
+        this.kryptonButtonCancel.TabIndex = tabIndex++;
     }
-    public string SettingName {
+    public string DefinitionName {
         get {
             return kryptonTextBoxDefinitionName.Text.Trim();
         }
@@ -68,7 +68,7 @@ public class DefinitionNameDialog : BaseForm_V, ISettingsDialog {
             kryptonButtonCancel.Click += cancelButtonClick;
         }
     }
-    public System.Action ApplyButton_Click {
+    public System.Action NameTextBox_TextChanged {
         set {
             NameChangedHandler handler = new NameChangedHandler();
 				handler.callback=value;
@@ -84,7 +84,7 @@ public class DefinitionNameDialog : BaseForm_V, ISettingsDialog {
         DialogResult = DialogResult.OK;
         Close();
     }
-    public void ShowValidationErrors() {
+    public void CancelChanges() {
         DialogResult = DialogResult.Cancel;
         Close();
     }

@@ -6,7 +6,7 @@ internal partial class DefinitionNamePresenter {
     /// holds it; OK is enabled only for a valid name that differs from the old one.
     /// </summary>
     private void NameTextBox_TextChanged() {
-        string name = View.SettingName;
+        string name = View.DefinitionName;
         string error = null;
         if (!DsComponentImpl.IsValidDefinitionName(name)) {
             error = DsComponentImpl.InvalidDefinitionNameCharacter + " は使用できません。";

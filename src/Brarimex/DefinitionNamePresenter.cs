@@ -17,7 +17,7 @@ using Brarimex.Window.BaseForm;
 using Brarimex.Window.Core;
 using Brarimex.Window.Interface.Form;
 using Brarimex.Window.Util;
-internal partial class DefinitionNamePresenter : BaseForm_P<ISettingsDialog> {
+internal partial class DefinitionNamePresenter : BaseForm_P<IDefinitionNameDialog> {
     private string initialName;
     private DsComponentImpl TargetComponent { get; set; }
     private string EditedName { get; set; }
@@ -38,19 +38,19 @@ internal partial class DefinitionNamePresenter : BaseForm_P<ISettingsDialog> {
         base.View.Form_Load = new System.Action(Form_Load);
         base.View.OkButton_Click = new System.Action(OkButton_Click);
         base.View.CancelButton_Click = new System.Action(CancelButton_Click);
-        base.View.ApplyButton_Click = new System.Action(NameTextBox_TextChanged);
+        base.View.NameTextBox_TextChanged = new System.Action(NameTextBox_TextChanged);
         View.Initialize();
     }
     private void Form_Load() {
-        base.View.SettingName = initialName;
+        base.View.DefinitionName = initialName;
         base.View.ErrorMessage = StringDecoder.Decode("");
     }
     private void OkButton_Click() {
-        DefinitionName = View.SettingName;
+        DefinitionName = View.DefinitionName;
         View.ApplyChanges();
     }
     private void CancelButton_Click() {
-        View.ShowValidationErrors();
+        View.CancelChanges();
     }
     private sealed class DefinitionNameMatcher {
         public string targetName;

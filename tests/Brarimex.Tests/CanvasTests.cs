@@ -183,13 +183,13 @@ namespace Brarimex.Tests
                     dialog.Show();
                     var ok = (Control)dialog.AcceptButton;
 
-                    dialog.SettingName = random.Data.DefinitionName;
+                    dialog.DefinitionName = random.Data.DefinitionName;
                     Assert.False(ok.Enabled);
-                    dialog.SettingName = "";
+                    dialog.DefinitionName = "";
                     Assert.False(ok.Enabled);
-                    dialog.SettingName = sibling.Data.DefinitionName;
+                    dialog.DefinitionName = sibling.Data.DefinitionName;
                     Assert.False(ok.Enabled);
-                    dialog.SettingName = "Renamed";
+                    dialog.DefinitionName = "Renamed";
                     Assert.True(ok.Enabled);
 
                     ((IButtonControl)ok).PerformClick();

@@ -11,15 +11,15 @@ using Brarimex.Window.Core;
 using Brarimex.Window.View;
 using Brarimex.Window.SelectionStatus;
 
-internal interface ISettingsDialog : Brarimex.Window.BaseForm.BaseForm_VI, IDisposable
+internal interface IDefinitionNameDialog : Brarimex.Window.BaseForm.BaseForm_VI, IDisposable
 {
-    string SettingName { get; set; }
+    string DefinitionName { get; set; }
     string ErrorMessage { set; }
     bool IsOkEnabled { set; }
     System.Action Form_Load { set; }
     System.Action OkButton_Click { set; }
     System.Action CancelButton_Click { set; }
-    System.Action ApplyButton_Click { set; }
-    void ShowValidationErrors();
+    System.Action NameTextBox_TextChanged { set; }
+    void CancelChanges();
     void ApplyChanges();
 }
