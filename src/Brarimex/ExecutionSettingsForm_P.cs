@@ -1,7 +1,7 @@
 using Brarimex.Design.SettingsForm;
 
 /// <summary>
-/// Presenter of Settings > Execution (ConfirmationDialog): whether the project may be executed.
+/// Presenter of Settings > Execution (ExecutionSettingsForm_V): whether the project may be executed.
 /// The dialog shows IsExecutionEnabled when it loads; OK keeps what it was set to.
 /// </summary>
 internal class ExecutionSettingsForm_P : DsSettingsForm_P<IExecutionSettingsForm>

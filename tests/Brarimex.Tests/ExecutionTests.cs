@@ -158,7 +158,7 @@ namespace Brarimex.Tests
                 var shown = new bool[2];
                 for (var i = 0; i < 2; i++) {
                     var n = i;
-                    using (OnDialog<ConfirmationDialog>(form => {
+                    using (OnDialog<ExecutionSettingsForm_V>(form => {
                         var toggle = form.Controls.OfType<CheckBox>().Single();
                         shown[n] = toggle.Checked;
                         toggle.Checked = !toggle.Checked;

@@ -360,7 +360,7 @@ namespace Brarimex.Editor.UserForm.MainForm
         {
             using (var executionSettingsForm_P = new ExecutionSettingsForm_P()) {
                 executionSettingsForm_P.IsExecutionEnabled = this.isExecutionEnabled;
-                executionSettingsForm_P.View = new ConfirmationDialog();
+                executionSettingsForm_P.View = new ExecutionSettingsForm_V();
                 if (executionSettingsForm_P.ShowModal() == FormResult.OK) {
                     this.isExecutionEnabled = executionSettingsForm_P.IsExecutionEnabled;
                     this.UpdateExecutionView();

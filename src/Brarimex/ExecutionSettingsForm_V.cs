@@ -9,7 +9,7 @@ using YDs = Brarimex.Design.SettingsForm;
 
 
 /// <summary>実行の有効・無効を設定する画面を表すクラスです。</summary>
-class ConfirmationDialog : DsSettingsForm_V, IExecutionSettingsForm, DsSettingsForm_VI
+class ExecutionSettingsForm_V : DsSettingsForm_V, IExecutionSettingsForm, DsSettingsForm_VI
 {
 	private System.EventHandler okClickHandler;
 	private System.EventHandler cancelClickHandler;
@@ -23,7 +23,7 @@ class ConfirmationDialog : DsSettingsForm_V, IExecutionSettingsForm, DsSettingsF
 	private ComponentFactory.Krypton.Toolkit.KryptonButton okButton;
 
 	/// <summary>画面の新たなインスタンスを生成します。</summary>
-	public ConfirmationDialog() { InitializeComponent(); }
+	public ExecutionSettingsForm_V() { InitializeComponent(); }
 
 	public global::System.Action OkButton_Click
 	{ set { this.okButton.Click -= this.okClickHandler;
@@ -140,7 +140,7 @@ class ConfirmationDialog : DsSettingsForm_V, IExecutionSettingsForm, DsSettingsF
 		this.okButton.TabIndex = 1;
 		this.okButton.Values.Text = StringDecoder.tu("pt");
 		// 
-		// EditorSelectForm
+		// ExecutionSettingsForm_V
 		// 
 		this.AcceptButton = this.okButton;
 		this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 18F);
