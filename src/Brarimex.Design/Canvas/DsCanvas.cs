@@ -37,7 +37,7 @@ namespace Brarimex.Design.Canvas
         public void Draw()
         {
             foreach (var component in this.mComponentCollection) {
-                component.impl.Draw();
+                component.DisplayPart.Draw();
             }
             foreach (var dataConnection in this.mDataConnectionCollection) {
                 dataConnection.Draw();

@@ -81,9 +81,9 @@ namespace Brarimex.Design.Component.Base
             set
             {
                 sqNumber = value;
-                if (Component.impl != null)
+                if (Component.DisplayPart != null)
                 {
-                    Component.impl.UpdateSequenceNumberShape();
+                    Component.DisplayPart.UpdateSequenceNumberShape();
                 }
             }
             get
@@ -99,7 +99,7 @@ namespace Brarimex.Design.Component.Base
             set
             {
                 this.definitionName = value;
-                Component.impl.UpdateDefinitionName();
+                Component.DisplayPart.UpdateDefinitionName();
             }
             get
             {
@@ -243,7 +243,7 @@ namespace Brarimex.Design.Component.Base
         {
             get
             {
-                var loc = new LocationTagValue(Component.impl.X, Component.impl.Y);
+                var loc = new LocationTagValue(Component.DisplayPart.X, Component.DisplayPart.Y);
                 return loc.StringValue;
             }
         }
@@ -295,12 +295,12 @@ namespace Brarimex.Design.Component.Base
             DefinitionName = definitionName;
             SetParentLink(parentComData);
 
-            Component.impl.Width = width;
-            Component.impl.Height = height;
-            Component.impl.X = x;
-            Component.impl.Y = y;
-            Component.impl.UpdateLocationShape();
-            Component.impl.UpdateSequenceNumberShape();
+            Component.DisplayPart.Width = width;
+            Component.DisplayPart.Height = height;
+            Component.DisplayPart.X = x;
+            Component.DisplayPart.Y = y;
+            Component.DisplayPart.UpdateLocationShape();
+            Component.DisplayPart.UpdateSequenceNumberShape();
         }
 
         public void PostInitialize()
@@ -400,8 +400,8 @@ namespace Brarimex.Design.Component.Base
             var temp = AddChildLinkForMultiplePort(InputPortCollection, port);
             if (temp)
             {
-                Component.impl.UpdateInputPortShape();
-                Component.impl.UpdateShape();
+                Component.DisplayPart.UpdateInputPortShape();
+                Component.DisplayPart.UpdateShape();
             }
             return temp;
         }
@@ -411,8 +411,8 @@ namespace Brarimex.Design.Component.Base
             bool t = RemoveChildLinkForMultiplePort(InputPortCollection, port);
             if (t)
             {
-                Component.impl.UpdateInputPortShape();
-                Component.impl.UpdateShape();
+                Component.DisplayPart.UpdateInputPortShape();
+                Component.DisplayPart.UpdateShape();
             }
             return t;
         }
@@ -422,8 +422,8 @@ namespace Brarimex.Design.Component.Base
             var t = RemoveChildLinkForMultiplePort(InputPortCollection, index);
             if (t)
             {
-                Component.impl.UpdateInputPortShape();
-                Component.impl.UpdateShape();
+                Component.DisplayPart.UpdateInputPortShape();
+                Component.DisplayPart.UpdateShape();
             }
             return t;
         }
@@ -438,8 +438,8 @@ namespace Brarimex.Design.Component.Base
             var temp = AddChildLinkForMultiplePort(OutputPortCollection, port);
             if (temp)
             {
-                Component.impl.UpdateOutputPortShape();
-                Component.impl.UpdateShape();
+                Component.DisplayPart.UpdateOutputPortShape();
+                Component.DisplayPart.UpdateShape();
             }
             return temp;
         }
@@ -454,8 +454,8 @@ namespace Brarimex.Design.Component.Base
             var temp = InsertPort(InputPortCollection, index, port);
             if (temp)
             {
-                Component.impl.UpdateInputPortShape();
-                Component.impl.UpdateShape();
+                Component.DisplayPart.UpdateInputPortShape();
+                Component.DisplayPart.UpdateShape();
             }
             return temp;
         }
@@ -465,8 +465,8 @@ namespace Brarimex.Design.Component.Base
             var temp = RemoveChildLinkForMultiplePort(OutputPortCollection, port);
             if (temp)
             {
-                Component.impl.UpdateOutputPortShape();
-                Component.impl.UpdateShape();
+                Component.DisplayPart.UpdateOutputPortShape();
+                Component.DisplayPart.UpdateShape();
             }
             return temp;
         }
@@ -476,8 +476,8 @@ namespace Brarimex.Design.Component.Base
             var t = RemoveChildLinkForMultiplePort(OutputPortCollection, index);
             if (t)
             {
-                Component.impl.UpdateOutputPortShape();
-                Component.impl.UpdateShape();
+                Component.DisplayPart.UpdateOutputPortShape();
+                Component.DisplayPart.UpdateShape();
             }
             return t;
         }
@@ -492,8 +492,8 @@ namespace Brarimex.Design.Component.Base
             var temp = InsertPort(OutputPortCollection, index, port);
             if (temp)
             {
-                Component.impl.UpdateOutputPortShape();
-                Component.impl.UpdateShape();
+                Component.DisplayPart.UpdateOutputPortShape();
+                Component.DisplayPart.UpdateShape();
             }
             return temp;
         }
@@ -501,28 +501,28 @@ namespace Brarimex.Design.Component.Base
         public bool AddChildLink(DsFromPort port)
         {
             var temp = AddChildLinkForMultiplePort(FromPortCollection, port);
-            Component.impl.UpdateRepeatSourcePortShape();
+            Component.DisplayPart.UpdateRepeatSourcePortShape();
             return temp;
         }
 
         public bool RemoveChildLink(DsFromPort port)
         {
             var temp = RemoveChildLinkForMultiplePort(FromPortCollection, port);
-            Component.impl.UpdateRepeatSourcePortShape();
+            Component.DisplayPart.UpdateRepeatSourcePortShape();
             return temp;
         }
 
         public bool AddChildLink(DsToPort port)
         {
             var temp = AddChildLinkForMultiplePort(ToPortCollection, port);
-            Component.impl.UpdateRepeatDestinationPortShape();
+            Component.DisplayPart.UpdateRepeatDestinationPortShape();
             return temp;
         }
 
         public bool RemoveChildLink(DsToPort port)
         {
             var temp = RemoveChildLinkForMultiplePort(ToPortCollection, port);
-            Component.impl.UpdateRepeatDestinationPortShape();
+            Component.DisplayPart.UpdateRepeatDestinationPortShape();
             return temp;
         }
 
@@ -706,27 +706,27 @@ namespace Brarimex.Design.Component.Base
         public void SortInputPort(IEnumerable<DsInputPortGuid> guidList)
         {
             InputPortCollection.ReorderByGuids(guidList);
-            Component.impl.UpdateInputPortShape();
-            Component.impl.UpdateInputComponentShape(childComponentDataList.FindAll(p => p.Component.IsInput));
+            Component.DisplayPart.UpdateInputPortShape();
+            Component.DisplayPart.UpdateInputComponentShape(childComponentDataList.FindAll(p => p.Component.IsInput));
         }
 
         public void SortOutputPort(IEnumerable<DsOutputPortGuid> guidList)
         {
             OutputPortCollection.ReorderByGuids(guidList);
-            Component.impl.UpdateOutputPortShape();
-            Component.impl.UpdateOutputComponentShape(childComponentDataList.FindAll(p => p.Component.IsOutput));
+            Component.DisplayPart.UpdateOutputPortShape();
+            Component.DisplayPart.UpdateOutputComponentShape(childComponentDataList.FindAll(p => p.Component.IsOutput));
         }
 
         public void UpdateInputPortShape()
         {
-            Component.impl.UpdateInputPortShape();
-            Component.impl.UpdateInputComponentShape(childComponentDataList.FindAll(p => p.Component.IsInput));
+            Component.DisplayPart.UpdateInputPortShape();
+            Component.DisplayPart.UpdateInputComponentShape(childComponentDataList.FindAll(p => p.Component.IsInput));
         }
 
         public void UpdateOutputPortShape()
         {
-            Component.impl.UpdateOutputPortShape();
-            Component.impl.UpdateOutputComponentShape(childComponentDataList.FindAll(p => p.Component.IsOutput)
+            Component.DisplayPart.UpdateOutputPortShape();
+            Component.DisplayPart.UpdateOutputComponentShape(childComponentDataList.FindAll(p => p.Component.IsOutput)
             );
         }
 
@@ -747,7 +747,7 @@ namespace Brarimex.Design.Component.Base
                 ComponentGuid.Guid.ToString(),
                 DefinitionName,
                 PositionString,
-                Component.impl.Size,
+                Component.DisplayPart.Size,
                 SequenceNumber.StringValue,
                 Version
                 );
@@ -918,10 +918,10 @@ namespace Brarimex.Design.Component.Base
             LocationTagValue lo = new LocationTagValue(loc);
             DefinitionName = defName;
             ComponentGuid = new DsComponentGuid(new Guid(gui));
-            Component.impl.Width = nowSize.Width;
-            Component.impl.Height = nowSize.Height;
-            Component.impl.X = lo.X;
-            Component.impl.Y = lo.Y;
+            Component.DisplayPart.Width = nowSize.Width;
+            Component.DisplayPart.Height = nowSize.Height;
+            Component.DisplayPart.X = lo.X;
+            Component.DisplayPart.Y = lo.Y;
             SequenceNumber = new DsSequenceNumberData(sqNum);
             Version = ver;
             if (String.IsNullOrEmpty(pGui) || new Guid(pGui) == Guid.Empty)
@@ -932,7 +932,7 @@ namespace Brarimex.Design.Component.Base
             {
                 parentComGuid = new DsComponentGuid(new Guid(pGui));
             }
-            Component.impl.UpdateLocationShape();
+            Component.DisplayPart.UpdateLocationShape();
         }
     }
 }

@@ -141,12 +141,12 @@ namespace Brarimex.Design.Component.Base
         /// </summary>
         internal void UpdateInputComponentShape(List<DsComponentData> inputChildren)
         {
-            inputChildren.ForEach(x => x.Component.impl.UpdateShape());
+            inputChildren.ForEach(x => x.Component.DisplayPart.UpdateShape());
         }
 
         internal void UpdateOutputComponentShape(List<DsComponentData> outputChildren)
         {
-            outputChildren.ForEach(x => x.Component.impl.UpdateShape());
+            outputChildren.ForEach(x => x.Component.DisplayPart.UpdateShape());
         }
         #endregion Layout
 

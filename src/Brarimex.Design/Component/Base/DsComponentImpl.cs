@@ -48,7 +48,7 @@ namespace Brarimex.Design.Component.Base
         /// <summary>
         /// The display part: position, size and the shapes drawn on the canvas.
         /// </summary>
-        internal DsComponentDisplayPart impl
+        internal DsComponentDisplayPart DisplayPart
         {
             get { return this.mDisplayPart; }
         }
@@ -191,22 +191,22 @@ namespace Brarimex.Design.Component.Base
 
         public int X
         {
-            get { return this.impl.X; }
+            get { return this.DisplayPart.X; }
         }
 
         public int Y
         {
-            get { return this.impl.Y; }
+            get { return this.DisplayPart.Y; }
         }
 
         public int Width
         {
-            get { return this.impl.Width; }
+            get { return this.DisplayPart.Width; }
         }
 
         public int Height
         {
-            get { return this.impl.Height; }
+            get { return this.DisplayPart.Height; }
         }
         #endregion Properties
 
@@ -312,9 +312,9 @@ namespace Brarimex.Design.Component.Base
 
         public void Move(int x, int y)
         {
-            this.impl.X = x;
-            this.impl.Y = y;
-            this.impl.UpdateLocationShape();
+            this.DisplayPart.X = x;
+            this.DisplayPart.Y = y;
+            this.DisplayPart.UpdateLocationShape();
         }
 
         /// <summary>
@@ -340,7 +340,7 @@ namespace Brarimex.Design.Component.Base
         public void Dispose()
         {
             this.Data.Dispose();
-            this.impl.Dispose();
+            this.DisplayPart.Dispose();
         }
         #endregion Functions
 
@@ -350,7 +350,7 @@ namespace Brarimex.Design.Component.Base
         /// </summary>
         protected void InitializeTypeImage(string text)
         {
-            this.impl.SetTypeText(text);
+            this.DisplayPart.SetTypeText(text);
         }
 
         protected BaseMessage AddInputPort(string name)
