@@ -6,8 +6,8 @@ using Brarimex.Design.Utility;
 internal class ToPortShape : PortShape {
 	private DsToPort _Data;
 	
-	public ToPortShape(DsToPort fromPort) {
-		Data = fromPort;
+	public ToPortShape(DsToPort toPort) {
+		Data = toPort;
 	}
 	
 	private DsToPort Data {

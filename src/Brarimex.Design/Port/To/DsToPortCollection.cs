@@ -12,10 +12,10 @@ namespace Brarimex.Design.Port.To {
 		/// corner.
 		/// </summary>
 		internal override void LayoutPorts(int x, int y, int width, int height) {
-			DsToPort fromPort = this.First();
+			DsToPort toPort = this.First();
 			// ToPort는 포트의 갯수를 고려하지 아니하고 포트 갯수가 반드시 1개라고 가정
 			
-			fromPort.Move(x + width, y + height);
+			toPort.Move(x + width, y + height);
 		}
 	}
 }
