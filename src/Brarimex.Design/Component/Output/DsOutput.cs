@@ -133,7 +133,7 @@ namespace Brarimex.Design.Component.Output
             // into this node.
             var org = PortNumber;
             var element = GetXElement();
-            var oldPorts = GetSortedOutputs().ToDictionary(x => x, x => x.GetParentOutputPort());
+            var oldPorts = GetAllOutputs().ToDictionary(x => x, x => x.GetParentOutputPort());
 
             using var editor = new DsOutput_P(this);
             var view = new StOutput_V();
@@ -176,7 +176,7 @@ namespace Brarimex.Design.Component.Output
 
             // This runs last, after every node holds its final number, so the sort sees the new
             // order.
-            retMsg.Add(ChangeParentOrders(Data.ParentComponent, GetSortedOutputs(), oldPorts, oldPCom));
+            retMsg.Add(ChangeParentOrders(Data.ParentComponent, GetAllOutputs(), oldPorts, oldPCom));
 
             return retMsg;
         }
@@ -253,9 +253,9 @@ namespace Brarimex.Design.Component.Output
         }
 
         /// <summary>
-        /// Despite its name this list is unsorted; ChangeParentOrders sorts it.
+        /// Every output node of the parent, this one included, unsorted; ChangeParentOrders sorts it.
         /// </summary>
-        private List<Component.Output.DsOutput> GetSortedOutputs()
+        private List<Component.Output.DsOutput> GetAllOutputs()
         {
             return Data.ParentComponent.ChildOutputList.Where(x => x is DsOutput).Select(y => y as DsOutput).ToList();
         }
