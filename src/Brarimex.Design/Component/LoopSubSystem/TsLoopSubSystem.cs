@@ -41,23 +41,23 @@ namespace Brarimex.Design.Component.LoopSubSystem
         /// </summary>
         /// <param name="definitionPath">サブシステムの定義のパスです。</param> 
         /// <param name="inputDataStoreGuidList">このサブシステムのタスクが入力に用いるデータが格納されているデータ保管庫のGUIDのリストです。</param>
-        /// <param name="outputDataStoreGUidList">このサブシステムのタスクが出力に用いるデータが格納されているデータ保管庫のGUIDのリストです。</param>
+        /// <param name="outputDataStoreGuidList">このサブシステムのタスクが出力に用いるデータが格納されているデータ保管庫のGUIDのリストです。</param>
         /// <param name="createFunc">このサブシステムを解釈するタスクを生成するタスクです。</param>
-        public TsLoopSubSystem(string definitionPath, IEnumerable<TsDataStoreGuid> inputDataStoreGuidList, IEnumerable<TsDataStoreGuid> outputDataStoreGUidList, TsCreateFunction createFunc)
+        public TsLoopSubSystem(string definitionPath, IEnumerable<TsDataStoreGuid> inputDataStoreGuidList, IEnumerable<TsDataStoreGuid> outputDataStoreGuidList, TsCreateFunction createFunc)
             : base(definitionPath)
         {
             // このサブシステムが入力に用いるデータのデータ保管庫のGUIDを設定します。
-            List<TsDataStoreGuid> inputDataStoreGuidList2 = inputDataStoreGuidList.ToList();
-            for (int i = 0; i < inputDataStoreGuidList2.Count; i++)
+            List<TsDataStoreGuid> inputDataStoreGuids = inputDataStoreGuidList.ToList();
+            for (int i = 0; i < inputDataStoreGuids.Count; i++)
             {
-                this.SetInputDataStoreGuid(i, inputDataStoreGuidList2[i]);
+                this.SetInputDataStoreGuid(i, inputDataStoreGuids[i]);
             }
 
             // このサブシステムが出力に用いるデータのデータ保管庫のGUIDを設定します。
-            List<TsDataStoreGuid> outputDataStoreGUidList2 = outputDataStoreGUidList.ToList();
-            for (int i = 0; i < outputDataStoreGUidList2.Count; i++)
+            List<TsDataStoreGuid> outputDataStoreGuids = outputDataStoreGuidList.ToList();
+            for (int i = 0; i < outputDataStoreGuids.Count; i++)
             {
-                this.SetOutputDataStoreGuid(i, outputDataStoreGUidList2[i]);
+                this.SetOutputDataStoreGuid(i, outputDataStoreGuids[i]);
             }
 
             // このサブシステムを解釈するタスクを生成するタスクを設定します。
@@ -232,12 +232,12 @@ namespace Brarimex.Design.Component.LoopSubSystem
         /// <param name="loopInputList">ループ入力のリストです。</param>
         private static int GetNum(List<TsLoopInput> loopInputList)
         {
-            int num = 0;
+            int count = 0;
 
             foreach (var loopInput in loopInputList)
-                num = loopInput.OutputDataList.Count;
+                count = loopInput.OutputDataList.Count;
 
-            return num;
+            return count;
         }
 
         /// <summary>
