@@ -10,14 +10,12 @@ namespace Brarimex.Design.Component
     {
         public DsComponent Create(DsCollection collection, Type type, XElement elem)
         {
-            var component = DsComponentCreationUtils.CreateComponent(collection, type, elem);
-            return component;
+            return DsComponentCreationUtils.CreateComponent(collection, type, elem);
         }
 
         public DsComponent Create(DsCollection collection, String className, XElement elem)
         {
-            var component = DsComponentCreationUtils.CreateComponent(collection, className, elem);
-            return component;
+            return DsComponentCreationUtils.CreateComponent(collection, className, elem);
         }
     }
 }

@@ -9,8 +9,7 @@ namespace Brarimex.Design.SimpleEditForm {
 		/// </summary>
 		public DsSimpleEditForm_P(DsHasDetailInfoList com) : base (com) {
 			
-			DsSimpleEditForm_V view = new DsSimpleEditForm_V();
-			View = view;
+			View = new DsSimpleEditForm_V();
 		}
 		
 		/// <summary>

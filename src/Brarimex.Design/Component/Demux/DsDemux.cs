@@ -57,9 +57,7 @@ namespace Brarimex.Design.Component.Demux
             {
                 if(xElem.Name == PropertyNames.OutputDataLength)
                 {
-                    String value1 = xElem.Value;
-                    Int32 value2 = CastUtils.ToInt32(value1, s => 2);
-                    OutputDataLength = value2;
+                    OutputDataLength = CastUtils.ToInt32(xElem.Value, s => 2);
                 }
             }
         }

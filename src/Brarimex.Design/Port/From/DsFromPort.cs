@@ -178,9 +178,8 @@ namespace Brarimex.Design.Port.From
         {
             if (SeqConnection == seqCon)
             {
-                DsSeqConnection con = seqCon;
                 SeqConnection = null;
-                con.RemoveSiblingLink(this);
+                seqCon.RemoveSiblingLink(this);
                 return true;
             }
             return false;

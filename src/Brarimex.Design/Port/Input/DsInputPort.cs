@@ -168,9 +168,8 @@ namespace Brarimex.Design.Port.Input
         {
             if (DataConnection == connection)
             {
-                DsDataConnection con = connection;
                 DataConnection = null;
-                con.RemoveSiblingLink(this);
+                connection.RemoveSiblingLink(this);
                 return true;
             }
             return false;

@@ -127,9 +127,8 @@ namespace Brarimex.Design.Port.Output {
 		/// </summary>
 		public bool RemoveSiblingLink(DsDataConnection connection) {
 			if (DataConnection == connection) {
-				DsDataConnection tmp = connection;
 				DataConnection = null;
-				tmp.RemoveSiblingLink(this);
+				connection.RemoveSiblingLink(this);
 				
 				return true;
 			}

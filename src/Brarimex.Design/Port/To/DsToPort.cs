@@ -132,9 +132,8 @@ namespace Brarimex.Design.Port.To {
 		/// </summary>
 		public bool RemoveSiblingLink(DsSeqConnection seqCon) {
 			if (SeqConnection == seqCon) {
-				DsSeqConnection tmp = seqCon;
 				SeqConnection = null;
-				tmp.RemoveSiblingLink(this);
+				seqCon.RemoveSiblingLink(this);
 				
 				return true;
 			}
