@@ -145,7 +145,7 @@ namespace Brarimex.Design.Component.Base
 
         public IEnumerable<DsComponent> ChildComponentList
         {
-            get { return this.Data.ChildComponentDataList.Select(x => (DsComponent)x.Component); }
+            get { return this.Data.ChildComponentDataList.Select(x => x.Component); }
         }
 
         /// <summary>
