@@ -113,10 +113,7 @@ namespace Brarimex.Design.Port.Base
             return _Ports.Find(x => x.DefinitionName == name);
         }
 
-        /// <summary>
-        /// Hides the base enumerator, so which one runs depends on the static type the caller uses.
-        /// </summary>
-        public new IEnumerator<T1> GetEnumerator()
+        public IEnumerator<T1> GetEnumerator()
         {
             return _Ports.GetEnumerator();
         }
