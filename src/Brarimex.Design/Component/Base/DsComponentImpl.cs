@@ -14,7 +14,7 @@ namespace Brarimex.Design.Component.Base
 {
     /// <summary>
     /// Base of every design component: its behaviour (settings, dialog, task) and its display part.
-    /// The model half is Data (DsComponentData), which the creation helpers set.
+    /// The model half is Data (DsComponentData), which DsComponentCreationUtils sets.
     /// </summary>
     public abstract class DsComponentImpl : DsComponent, DsHasDetailInfoList
     {

@@ -81,7 +81,7 @@ namespace Brarimex.Design.Port.From
                 }
             }
         }
-        #endregion Proparries
+        #endregion Properties
 
         #region Functions
         /// <summary>

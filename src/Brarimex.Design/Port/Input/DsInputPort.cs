@@ -86,7 +86,7 @@ namespace Brarimex.Design.Port.Input
         {
             get { return this.InputPortGuid.PortGuid; }
         }
-        #endregion Proparries
+        #endregion Properties
 
         #region Functions
         /// <summary>
