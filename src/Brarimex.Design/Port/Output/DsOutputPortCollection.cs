@@ -27,11 +27,11 @@ namespace Brarimex.Design.Port.Output {
 				return;
 			}
 			
-			// Example: height 100 with 3 ports gives gab 38, so ports sit at y+12, y+50 and y+88.
-			int gab = (height - 24) / (Count - 1);
+			// Example: height 100 with 3 ports gives gap 38, so ports sit at y+12, y+50 and y+88.
+			int gap = (height - 24) / (Count - 1);
 			int i = 0;
 			foreach (DsOutputPort outputPort in this) {
-				outputPort.Move(x + width, y + 12 + gab * i);
+				outputPort.Move(x + width, y + 12 + gap * i);
 				++i;
 			}
 		}
