@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Linq;
-using ___codefort;
 using Brarimex.Core;
 using Brarimex.Core.Message;
 using Brarimex.Design.Component.Mux;
@@ -162,24 +161,21 @@ namespace Brarimex.Design.Component.Mux
     }
 }
 
-namespace ___codefort
+internal class MuxEditForm : DsEditForm_P<IInputLengthEditForm, DsMux>
 {
-    internal class MuxEditForm : DsEditForm_P<IInputLengthEditForm, DsMux>
+    public MuxEditForm(DsMux com)
+        : base(com)
     {
-        public MuxEditForm(DsMux com)
-            : base(com)
-        {
-        }
+    }
 
-        public override void Load()
-        {
-            View.Initialize();
-            View.InputDataLength = Component.InputDataLength;
-        }
+    public override void Load()
+    {
+        View.Initialize();
+        View.InputDataLength = Component.InputDataLength;
+    }
 
-        public override void Save()
-        {
-            Component.InputDataLength = View.InputDataLength;
-        }
+    public override void Save()
+    {
+        Component.InputDataLength = View.InputDataLength;
     }
 }
