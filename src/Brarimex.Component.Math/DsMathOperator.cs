@@ -47,9 +47,9 @@ namespace Brarimex.Component.Math
             // straight onto this component.
             var oldInputDataLength = InputDataLength;
 
-            XElement oldX = GetXElement();
-            FormResult r = ShowDialog();
-            bool isCancel = r == FormResult.Cancel;
+            XElement oldXml = GetXElement();
+            FormResult result = ShowDialog();
+            bool isCancel = result == FormResult.Cancel;
 
             if (isCancel == true)
             {
@@ -63,7 +63,7 @@ namespace Brarimex.Component.Math
             {
                 output.Add(message);
             }
-            output.Add(new UpdateComponentMessage(oldX, GetXElement()));
+            output.Add(new UpdateComponentMessage(oldXml, GetXElement()));
 
             return output;
         }

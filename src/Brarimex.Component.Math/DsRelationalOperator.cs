@@ -53,11 +53,11 @@ namespace Brarimex.Component.Math
         {
             // The state is captured before the dialog runs, because Save in the presenter writes
             // straight into this component.
-            XElement oldE = this.GetXElement();
+            XElement oldXml = this.GetXElement();
 
-            FormResult ret = ShowDialog();
+            FormResult result = ShowDialog();
 
-            bool ok = ret == FormResult.OK;
+            bool ok = result == FormResult.OK;
 
             if (!ok)
             {
@@ -68,7 +68,7 @@ namespace Brarimex.Component.Math
             this.InitializeTypeImage(MdRelationalOperator.ToString(this.ComparationType));
             // The message carries both the old and the new XML, so the change can be applied or
             // reversed.
-            BaseMessage message = new UpdateComponentMessage(oldE, this.GetXElement());
+            BaseMessage message = new UpdateComponentMessage(oldXml, this.GetXElement());
             return message;
         }
 

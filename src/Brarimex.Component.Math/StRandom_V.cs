@@ -10,7 +10,7 @@ using Brarimex.Design.EditForm;
 
 namespace Brarimex.Component.Math {
     internal class StRandom_V : DsEditForm_V, StRandom_VI {
-        private EventHandler okayButton_Click;
+        private EventHandler okButton_Click;
         private EventHandler cancelButton_Click;
         private IContainer components;
         private GroupBox groupBox1;
@@ -69,9 +69,9 @@ namespace Brarimex.Component.Math {
         /// </summary>
         public Action OkButton_Click {
             set {
-                okButton.Click -= okayButton_Click;
-                okayButton_Click = delegate { value(); };
-                okButton.Click += okayButton_Click;
+                okButton.Click -= okButton_Click;
+                okButton_Click = delegate { value(); };
+                okButton.Click += okButton_Click;
             }
         }
 
@@ -122,16 +122,16 @@ namespace Brarimex.Component.Math {
         /// value, leave them disabled.
         /// </summary>
         internal void UpdateText() {
-            bool value = false;
+            bool enabled = false;
             if (RandomType == MdRandom.RandomType.None) {
-                value = false;
+                enabled = false;
             } else if (RandomType == MdRandom.RandomType.MinMax) {
-                value = true;
+                enabled = true;
             } else if (RandomType == MdRandom.RandomType.ExternalMinMax) {
-                value = false;
+                enabled = false;
             }
-            minValueText.Enabled = value;
-            maxValueText.Enabled = value;
+            minValueText.Enabled = enabled;
+            maxValueText.Enabled = enabled;
         }
 
         /// <summary>

@@ -18,12 +18,12 @@ namespace Brarimex.Component.Math
         {
             List<TsDataList> dataListList = inputDataListList.ToList();
             // Assumes at least one input; an empty list would throw here.
-            TsDataList result = dataListList[0];
+            TsDataList firstDataList = dataListList[0];
 
-            TsDataList execResult = this.CreateFunc.Execute(result.Type);
+            TsDataList execResult = this.CreateFunc.Execute(firstDataList.Type);
             // Works on a fresh copy so that folding does not modify the first input's list in
             // place.
-            execResult.CopyFrom(result);
+            execResult.CopyFrom(firstDataList);
 
             for (int i = 1; i < dataListList.Count; ++i)
             {
