@@ -57,9 +57,7 @@ namespace Brarimex.Component.Math
 
             FormResult result = ShowDialog();
 
-            bool ok = result == FormResult.OK;
-
-            if (!ok)
+            if (result != FormResult.OK)
             {
                 // A null return means nothing changed and no update message is sent.
                 return null;
@@ -68,8 +66,7 @@ namespace Brarimex.Component.Math
             this.InitializeTypeImage(MdRelationalOperator.ToString(this.ComparationType));
             // The message carries both the old and the new XML, so the change can be applied or
             // reversed.
-            BaseMessage message = new UpdateComponentMessage(oldXml, this.GetXElement());
-            return message;
+            return new UpdateComponentMessage(oldXml, this.GetXElement());
         }
 
         /// <summary>
@@ -93,12 +90,10 @@ namespace Brarimex.Component.Math
         /// </summary>
         public override IEnumerable<XElement> DataToXElement()
         {
-            IList<XElement> list = new List<XElement>()
+            return new List<XElement>()
             {
                 new XElement(Property.ComparationType, MdRelationalOperator.ToString(ComparationType)),
             };
-
-            return list;
         }
 
         protected override void Initialize_2_1()
