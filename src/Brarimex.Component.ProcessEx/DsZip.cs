@@ -22,12 +22,12 @@ namespace Brarimex.Component.ProcessEx
         /// <summary>
         /// 入力端子名1
         /// </summary>
-        private const string Target = "圧縮対象パス";
+        private const string TargetPathName = "圧縮対象パス";
 
         /// <summary>
         /// 入力端子名2。
         /// </summary>
-        private const string FileName = "圧縮後ファイルパス";
+        private const string ZipFilePathName = "圧縮後ファイルパス";
 
         /// <summary>
         /// Zip圧縮ファイルを実行するプロセスを表すクラスを初期化します。
@@ -67,7 +67,7 @@ namespace Brarimex.Component.ProcessEx
         /// </summary>
         protected override string InputName0
         {
-            get { return Target; }
+            get { return TargetPathName; }
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace Brarimex.Component.ProcessEx
         /// </summary>
         protected override string InputName1
         {
-            get { return FileName; }
+            get { return ZipFilePathName; }
         }
 
         /// <summary>
