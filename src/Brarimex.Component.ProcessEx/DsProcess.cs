@@ -133,7 +133,7 @@ namespace Brarimex.Component.ProcessEx
         {
             // Input 0 is the executable path, input 1 the argument string, and the int output is
             // the exit code.
-            return new TsFuncTask_2_1 < string, string, int  > (base.DefinitionPath, inputDataStoreGuid0, inputDataStoreGuid1, outputDataStoreGuid, runProcess);
+            return new TsFuncTask_2_1<string, string, int>(base.DefinitionPath, inputDataStoreGuid0, inputDataStoreGuid1, outputDataStoreGuid, runProcess);
         }
     }
 }

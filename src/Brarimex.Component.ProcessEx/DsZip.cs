@@ -144,7 +144,7 @@ namespace Brarimex.Component.ProcessEx
 
             // Input 0 is the path to compress, input 1 the zip file to create, and the output is
             // the zip program's exit code.
-            return new TsFuncTask_2_1 < string, string, int  > (base.DefinitionPath, inputDataStoreGuid0, inputDataStoreGuid1, outputDataStoreGuid, zipFunc);
+            return new TsFuncTask_2_1<string, string, int>(base.DefinitionPath, inputDataStoreGuid0, inputDataStoreGuid1, outputDataStoreGuid, zipFunc);
         }
     }
 }
