@@ -117,10 +117,10 @@ namespace Brarimex.Component.StringEx {
         /// Only a change in the flag adds or removes a port. A flag that stays the same yields a
         /// message that does nothing.
         /// </summary>
-        internal BaseMessage UpdateInputMessage(bool oldHasBeginIndex, bool newHasBeginIndex, int index, string name) {
-            if (!oldHasBeginIndex && newHasBeginIndex) {
+        internal BaseMessage UpdateInputMessage(bool oldHasInput, bool newHasInput, int index, string name) {
+            if (!oldHasInput && newHasInput) {
                 return this.InsertInputPort(index, name);
-            } else if (oldHasBeginIndex && !newHasBeginIndex) {
+            } else if (oldHasInput && !newHasInput) {
                 return this.RemoveInputPort(index);
             } else {
                 return new NullMessage();
@@ -151,20 +151,20 @@ namespace Brarimex.Component.StringEx {
         /// length if it is on.
         /// </summary>
         protected override TsTask GetTask(IEnumerable<TsDataStoreGuid> inputDataStoreGuidList, TsDataStoreGuid outputDataStoreGuid) {
-            List<TsDataStoreGuid> inputDataStoreGuidList2 = inputDataStoreGuidList.ToList();
+            List<TsDataStoreGuid> guidList = inputDataStoreGuidList.ToList();
 
             if (!this.HasBeginIndex && !this.HasLength) {
                 return new TsFuncTask_1_1__N_N<string, string>(base.DefinitionPath,
-                        inputDataStoreGuidList2[0], outputDataStoreGuid, Function0);
+                        guidList[0], outputDataStoreGuid, SubStringAll);
             } else if (!this.HasBeginIndex && this.HasLength) {
                 return new TsFuncTask_2_1__NN_N<string, int, string>(base.DefinitionPath,
-                        inputDataStoreGuidList2[0], inputDataStoreGuidList2[1], outputDataStoreGuid, Function1);
+                        guidList[0], guidList[1], outputDataStoreGuid, SubStringWithLength);
             } else if (this.HasBeginIndex && !this.HasLength) {
                 return new TsFuncTask_2_1__NN_N<string, int, string>(base.DefinitionPath,
-                        inputDataStoreGuidList2[0], inputDataStoreGuidList2[1], outputDataStoreGuid, Function2);
+                        guidList[0], guidList[1], outputDataStoreGuid, SubStringWithBeginIndex);
             } else if (this.HasBeginIndex && this.HasLength) {
                 return new TsFuncTask_3_1__NNN_N<string, int, int, string>(base.DefinitionPath,
-                        inputDataStoreGuidList2[0], inputDataStoreGuidList2[1], inputDataStoreGuidList2[2], outputDataStoreGuid, Function3);
+                        guidList[0], guidList[1], guidList[2], outputDataStoreGuid, SubStringWithBeginIndexAndLength);
             }
 
             throw new Exception();
@@ -173,7 +173,7 @@ namespace Brarimex.Component.StringEx {
         /// <summary>
         /// With no extra inputs each text passes through unchanged, except that null becomes "".
         /// </summary>
-        private List<string> Function0(List<string> valueList) {
+        private List<string> SubStringAll(List<string> valueList) {
             return valueList.Select(y => y == null ? "" : y).ToList();
         }
 
@@ -181,7 +181,7 @@ namespace Brarimex.Component.StringEx {
         /// A text shorter than the length gives "". For example, "abc" with length 5 gives "", and
         /// with length 2 gives "ab".
         /// </summary>
-        private List<string> Function1(List<string> valueList, List<int> lengthList) {
+        private List<string> SubStringWithLength(List<string> valueList, List<int> lengthList) {
             Func<string, int, string> func = (value, length) => value != null ? (value.Length >= length ? value.Substring(0, length) : "") : "";
             try {
                 List<string> output = new List<string>();
@@ -204,7 +204,7 @@ namespace Brarimex.Component.StringEx {
         /// A start equal to the text's length gives "". For example, "abc" from 3 gives "", and
         /// from 1 gives "bc".
         /// </summary>
-        private List<string> Function2(List<string> valueList, List<int> indexList) {
+        private List<string> SubStringWithBeginIndex(List<string> valueList, List<int> indexList) {
 
             Func<string, int, string> func = (value, beginIndex) => value != null ? (value.Length >= beginIndex ? value.Substring(beginIndex)  : "") : "";
 
@@ -229,7 +229,7 @@ namespace Brarimex.Component.StringEx {
         /// A length that runs past the end is cut at the end. For example, "abcdef" from 2 with
         /// length 10 gives "cdef", and with length 2 gives "cd".
         /// </summary>
-        private List<string> Function3(List<string> valueList, List<int> indexList, List<int> lengthList) {
+        private List<string> SubStringWithBeginIndexAndLength(List<string> valueList, List<int> indexList, List<int> lengthList) {
             Func<string, int, int, string> func = (value, beginIndex, length) => value != null ? (value.Length >= beginIndex ? (value.Length >= beginIndex + length ? value.Substring(beginIndex, length) : value.Substring(beginIndex)) : "") : "";
 
             try {
