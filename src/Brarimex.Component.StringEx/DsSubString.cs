@@ -99,11 +99,10 @@ namespace Brarimex.Component.StringEx {
         }
 
         public override IEnumerable<XElement> DataToXElement() {
-            var partsList = new List<XElement>() {
+            return new List<XElement>() {
                 new XElement(Property.HasBeginIndex, this.HasBeginIndex),
                 new XElement(Property.HasLength, this.HasLength)
             };
-            return partsList;
         }
 
         /// <summary>
