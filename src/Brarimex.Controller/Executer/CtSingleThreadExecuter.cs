@@ -26,7 +26,7 @@ namespace Brarimex.Controller.Executer
 		
 		private int lockCount;
 		private DsComponent rootComponent;
-		private List<DsComponent> childDataList;
+		private List<DsComponent> childComponentList;
 		private TsDataManager dataManager;
 		private Dictionary<DsComponent, TsTask> taskList = new Dictionary<DsComponent, TsTask>();
 		private Action<LogLevel, string> executionLogWrite;
@@ -52,10 +52,10 @@ namespace Brarimex.Controller.Executer
             this.dataManager = dataManager;
             // Only the root's direct children are copied and sorted here; the task tree below is
             // built separately by the recursive call, which sorts each level itself.
-            this.childDataList = rootComponent.ChildComponentList.ToList();
+            this.childComponentList = rootComponent.ChildComponentList.ToList();
             this.executionLogWrite = executionLogWrite;
             this.eventLogWrite = eventLogWrite;
-            this.Sort(this.childDataList);
+            this.Sort(this.childComponentList);
             //コマンドリストを生成する
             this.taskList.Add(rootComponent, rootComponent.GetTask());
             // The root task must already be in taskList before recursing, because the recursion
@@ -447,9 +447,9 @@ namespace Brarimex.Controller.Executer
 		{
 			var childTaskList = new List<TsTask>();
 
-            var comL = com.ChildComponentList.ToList();
-			this.Sort(comL);
-			comL.ForEach(x => {
+            var comList = com.ChildComponentList.ToList();
+			this.Sort(comList);
+			comList.ForEach(x => {
 				var task = x.GetTask();
                 if (task != null) {
                     task.ExecutionLogWrite = this.executionLogWrite;
@@ -500,10 +500,10 @@ namespace Brarimex.Controller.Executer
 		{
             var resultList = new List<TsTask>();
 
-            var comL = com.ChildComponentList.ToList();
-            this.Sort(comL);
+            var comList = com.ChildComponentList.ToList();
+            this.Sort(comList);
 
-            comL.ForEach(x => {
+            comList.ForEach(x => {
                 // Children with no entry are skipped, but entries whose task is null are still
                 // added, so the result can contain null.
                 if (this.taskList.ContainsKey(x)) {
