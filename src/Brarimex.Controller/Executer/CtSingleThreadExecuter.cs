@@ -337,9 +337,8 @@ namespace Brarimex.Controller.Executer
                 }
 
                 //実行処理での出力データ型の変更があった場合は接続情報を更新する
-                foreach (var connectionInfo in com.ChildDataConnectionList.Select(x => x)) {
-                    var storeGuid = connectionInfo.DataStoreGuid;
-                    connectionInfo.DataType = this.dataManager.GetDataType(storeGuid);
+                foreach (var connectionInfo in com.ChildDataConnectionList) {
+                    connectionInfo.DataType = this.dataManager.GetDataType(connectionInfo.DataStoreGuid);
                 }
 			}
 			catch (DsThroughException) {
