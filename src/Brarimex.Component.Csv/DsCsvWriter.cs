@@ -299,9 +299,9 @@ namespace Brarimex.Component.Csv
     /// The fixed backslash escape is passed with the dialog settings; the task receives every input
     /// port, header included.
     /// </summary>
-    protected override TsTask GetTask(IEnumerable<TsDataStoreGuid> inputDataStoreGuidListList)
+    protected override TsTask GetTask(IEnumerable<TsDataStoreGuid> inputDataStoreGuidList)
     {
-      return new TsCsvWriter(DefinitionPath, inputDataStoreGuidListList, Encoding, HasHeader, Delimiter, Quote, Escape);
+      return new TsCsvWriter(DefinitionPath, inputDataStoreGuidList, Encoding, HasHeader, Delimiter, Quote, Escape);
     }
     #endregion
 

@@ -13,7 +13,7 @@ namespace Brarimex.Design.Component.Simple
     {
         protected abstract void Initialize_N_0();
 
-        protected abstract TsTask GetTask(IEnumerable<TsDataStoreGuid> inputDataStoreGuidListList);
+        protected abstract TsTask GetTask(IEnumerable<TsDataStoreGuid> inputDataStoreGuidList);
 
         public override void Initialize()
         {
