@@ -15,90 +15,9 @@ namespace Brarimex.Editor.Manager
 {
 	public class DataConnectionManagerImpl : DataConnectionManager
 	{
-		private Action cleared;
-		private Action<DsDataConnection> dataConnectionAdded;
-		private Action<DsDataConnection> dataConnectionRemoved;
-		public event Action Cleared
-		{
-			add
-			{
-				Action action = this.cleared;
-				Action action2;
-				do
-				{
-					action2 = action;
-					Action value2 = (Action)System.Delegate.Combine(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action>(ref this.cleared, value2, action2);
-				}
-				while (action != action2);
-			}
-			remove
-			{
-				Action action = this.cleared;
-				Action action2;
-				do
-				{
-					action2 = action;
-					Action value2 = (Action)System.Delegate.Remove(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action>(ref this.cleared, value2, action2);
-				}
-				while (action != action2);
-			}
-		}
-		public event Action<DsDataConnection> DataConnectionAdded
-		{
-			add
-			{
-				Action<DsDataConnection> action = this.dataConnectionAdded;
-				Action<DsDataConnection> action2;
-				do
-				{
-					action2 = action;
-					Action<DsDataConnection> value2 = (Action<DsDataConnection>)System.Delegate.Combine(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<DsDataConnection>>(ref this.dataConnectionAdded, value2, action2);
-				}
-				while (action != action2);
-			}
-			remove
-			{
-				Action<DsDataConnection> action = this.dataConnectionAdded;
-				Action<DsDataConnection> action2;
-				do
-				{
-					action2 = action;
-					Action<DsDataConnection> value2 = (Action<DsDataConnection>)System.Delegate.Remove(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<DsDataConnection>>(ref this.dataConnectionAdded, value2, action2);
-				}
-				while (action != action2);
-			}
-		}
-		public event Action<DsDataConnection> DataConnectionRemoved
-		{
-			add
-			{
-				Action<DsDataConnection> action = this.dataConnectionRemoved;
-				Action<DsDataConnection> action2;
-				do
-				{
-					action2 = action;
-					Action<DsDataConnection> value2 = (Action<DsDataConnection>)System.Delegate.Combine(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<DsDataConnection>>(ref this.dataConnectionRemoved, value2, action2);
-				}
-				while (action != action2);
-			}
-			remove
-			{
-				Action<DsDataConnection> action = this.dataConnectionRemoved;
-				Action<DsDataConnection> action2;
-				do
-				{
-					action2 = action;
-					Action<DsDataConnection> value2 = (Action<DsDataConnection>)System.Delegate.Remove(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<DsDataConnection>>(ref this.dataConnectionRemoved, value2, action2);
-				}
-				while (action != action2);
-			}
-		}
+		public event Action Cleared;
+		public event Action<DsDataConnection> DataConnectionAdded;
+		public event Action<DsDataConnection> DataConnectionRemoved;
 		public DsDataConnectionCollection DataConnectionCollection
 		{
 			get
@@ -133,9 +52,9 @@ namespace Brarimex.Editor.Manager
 		}
 		public void AddDataConnection(DsDataConnection datCon)
 		{
-			if (this.dataConnectionAdded != null)
+			if (this.DataConnectionAdded != null)
 			{
-				this.dataConnectionAdded(datCon);
+				this.DataConnectionAdded(datCon);
 			}
 		}
 		public void AddDataConnectionAndPushUndoStack(DsDataConnection datCon)
@@ -146,9 +65,9 @@ namespace Brarimex.Editor.Manager
 		}
 		public void RemoveDataConnection(DsDataConnection datCon)
 		{
-			if (this.dataConnectionRemoved != null)
+			if (this.DataConnectionRemoved != null)
 			{
-				this.dataConnectionRemoved(datCon);
+				this.DataConnectionRemoved(datCon);
 			}
 			datCon.Remove();
 			this.CanvasManager.DataConnectionCollection.Remove(datCon);
@@ -170,9 +89,9 @@ namespace Brarimex.Editor.Manager
 		public void Clear()
 		{
 			this.DataConnectionCollection.Clear();
-			if (this.cleared != null)
+			if (this.Cleared != null)
 			{
-				this.cleared();
+				this.Cleared();
 			}
 		}
 		public bool ValidateProperty()

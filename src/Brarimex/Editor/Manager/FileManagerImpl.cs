@@ -9,62 +9,8 @@ namespace Brarimex.Editor.Manager
 {
 	public class FileManagerImpl : FileManager
 	{
-		private Action<XElement> read;
-		private Func<XElement> write;
-		public event Action<XElement> Read
-		{
-			add
-			{
-				Action<XElement> action = this.read;
-				Action<XElement> action2;
-				do
-				{
-					action2 = action;
-					Action<XElement> value2 = (Action<XElement>)System.Delegate.Combine(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<XElement>>(ref this.read, value2, action2);
-				}
-				while (action != action2);
-			}
-			remove
-			{
-				Action<XElement> action = this.read;
-				Action<XElement> action2;
-				do
-				{
-					action2 = action;
-					Action<XElement> value2 = (Action<XElement>)System.Delegate.Remove(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<XElement>>(ref this.read, value2, action2);
-				}
-				while (action != action2);
-			}
-		}
-		public event Func<XElement> Write
-		{
-			add
-			{
-				Func<XElement> func = this.write;
-				Func<XElement> func2;
-				do
-				{
-					func2 = func;
-					Func<XElement> value2 = (Func<XElement>)System.Delegate.Combine(func2, value);
-					func = System.Threading.Interlocked.CompareExchange<Func<XElement>>(ref this.write, value2, func2);
-				}
-				while (func != func2);
-			}
-			remove
-			{
-				Func<XElement> func = this.write;
-				Func<XElement> func2;
-				do
-				{
-					func2 = func;
-					Func<XElement> value2 = (Func<XElement>)System.Delegate.Remove(func2, value);
-					func = System.Threading.Interlocked.CompareExchange<Func<XElement>>(ref this.write, value2, func2);
-				}
-				while (func != func2);
-			}
-		}
+		public event Action<XElement> Read;
+		public event Func<XElement> Write;
 		public DsProject ReadProjectFile(string filePath)
 		{
 			XElement root = XElement.Load(filePath);
@@ -73,9 +19,9 @@ namespace Brarimex.Editor.Manager
 			string projectName = XmlUtils.GetElementValue(projectElement, StringDecoder.tu("q^RZ"));
 			XmlUtils.GetElementValue(projectElement, StringDecoder.tu("Wa"));
 			DsProject result = new DsProject(projectName);
-			if (this.read != null)
+			if (this.Read != null)
 			{
-				this.read(root);
+				this.Read(root);
 			}
 			return result;
 		}
@@ -88,9 +34,9 @@ namespace Brarimex.Editor.Manager
 				new XElement(StringDecoder.tu("Wa"), project.Version)
 			});
 			content.Add(projectElement);
-			if (this.write != null)
+			if (this.Write != null)
 			{
-				content.Add(this.write());
+				content.Add(this.Write());
 			}
 			XmlUtils.Save(filePath, content);
 		}

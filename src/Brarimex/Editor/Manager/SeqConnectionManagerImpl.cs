@@ -16,90 +16,9 @@ namespace Brarimex.Editor.Manager
 {
 	public class SeqConnectionManagerImpl : SeqConnectionManager
 	{
-		private Action<DsSeqConnection> seqConnectionAdded;
-		private Action<DsSeqConnection> seqConnectionRemoved;
-		private Action cleared;
-		public event Action<DsSeqConnection> SeqConnectionAdded
-		{
-			add
-			{
-				Action<DsSeqConnection> action = this.seqConnectionAdded;
-				Action<DsSeqConnection> action2;
-				do
-				{
-					action2 = action;
-					Action<DsSeqConnection> value2 = (Action<DsSeqConnection>)System.Delegate.Combine(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<DsSeqConnection>>(ref this.seqConnectionAdded, value2, action2);
-				}
-				while (action != action2);
-			}
-			remove
-			{
-				Action<DsSeqConnection> action = this.seqConnectionAdded;
-				Action<DsSeqConnection> action2;
-				do
-				{
-					action2 = action;
-					Action<DsSeqConnection> value2 = (Action<DsSeqConnection>)System.Delegate.Remove(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<DsSeqConnection>>(ref this.seqConnectionAdded, value2, action2);
-				}
-				while (action != action2);
-			}
-		}
-		public event Action<DsSeqConnection> SeqConnectionRemoved
-		{
-			add
-			{
-				Action<DsSeqConnection> action = this.seqConnectionRemoved;
-				Action<DsSeqConnection> action2;
-				do
-				{
-					action2 = action;
-					Action<DsSeqConnection> value2 = (Action<DsSeqConnection>)System.Delegate.Combine(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<DsSeqConnection>>(ref this.seqConnectionRemoved, value2, action2);
-				}
-				while (action != action2);
-			}
-			remove
-			{
-				Action<DsSeqConnection> action = this.seqConnectionRemoved;
-				Action<DsSeqConnection> action2;
-				do
-				{
-					action2 = action;
-					Action<DsSeqConnection> value2 = (Action<DsSeqConnection>)System.Delegate.Remove(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action<DsSeqConnection>>(ref this.seqConnectionRemoved, value2, action2);
-				}
-				while (action != action2);
-			}
-		}
-		public event Action Cleared
-		{
-			add
-			{
-				Action action = this.cleared;
-				Action action2;
-				do
-				{
-					action2 = action;
-					Action value2 = (Action)System.Delegate.Combine(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action>(ref this.cleared, value2, action2);
-				}
-				while (action != action2);
-			}
-			remove
-			{
-				Action action = this.cleared;
-				Action action2;
-				do
-				{
-					action2 = action;
-					Action value2 = (Action)System.Delegate.Remove(action2, value);
-					action = System.Threading.Interlocked.CompareExchange<Action>(ref this.cleared, value2, action2);
-				}
-				while (action != action2);
-			}
-		}
+		public event Action<DsSeqConnection> SeqConnectionAdded;
+		public event Action<DsSeqConnection> SeqConnectionRemoved;
+		public event Action Cleared;
 		public DsSeqConnectionCollection SeqConnectionCollection
 		{
 			get
@@ -129,9 +48,9 @@ namespace Brarimex.Editor.Manager
 		}
 		public void AddSeqConnection(DsSeqConnection seqCon)
 		{
-			if (this.seqConnectionAdded != null)
+			if (this.SeqConnectionAdded != null)
 			{
-				this.seqConnectionAdded(seqCon);
+				this.SeqConnectionAdded(seqCon);
 			}
 		}
 		public void AddSeqConnectionAndPushUndoStack(DsSeqConnection seqCon)
@@ -142,9 +61,9 @@ namespace Brarimex.Editor.Manager
 		}
 		public void RemoveSeqConnection(DsSeqConnection seqCon)
 		{
-			if (this.seqConnectionRemoved != null)
+			if (this.SeqConnectionRemoved != null)
 			{
-				this.seqConnectionRemoved(seqCon);
+				this.SeqConnectionRemoved(seqCon);
 			}
 			seqCon.Remove();
 			this.CanvasManager.SeqConnectionCollection.Remove(seqCon);
@@ -166,9 +85,9 @@ namespace Brarimex.Editor.Manager
 		public void Clear()
 		{
 			this.SeqConnectionCollection.Clear();
-			if (this.cleared != null)
+			if (this.Cleared != null)
 			{
-				this.cleared();
+				this.Cleared();
 			}
 		}
 		public bool ValidateProperty()
