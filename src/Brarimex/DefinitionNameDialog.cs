@@ -43,37 +43,29 @@ public class DefinitionNameDialog : BaseForm_V, IDefinitionNameDialog {
     }
     public System.Action Form_Load {
         set {
-            LoadHandler handler = new LoadHandler();
-				handler.callback=value;
             base.Load -= form_Load;
-            form_Load = new EventHandler(handler.OnLoad);
+            form_Load = (sender, e) => value();
             base.Load += form_Load;
         }
     }
     public System.Action OkButton_Click {
         set {
-            OkClickHandler handler = new OkClickHandler();
-				handler.callback=value;
             kryptonButtonOk.Click -= okButtonClick;
-            okButtonClick = new EventHandler(handler.OnOkClick);
+            okButtonClick = (sender, e) => value();
             kryptonButtonOk.Click += okButtonClick;
         }
     }
     public System.Action CancelButton_Click {
         set {
-            CancelClickHandler handler = new CancelClickHandler();
-				handler.callback=value;
             kryptonButtonCancel.Click -= cancelButtonClick;
-            cancelButtonClick = new EventHandler(handler.OnCancelClick);
+            cancelButtonClick = (sender, e) => value();
             kryptonButtonCancel.Click += cancelButtonClick;
         }
     }
     public System.Action NameTextBox_TextChanged {
         set {
-            NameChangedHandler handler = new NameChangedHandler();
-				handler.callback=value;
             kryptonTextBoxDefinitionName.TextChanged -= nameChanged;
-            nameChanged = new EventHandler(handler.OnNameChanged);
+            nameChanged = (sender, e) => value();
             kryptonTextBoxDefinitionName.TextChanged += nameChanged;
         }
     }
@@ -164,37 +156,5 @@ public class DefinitionNameDialog : BaseForm_V, IDefinitionNameDialog {
         this.statusStrip.PerformLayout();
         this.ResumeLayout(false);
         this.PerformLayout();
-    }
-    private sealed class LoadHandler {
-        public System.Action callback;
-        public LoadHandler() {
-        }
-        public void OnLoad(object sender, EventArgs e) {
-            callback();
-        }
-    }
-    private sealed class OkClickHandler {
-        public System.Action callback;
-        public OkClickHandler() {
-        }
-        public void OnOkClick(object sender, EventArgs e) {
-            callback();
-        }
-    }
-    private sealed class CancelClickHandler {
-        public System.Action callback;
-        public CancelClickHandler() {
-        }
-        public void OnCancelClick(object sender, EventArgs e) {
-            callback();
-        }
-    }
-    private sealed class NameChangedHandler {
-        public System.Action callback;
-        public NameChangedHandler() {
-        }
-        public void OnNameChanged(object sender, EventArgs e) {
-            callback();
-        }
     }
 }
