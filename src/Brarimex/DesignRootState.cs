@@ -19,10 +19,10 @@ internal partial class DesignRootState : RootState {
     public enum EventId {
         Delete = 1,
         LeftClick,
-        LeftRelease,
+        Drag,
         Move,
         RightClick,
-        RightRelease,
+        Release,
         Cancel,
     }
 #endregion
@@ -78,11 +78,11 @@ internal partial class DesignRootState : RootState {
         RegisterSelectAreaEvent(EventId.RightClick, new CanvasRightClickEvent(this, CanvasManager));
 
         RegisterEventChain(SelectArea, (int)EventId.Move, (int)SelectAreaState.EventId.Begin);
-        RegisterFlowEvent(MoveComponents, (int)EventId.LeftRelease, Selection);
-        RegisterFlowEvent(ResizeComponent, (int)EventId.LeftRelease, Selection);
-        RegisterFlowEvent(SelectArea, (int)EventId.LeftRelease, new SelectAreaFinishEvent(this, CanvasManager));
-        RegisterFlowEvent(ComponentPaste, (int)EventId.RightRelease, Selection);
-        RegisterFlowEvent(SnapToGrid, (int)EventId.LeftRelease, new ConnectPortFlowEvent(this, ComponentManager, DataConnectionManager, SeqConnectionManager, CanvasManager, OperationUndoStack));
+        RegisterFlowEvent(MoveComponents, (int)EventId.Drag, Selection);
+        RegisterFlowEvent(ResizeComponent, (int)EventId.Drag, Selection);
+        RegisterFlowEvent(SelectArea, (int)EventId.Drag, new SelectAreaFinishEvent(this, CanvasManager));
+        RegisterFlowEvent(ComponentPaste, (int)EventId.Release, Selection);
+        RegisterFlowEvent(SnapToGrid, (int)EventId.Drag, new ConnectPortFlowEvent(this, ComponentManager, DataConnectionManager, SeqConnectionManager, CanvasManager, OperationUndoStack));
         RegisterEventChain(MoveComponents, (int)EventId.Move, MoveComponentsState.MoveEventId);
         RegisterEventChain(ResizeComponent, (int)EventId.Move, ResizeComponentState.MoveEventId);
         RegisterEventChain(ComponentPaste, (int)EventId.Move, ComponentPasteState.PasteEventId);

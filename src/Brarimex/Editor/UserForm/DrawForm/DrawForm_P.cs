@@ -20,10 +20,9 @@ namespace Brarimex.Editor.UserForm.DrawForm
     /// <summary>
     /// Presenter of the canvas. It runs the canvas's state chart (DesignRootState): every mouse and
     /// key event of the view becomes an event of the chart, with the mouse's place on the sheet in
-    /// the position the chart's states share. A left press raises LeftClick and its release
-    /// LeftRelease, which ends the move, rubber band and wire gestures; a right press raises
-    /// RightClick and its release RightRelease, which ends the right-button drag that duplicates
-    /// components.
+    /// the position the chart's states share. A left press raises LeftClick and its release Drag,
+    /// which ends the move, rubber band and wire gestures; a right press raises RightClick and its
+    /// release Release, which ends the right-button drag that duplicates components.
     /// </summary>
     internal class DrawForm_P : ChildForm_P<DrawForm_VI>, DrawForm_PI
     {
@@ -183,9 +182,9 @@ namespace Brarimex.Editor.UserForm.DrawForm
         {
             this.SetPosition();
             if (this.View.MouseButton == MouseButtons.Left) {
-                this.rootState.RaiseEvent((int)DesignRootState.EventId.LeftRelease);
+                this.rootState.RaiseEvent((int)DesignRootState.EventId.Drag);
             } else if (this.View.MouseButton == MouseButtons.Right) {
-                this.rootState.RaiseEvent((int)DesignRootState.EventId.RightRelease);
+                this.rootState.RaiseEvent((int)DesignRootState.EventId.Release);
             }
         }
 
@@ -200,7 +199,7 @@ namespace Brarimex.Editor.UserForm.DrawForm
             if (this.View.MouseButton != MouseButtons.Left || component == null) {
                 return;
             }
-            this.rootState.RaiseEvent((int)DesignRootState.EventId.LeftRelease);
+            this.rootState.RaiseEvent((int)DesignRootState.EventId.Drag);
             BaseMessage message = component.DoubleClick();
             if (message == null) {
                 return;
