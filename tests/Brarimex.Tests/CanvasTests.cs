@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -17,6 +18,7 @@ namespace Brarimex.Tests
     {
         private const string RandomClass = "Brarimex.Component.Math.DsRandom";
         private const string ClipboardOutputClass = "Brarimex.Design.Component.ClipboardOutput.DsClipboardOutput";
+        private const string CsvWriterClass = "Brarimex.Component.Csv.DsCsvWriter";
 
         /// <summary>
         /// Starts the editor and returns the canvas its main window docks.
@@ -129,6 +131,44 @@ namespace Brarimex.Tests
                 Assert.Equal(new[] { outside }, Context.ComponentManager.ComponentCollection.Where(x => !x.IsRootSystem));
                 Assert.Empty(dataConnectionManager.DataConnectionCollection);
                 Assert.Equal(sets + 1, UndoStack.OperationList.Count());
+            }
+        }
+
+        /// <summary>
+        /// A CSV writer's dialog that drops its wired last column drops the wire with the port, as
+        /// one undo step that Undo and Redo take back and do again.
+        /// </summary>
+        [Fact]
+        public void ADialogThatRemovesAWiredPortRemovesItsWireAsOneUndoStep()
+        {
+            using (var presenter = new MainForm_P()) {
+                var view = StartedEditor.Start(presenter);
+                var canvas = Find(view);
+                var random = Place(RandomClass, 96, 96);
+                var writer = Place(CsvWriterClass, 300, 96);
+                Action<int> columns = count => Assert.Null(TestJob.EditInDialog(
+                    () => Mouse(canvas, "OnMouseDoubleClick", MouseButtons.Left, 310, 110),
+                    form => TestJob.Find<NumericUpDown>(form, "columnLengthUpDown").Value = count));
+                columns(2);
+                var dataConnectionManager = Context.DataConnectionManager;
+                dataConnectionManager.AddDataConnectionAndPushUndoStack(
+                    dataConnectionManager.Connect(random.OutputPortCollection.GetPort(0), writer.InputPortCollection.GetPort(2)));
+                UndoStack.Flush();
+
+                columns(1);
+
+                Assert.Equal(2, writer.InputPortCollection.Count);
+                Assert.Empty(dataConnectionManager.DataConnectionCollection);
+                Assert.Null(random.OutputPortCollection.GetPort(0).DataConnection);
+
+                Item(view, "editUndoMenuItem").PerformClick();
+                Assert.Same(random.OutputPortCollection.GetPort(0), writer.InputPortCollection.GetPort(2).DataConnection.OutputPort);
+                Assert.Single(dataConnectionManager.DataConnectionCollection);
+
+                Item(view, "editRedoMenuItem").PerformClick();
+                Assert.Equal(2, writer.InputPortCollection.Count);
+                Assert.Empty(dataConnectionManager.DataConnectionCollection);
+                Assert.Null(random.OutputPortCollection.GetPort(0).DataConnection);
             }
         }
 

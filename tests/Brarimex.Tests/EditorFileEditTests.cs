@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Brarimex.Design.Component.Base;
+using Brarimex.Design.GraphicsEx;
 using Brarimex.Editor.UserForm.MainForm;
 using Xunit;
 using static Brarimex.Tests.StartedEditor;
@@ -21,6 +23,7 @@ namespace Brarimex.Tests
     {
         private const string RandomClass = "Brarimex.Component.Math.DsRandom";
         private const string ClipboardOutputClass = "Brarimex.Design.Component.ClipboardOutput.DsClipboardOutput";
+        private const string LoopSubSystemClass = "Brarimex.Design.Component.LoopSubSystem.DsLoopSubSystem";
 
         /// <summary>
         /// A random source wired to a clipboard output, by a data and a sequence connection.
@@ -50,14 +53,27 @@ namespace Brarimex.Tests
                 .OrderBy(x => x).ToArray();
         }
 
+        /// <summary>
+        /// The width of the text drawn inside the component's box; 0 when it shows none.
+        /// </summary>
+        private static int TypeTextWidth(DsComponentImpl com)
+        {
+            var displayPart = typeof(DsComponentImpl).GetProperty("DisplayPart", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(com);
+            var label = (DsTextureTextObject)displayPart.GetType().GetField("mTypeLabel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(displayPart);
+            return label == null ? 0 : label.ImageWidth;
+        }
+
         [Fact]
         public void SavedProjectOpensInAFreshStartWithTheSameComponentsPortsAndConnections()
         {
             var filePath = Path.GetTempFileName();
             string[] saved;
+            int loopTextWidth;
             using (var presenter = new MainForm_P()) {
                 var view = Start(presenter);
                 PlaceTwoConnectedComponents();
+                loopTextWidth = TypeTextWidth(Place(LoopSubSystemClass, 96, 300));
+                Assert.NotEqual(0, loopTextWidth);
                 Assert.True(Item(view, "fileSaveMenuItem").Enabled);
 
                 Assert.True(presenter.SaveProject(filePath));
@@ -79,6 +95,7 @@ namespace Brarimex.Tests
                 Assert.Same(random.OutputPortCollection.GetPort(0), output.InputPortCollection.GetPort(0).DataConnection.OutputPort);
                 Assert.Same(random.Data.FromPortCollection.GetPort(0), output.Data.ToPortCollection.GetPort(0).SeqConnection.FromPort);
                 Assert.Same(random.Data.ParentComponent.Component, Context.CanvasManager.ActiveSystemComponent);
+                Assert.Equal(loopTextWidth, TypeTextWidth(components.Single(x => x.GetType().FullName == LoopSubSystemClass)));
             }
             File.Delete(filePath);
         }

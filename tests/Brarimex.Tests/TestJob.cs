@@ -191,6 +191,17 @@ namespace Brarimex.Tests
         /// </summary>
         public static string EditInDialog(DsComponentImpl com, Action<DsEditForm_V> fill, out BaseMessage update)
         {
+            BaseMessage message = null;
+            string refusal = EditInDialog(() => message = com.DoubleClick(), fill);
+            update = message;
+            return refusal;
+        }
+
+        /// <summary>
+        /// Fills the dialog that <paramref name="open"/> shows and presses OK, as above.
+        /// </summary>
+        public static string EditInDialog(Action open, Action<DsEditForm_V> fill)
+        {
             string refusal = null;
             using (var timer = new Timer { Interval = 50 }) {
                 timer.Tick += (sender, e) => {
@@ -207,7 +218,7 @@ namespace Brarimex.Tests
                     }
                 };
                 timer.Start();
-                update = com.DoubleClick();
+                open();
             }
             return refusal;
         }

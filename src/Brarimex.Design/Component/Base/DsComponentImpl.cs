@@ -384,17 +384,17 @@ namespace Brarimex.Design.Component.Base
         protected BaseMessage RemoveInputPort(int index)
         {
             var port = this.InputPortCollection.GetPort(index);
-            var connection = port.DataConnection;
+            var message = new PortRemovedMessage(this.ComponentGuid, port, index, port.DataConnection);
             this.Data.RemoveInputPort(index);
-            return new PortRemovedMessage(this.ComponentGuid, port, index, connection);
+            return message;
         }
 
         protected BaseMessage RemoveOutputPort(int index)
         {
             var port = this.OutputPortCollection.GetPort(index);
-            var connection = port.DataConnection;
+            var message = new PortRemovedMessage(this.ComponentGuid, port, index, port.DataConnection);
             this.Data.RemoveOutputPort(index);
-            return new PortRemovedMessage(this.ComponentGuid, port, index, connection);
+            return message;
         }
         #endregion Protected
     }

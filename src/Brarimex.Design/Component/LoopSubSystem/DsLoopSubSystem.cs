@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Linq;
 using Brarimex.Design.Component.Base;
 using Brarimex.Task;
 using Brarimex.Task.Base;
@@ -23,6 +25,11 @@ namespace Brarimex.Design.Component.LoopSubSystem
         }
 
         public override void Initialize()
+        {
+            InitializeTypeImage(TypeName);
+        }
+
+        public override void Initialize(IEnumerable<XElement> data)
         {
             InitializeTypeImage(TypeName);
         }

@@ -212,7 +212,8 @@ namespace Brarimex.Editor.UserForm.DrawForm
         /// <summary>
         /// Records a component's change for undo. The component changed itself already; a port it
         /// added or removed comes back with its old or new XML, so only the connection a removed
-        /// port held is removed here. A system whose ports changed is shown afresh.
+        /// port held is removed here, its undo built from what the message read before the port
+        /// went (the port's disposal unlinked it). A system whose ports changed is shown afresh.
         /// </summary>
         private void ApplyMessage(BaseMessage message)
         {
@@ -224,9 +225,13 @@ namespace Brarimex.Editor.UserForm.DrawForm
                 var update = (UpdateComponentMessage)message;
                 this.ComponentManager.UpdateComponentAndPushUndoStack(update.OldElement, update.NewElement);
             } else if (message is PortRemovedMessage) {
-                DsDataConnection connection = ((PortRemovedMessage)message).DataConnection;
-                if (connection != null) {
-                    this.DataConnectionManager.RemoveDataConnectionAndPushUndoStack(connection);
+                var removed = (PortRemovedMessage)message;
+                if (removed.DataConnection != null) {
+                    var operation = new RemoveDataConnectionOperation(this.DataConnectionManager, this.ComponentManager.ComponentCollection,
+                        this.DataConnectionManager.DataConnectionCollection, removed.ConnectionElement, removed.DataConnection.Guid,
+                        removed.InputComponentGuid, removed.InputPortGuid, removed.OutputComponentGuid, removed.OutputPortGuid);
+                    this.DataConnectionManager.RemoveDataConnection(removed.DataConnection);
+                    this.OperationUndoStack.PushAndClearRedoStack(operation);
                 }
             } else if (message is ReloadSystemMessage) {
                 this.CanvasManager.ReloadCanvas();
